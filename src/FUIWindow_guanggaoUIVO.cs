@@ -1,0 +1,43 @@
+using UnityEngine;
+using FairyGUI;
+using DG.Tweening;
+
+/// <summary>
+/// Creates the guanggao screen from the AllGlobal package and keeps a typed handle to it.
+/// </summary>
+public class FUIWindow_guanggaoUIVO : FUIWindowBase
+{
+	///<summary>
+	///创建并显示窗口
+	///</summary>
+	public static FUIWindowBase CreateWindow()
+	{
+		
+		
+		// The package must be added before CreateInstance, because the component is built from it.
+		FairyGUI.UIPackage.AddPackage("UI/AllGlobal");
+		AllGlobal.UI_guanggaoUI _window = AllGlobal.UI_guanggaoUI.CreateInstance();
+		// Adding it to GRoot shows the window at once, before SetWindow runs.
+		FairyGUI.GRoot.inst.AddChild(_window);
+		
+		FUIWindow_guanggaoUIVO winVO = new FUIWindow_guanggaoUIVO();
+		winVO.SetWindow (_window);
+		return winVO;
+	}
+	
+	protected  AllGlobal.UI_guanggaoUI _fui = null;//自动生成的代码
+	
+	
+	
+	public override void SetWindow(FairyGUI.GComponent window)
+	{
+		base.SetWindow (window);
+		
+		
+		// The cast needs AllGlobal binders to be registered first; without them it throws
+		// InvalidCastException.
+		_fui = (AllGlobal.UI_guanggaoUI)window;//自动生成的代码
+		
+		
+	}
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Persisted as JSON under this type's name.
+/// </summary>
+public class GameRedContainerData
+{
+	public int redContainerCount;
+}

@@ -1,0 +1,38 @@
+using FairyGUI;
+using FairyGUI.Utils;
+using UnityEngine;
+namespace HongBao
+{
+	public class UI_Btn_guanbi : GButton
+	{
+		/// <summary>
+		/// Must match the package item id.
+		/// </summary>
+		public const string URL = "ui://4e681sndqmgi1b";
+		public Controller c_button;
+		public GImage m_icon;
+
+		public static UI_Btn_guanbi CreateInstance()
+		{
+			// Cast valid only after BindAll.
+			return (UI_Btn_guanbi)UIPackage.CreateObject("红包", "Btn_guanbi");
+		}
+
+		public override void ConstructFromXML(XML xml)
+		{
+			base.ConstructFromXML(xml);
+
+			c_button = GetControllerAt(0);
+			// The icon must stay at index 0.
+			m_icon = (GImage)GetChildAt(0);
+		}
+
+		public override void Dispose()
+		{
+			// Unregisters observers before disposal.
+			NotificationCenter.DefaultCenter().RemoveObserver(this);
+
+			base.Dispose();
+		}
+	}
+}
