@@ -551,7 +551,7 @@ public class FUIWindow_BattleUIVO : FUIWindowBase
 
         if (UserDataManager.CanTryRocket())
         {
-            Statistics.ClickTryRocket();
+            Statistics.ClickTryRocket(false);
             action.Invoke();
             Statistics.TryRocketSucceed(false, false);
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using BXGame;
-using BXSDK.NotificationExample;
 using DG.Tweening;
 using FairyGUI;
 using UnityEngine;

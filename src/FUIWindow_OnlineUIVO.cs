@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using AllGlobal;
 using BXGame;
-using BXSDK.NotificationExample;
 using DG.Tweening;
 using FairyGUI;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using BXGame;
-using BXSDK.NotificationExample;
 using DG.Tweening;
 using FairyGUI;
 using UnityEngine;

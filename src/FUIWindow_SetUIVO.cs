@@ -1,6 +1,5 @@
 using System;
 using BXGame;
-using BXSDK.NotificationExample;
 using DG.Tweening;
 using FairyGUI;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using BXGame;
-using BXSDK.NotificationExample;
 using DG.Tweening;
 using FairyGUI;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using System;
 using AllGlobal;
 using BXGame;
-using BXSDK.NotificationExample;
 using DG.Tweening;
 using FairyGUI;
 using UnityEngine;

@@ -74,10 +74,10 @@ public class PropertyManager : SingleBase<PropertyManager>
     }
 	
     /// <summary>
-    /// Returns the whole table as a non-generic IDictionary, so callers must cast its values.
+    /// Returns the whole table, by id.
     /// </summary>
-    public static IDictionary GetDic<T>() where T : class
+    public static Dictionary<int, T> GetDic<T>() where T : class
     {
-        return SingleBase<PropertyManager>.Instance().GetPrototypeDic<T>();
+        return (Dictionary<int, T>)SingleBase<PropertyManager>.Instance().GetPrototypeDic<T>();
     }
 }

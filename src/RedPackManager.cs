@@ -15,6 +15,7 @@ public class RedPackManager : SingleBase<RedPackManager>
 {
 	public enum GameRedPacket
 	{
+		none = 0,
 		bubble = 1,
 		kill,
 		level,

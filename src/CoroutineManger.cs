@@ -1,0 +1,6 @@
+/// <summary>
+/// Runs coroutines for classes that are not MonoBehaviours.
+/// </summary>
+public class CoroutineManger : SingleMonoBase<CoroutineManger>
+{
+}

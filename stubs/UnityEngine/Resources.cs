@@ -1,0 +1,72 @@
+// Replacement for UnityEngine.Resources and TextAsset: reads the Resources/ folder beside the program; prefabs and art are blank placeholders.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+
+namespace UnityEngine
+{
+    public class TextAsset : Object
+    {
+        readonly byte[] data;
+        public TextAsset(string text) { data = Encoding.UTF8.GetBytes(text); }
+        internal TextAsset(byte[] data) { this.data = data; }
+        public byte[] bytes => data;
+        public string text => Encoding.UTF8.GetString(data);
+        public override string ToString() => text;
+    }
+
+    public static class Resources
+    {
+        static readonly string[] TextExtensions = { ".bytes", ".txt" };
+        static readonly Dictionary<(string, Type), Object> loaded = new Dictionary<(string, Type), Object>();
+
+        static string Root => Path.Combine(AppContext.BaseDirectory, "Resources");
+
+        internal static void Forget() => loaded.Clear();
+
+        /// <summary>The asset at the path, its type given by the file's extension; null when there is no such file.</summary>
+        public static Object Load(string path)
+        {
+            string full = Path.Combine(Root, path);
+            string dir = Path.GetDirectoryName(full);
+            if (!Directory.Exists(dir)) return null;
+            foreach (string file in Directory.GetFiles(dir, Path.GetFileName(full) + ".*"))
+            {
+                string ext = Path.GetExtension(file).ToLowerInvariant();
+                if (Path.GetFileNameWithoutExtension(file) != Path.GetFileName(full)) continue;
+                if (Array.IndexOf(TextExtensions, ext) >= 0) return Load(path, typeof(TextAsset));
+                if (ext == ".png" || ext == ".jpg") return Load(path, typeof(Texture2D));
+                if (ext == ".wav" || ext == ".mp3" || ext == ".ogg") return Load(path, typeof(AudioClip));
+                return Load(path, typeof(GameObject));
+            }
+            return null;
+        }
+
+        public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
+
+        /// <summary>A TextAsset from a .bytes or .txt file (null if missing); any other type a blank object named after the path.</summary>
+        public static Object Load(string path, Type type)
+        {
+            if (loaded.TryGetValue((path, type), out Object o) && o) return o;
+            if (typeof(TextAsset).IsAssignableFrom(type))
+            {
+                foreach (string ext in TextExtensions)
+                {
+                    string file = Path.Combine(Root, path + ext);
+                    if (File.Exists(file)) { o = new TextAsset(File.ReadAllBytes(file)); break; }
+                }
+                if (o == null) return null;
+            }
+            else if (type == typeof(GameObject) || type == typeof(Object))
+                o = new GameObject(Path.GetFileName(path), false);
+            else
+                o = (Object)Activator.CreateInstance(type, true);
+            o.name = Path.GetFileName(path);
+            loaded[(path, type)] = o;
+            return o;
+        }
+
+        public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation();
+    }
+}

@@ -1,0 +1,48 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Runs a test's static method in a fresh copy of the game: the game, the stand-ins and this
+/// assembly are loaded anew, so every singleton and static starts as on a new start of the game.
+/// </summary>
+public class GameSandbox : AssemblyLoadContext
+{
+    private static readonly string[] Fresh = { "Game", "Stubs", "Tests", "protobuf-net", "protobuf-net.Core", "LitJson", "ICSharpCode.SharpZipLib" };
+    private readonly string _dir = AppContext.BaseDirectory;
+
+    private GameSandbox() : base(true) { }
+
+    protected override Assembly Load(AssemblyName name)
+    {
+        return Array.IndexOf(Fresh, name.Name) >= 0 ? LoadFromAssemblyPath(Path.Combine(_dir, name.Name + ".dll")) : null;
+    }
+
+    /// <summary>
+    /// Calls the public static method <paramref name="method"/> of <paramref name="type"/> in a fresh
+    /// game whose saved data lives in <paramref name="dataDir"/> (a new folder when null).
+    /// </summary>
+    public static void Run(Type type, string method, string dataDir = null)
+    {
+        GameSandbox sandbox = new GameSandbox();
+        try
+        {
+            Assembly tests = sandbox.LoadFromAssemblyPath(type.Assembly.Location);
+            Assembly stubs = sandbox.LoadFromAssemblyName(new AssemblyName("Stubs"));
+            stubs.GetType("UnityEngine.Application").GetProperty("persistentDataPath")
+                .SetValue(null, dataDir ?? Directory.CreateTempSubdirectory("game").FullName);
+            tests.GetType(type.FullName).GetMethod(method).Invoke(null, null);
+        }
+        catch (TargetInvocationException e)
+        {
+            System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+        }
+        finally
+        {
+            sandbox.Unload();
+        }
+    }
+}
