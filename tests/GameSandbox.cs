@@ -22,6 +22,15 @@ public class GameSandbox : AssemblyLoadContext
     }
 
     /// <summary>
+    /// Loads the tables as the start does, on the player loop.
+    /// </summary>
+    public static void LoadTables()
+    {
+        SingleMonoBase<CoroutineManger>.GetInstance().StartCoroutine(PropertyManager.Instance().LoadProtoData());
+        UnityEngine.PlayerLoop.RunFrames(3);
+    }
+
+    /// <summary>
     /// Calls the public static method <paramref name="method"/> of <paramref name="type"/> in a fresh
     /// game whose saved data lives in <paramref name="dataDir"/> (a new folder when null).
     /// </summary>

@@ -1,4 +1,3 @@
-using System.Collections;
 using FairyGUI;
 using UnityEngine;
 using Xunit;
@@ -29,9 +28,7 @@ public class StartTests
 
     public static void TablesAndWindows()
     {
-        IEnumerator load = PropertyManager.Instance().LoadProtoData();
-        SingleMonoBase<CoroutineManger>.GetInstance().StartCoroutine(load);
-        PlayerLoop.RunFrames(3);
+        GameSandbox.LoadTables();
         Assert.NotEmpty(PropertyManager.GetDic<SoundInfoPO>());
         Assert.NotNull(PropertyManager.GetValue<UIWindowPO>((int)FUIWindowId.WaitUI));
 
