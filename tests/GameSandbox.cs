@@ -40,7 +40,7 @@ public class GameSandbox : AssemblyLoadContext
         try
         {
             Assembly tests = sandbox.LoadFromAssemblyPath(type.Assembly.Location);
-            Assembly stubs = sandbox.LoadFromAssemblyName(new AssemblyName("Stubs"));
+            Assembly stubs = sandbox.LoadFromAssemblyName(typeof(UnityEngine.Application).Assembly.GetName());
             stubs.GetType("UnityEngine.Application").GetProperty("persistentDataPath")
                 .SetValue(null, dataDir ?? Directory.CreateTempSubdirectory("game").FullName);
             tests.GetType(type.FullName).GetMethod(method).Invoke(null, null);

@@ -1,12 +1,15 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text.Json;
+using System.Text.Json.Nodes;
 using ProtoBuf;
 
 /// <summary>
 /// dotnet run --project tools/MakeTables [Resources/Data/Prototype]: reads prototype.json
-/// (PropertyData) and ConstantsInfoStatic.json (PropertyStaticData), writes each as protobuf
-/// .bytes beside it, and reads the .bytes back to check them.
+/// (PropertyData) and ConstantsInfoStatic.json (PropertyStaticData), each with the rows of the
+/// files named like prototype.*.json beside it added in, writes each as protobuf .bytes beside it,
+/// and reads the .bytes back to check them.
 /// </summary>
 public static class Program
 {
@@ -22,10 +25,27 @@ public static class Program
         return 0;
     }
 
+    static void AddRows(JsonObject to, JsonObject rows)
+    {
+        foreach (var row in rows.ToArray())
+        {
+            rows.Remove(row.Key);
+            if (to[row.Key] is JsonObject inner && row.Value is JsonObject more && !more.ContainsKey("id"))
+                AddRows(inner, more);
+            else
+                to[row.Key] = row.Value;
+        }
+    }
+
     static T Make<T>(string dir, string name)
     {
         var options = new JsonSerializerOptions { IncludeFields = true, ReadCommentHandling = JsonCommentHandling.Skip };
-        T table = JsonSerializer.Deserialize<T>(File.ReadAllText(Path.Combine(dir, name + ".json")), options);
+        var json = JsonNode.Parse(File.ReadAllText(Path.Combine(dir, name + ".json")), null, new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip });
+        foreach (string part in Directory.GetFiles(dir, name + ".*.json"))
+        {
+            AddRows(json.AsObject(), JsonNode.Parse(File.ReadAllText(part)).AsObject());
+        }
+        T table = json.Deserialize<T>(options);
         string path = Path.Combine(dir, name + ".bytes");
         using (var file = File.Create(path))
         {
