@@ -222,6 +222,8 @@ namespace FairyGUI
                 {
                     GObject child = pkg.CreateChild(e);
                     child.Setup(e);
+                    if (child is GList)
+                        ((GList)child).Build(pkg, e); // items the view already holds
                     AddChild(child);
                 }
             }
