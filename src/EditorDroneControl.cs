@@ -81,13 +81,13 @@ public class EditorDroneControl : MonoBehaviour
         _movePos += (_forward ? _moveSpeed : -_moveSpeed) * Time.deltaTime;
         if (SetPos(_movePos, true))
         {
-            this.StopMove();
+            _forward = false;
         }
     }
 
     private void UpdateBackMove()
     {
-        if (_moveSpeed < _speed)
+        if (_moveSpeed < _speed && _moveSpeed > 1f)
         {
             _moveSpeed -= _speedAdd;
         }

@@ -1,4 +1,4 @@
-// Plain stand-in for Unity's animation and particles (Animator, AnimationClip, AnimatorStateInfo, ParticleSystem): keeps what is set, animates nothing.
+// Plain stand-in for Unity's animation and particles (Animator, AnimationClip, AnimatorStateInfo, ParticleSystem): keeps what is set and the states played, animates nothing.
 namespace UnityEngine
 {
     public struct AnimatorStateInfo
@@ -20,7 +20,9 @@ namespace UnityEngine
     {
         public float speed { get; set; } = 1;
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
-        public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity) { }
+        /// <summary>The states played on it, in order (the stand-in's record; Unity has no such list).</summary>
+        public readonly System.Collections.Generic.List<string> played = new System.Collections.Generic.List<string>();
+        public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity) { played.Add(stateName); }
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => default;
     }
 

@@ -1,0 +1,73 @@
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The level editor's preview of a drone: EditorDroneControl takes it along the spline that its
+/// TerrainDrone holds and back, on the player loop.
+/// </summary>
+public class LevelPreviewTests
+{
+    [Fact]
+    public void DroneGoesToTheSplineEndAndBack() => GameSandbox.Run(typeof(LevelPreviewTests), nameof(DroneEndAndBack));
+
+    public static void DroneEndAndBack()
+    {
+        // The drone's speed starts at 1 and gains 0.2 each frame; on the way back it loses the same.
+        // This length lies between what 59 and 60 frames cover, so each way takes 60 frames.
+        int frames = 60;
+        float length = 0.5f;
+        for (int k = 1; k < frames; k++)
+        {
+            length += 1 + 0.2f * k;
+        }
+        length *= Time.deltaTime;
+        (Transform drone, Bezier3DSpline spline, Animator ani) = MakeDrone(length);
+
+        Assert.Equal(spline.GetPoint(0), drone.position);
+        PlayerLoop.RunFrames(frames);
+        Assert.True(Vector3.Distance(spline.GetPoint(length), drone.position) < 1e-4f);
+        Assert.Equal(new[] { "run" }, ani.played);
+        PlayerLoop.RunFrames(frames);
+        Assert.True(Vector3.Distance(spline.GetPoint(0), drone.position) < 1e-4f);
+        Assert.Equal(new[] { "run", "idle" }, ani.played);
+        Assert.Empty(PlayerLoop.Exceptions);
+    }
+
+    [Fact]
+    public void DroneComesBackOnALongSpline() => GameSandbox.Run(typeof(LevelPreviewTests), nameof(DroneBackOnLongSpline));
+
+    public static void DroneBackOnLongSpline()
+    {
+        // About 105 frames out: the way back slows to the start speed and keeps it until the start.
+        (Transform drone, Bezier3DSpline spline, Animator ani) = MakeDrone(20);
+        PlayerLoop.RunFrames(400);
+        Assert.True(Vector3.Distance(spline.GetPoint(0), drone.position) < 1e-4f);
+        Assert.Equal(new[] { "run", "idle" }, ani.played);
+    }
+
+    /// <summary>
+    /// A level's drone as the editor holds it: its path in the level, the drone with TerrainDrone,
+    /// EditorDroneControl and a model child with the Animator; then the editor's OnValidate.
+    /// </summary>
+    static (Transform, Bezier3DSpline, Animator) MakeDrone(float length)
+    {
+        GameObject level = new GameObject("Level");
+        level.AddComponent<ExportLevelId>();
+        GameObject path = new GameObject("pathLine");
+        path.transform.SetParent(level.transform);
+        path.transform.localPosition = new Vector3(2, 5, -3);
+        Bezier3DSpline spline = path.AddComponent<Bezier3DSpline>();
+        spline.SetCurve(0, new Bezier3DCurve(Vector3.zero, new Vector3(length / 3, 0, 0), new Vector3(length * 2 / 3, 0, 0), new Vector3(length, 0, 0), 1));
+
+        GameObject drone = new GameObject("drone");
+        drone.transform.SetParent(level.transform);
+        GameObject model = new GameObject("model");
+        model.transform.SetParent(drone.transform);
+        Animator ani = model.AddComponent<Animator>();
+        drone.AddComponent<TerrainDrone>().spline = spline;
+        EditorDroneControl control = drone.AddComponent<EditorDroneControl>();
+        typeof(EditorDroneControl).GetMethod("OnValidate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, null);
+        return (drone.transform, spline, ani);
+    }
+}
