@@ -16,13 +16,11 @@ public static class Program
             StubNet.ServerUrl = new GameServer(folder).Start();
         }
 
-        // The blank objects that the game's code looks up by name.
-        var cover = new GameObject("Spine_cover");
-        foreach (string child in new[] { "title", "wyjtbl_title", "mnjis" })
-            new GameObject(child).transform.SetParent(cover.transform, false);
-
-        // The object that carries Inlet, which starts the game.
-        new GameObject("Inlet").AddComponent<Inlet>();
+        // The logo scene's object: it adds Inlet, which starts the game, and lets scene 1 in on
+        // LOAD_SCENE_FINISH; scene 1's objects are made then, before it posts LOAD_SCENE_ASYNC_FINISH.
+        var logo = new GameObject("Inlet");
+        NotificationCenter.DefaultCenter().AddObserver(logo, notif => BuildScene(), "LOAD_SCENE_FINISH");
+        logo.AddComponent<BXChannelLogoBase>();
 
         int frames = args.Length > 0 && server != 0 ? int.Parse(args[0]) : -1;
         for (int i = 0; frames < 0 || i < frames; i++)
@@ -32,5 +30,36 @@ public static class Program
                 Thread.Sleep((int)(PlayerLoop.FrameStep * 1000));
         }
         return 0;
+    }
+
+    /// <summary>The objects of scene 1 that the game's code finds by name or type.</summary>
+    static void BuildScene()
+    {
+        var cover = new GameObject("Spine_cover");
+        foreach (string child in new[] { "title", "wyjtbl_title", "mnjis" })
+            new GameObject(child).transform.SetParent(cover.transform, false);
+
+        // The camera rig that PhysxConfiguration looks up, the physics, the touch surface.
+        var rig = new GameObject("CameraControl");
+        rig.AddComponent<CameraControl>();
+        var fps = new GameObject("FPS0");
+        fps.transform.SetParent(rig.transform, false);
+        foreach (string name in new[] { "CameraMain", "Camera" })
+        {
+            var cam = new GameObject(name);
+            cam.transform.SetParent(fps.transform, false);
+            cam.AddComponent<Camera>();
+        }
+        new GameObject("DummyMain").transform.SetParent(fps.transform, false);
+        new GameObject("Physx").AddComponent<PhysxConfiguration>();
+        var touch = new GameObject("Touch");
+        touch.transform.SetParent(new GameObject("Aim").transform, false);
+        touch.AddComponent<UnityEngine.UI.Image>();
+        touch.AddComponent<CameraDrag>();
+
+        // The SDK's managers of the game server: server time, online parameters, red packets.
+        var teldanex = new GameObject("Teldanex");
+        teldanex.AddComponent<TeldanexManager>();
+        teldanex.AddComponent<TeldanexRedPacketManager>();
     }
 }

@@ -20,6 +20,8 @@ public class ADAutoPlayManager : SingleBase<ADAutoPlayManager>
     public void Init()
     {
         GetDB();
+        // The order comes with the online parameters.
+        NotificationCenter.DefaultCenter().AddObserver(this, delegate { SetAutoConsumeList(); }, "REFRESH_OL_PARAM");
     }
     /// <summary>
     /// 每日刷新

@@ -42,6 +42,11 @@ public static class ADDataManager
             {
                 Statistics.VideoSuccess(point);
                 UserDataManager.AddCurrency(CurrencyType.videoTimes, 1);
+                // Enough videos watched earn a medal; its popup leads to the medal rewards.
+                if (UserDataManager.GetCurrency(CurrencyType.videoTimes) >= MedalRewardManager.MedalVideos && SingleBase<OnlineParamManager>.Instance().IsOpenMedal())
+                {
+                    FUIPopupManager.Show(FUIWindowId.GetMedalUI);
+                }
                 if (isAuto)
                 {
                     SingleBase<ADAutoPlayManager>.Instance().PlayAwardVideo();

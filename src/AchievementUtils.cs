@@ -4,7 +4,8 @@ using UnityEngine;
 /// <summary>
 /// Achievement counts over AchievementInfoPO: an achievement's id is its AchievementType; its
 /// count is kept in UserData.achievements at that index, and the tiers (nums) already taken in
-/// PlayerPrefs. A tier can be taken once its count reaches the tier's number.
+/// PlayerPrefs. A tier can be taken once its count reaches the tier's number; its award is the
+/// tier's pair in drops.
 /// </summary>
 public static class AchievementUtils
 {
@@ -40,6 +41,32 @@ public static class AchievementUtils
     {
         int step = GetStep(info.id);
         return step < info.nums.Count && GetTimes(info.id) >= info.nums[step];
+    }
+
+    /// <summary>
+    /// The award of the tier to take next: drops holds a (RewardType, value) pair for each tier.
+    /// </summary>
+    public static PropData GetDrop(AchievementInfoPO info)
+    {
+        int step = GetStep(info.id);
+        return new PropData(info.drops[step * 2], info.drops[step * 2 + 1]);
+    }
+
+    /// <summary>
+    /// Takes the tier whose count is reached, once: the step moves on, then its award is given.
+    /// </summary>
+    public static bool TakeAward(AchievementInfoPO info)
+    {
+        if (!CanAward(info))
+        {
+            return false;
+        }
+        PropData drop = GetDrop(info);
+        PlayerPrefs.SetInt(STEP_KEY + info.id, GetStep(info.id) + 1);
+        PlayerPrefs.Save();
+        RewardManager.GetReward(new List<PropData> { drop });
+        NotificationCenter.DefaultCenter().PostNotification("ACHIEVEMENT_STATE");
+        return true;
     }
 
     /// <summary>

@@ -12,6 +12,7 @@ public class FUIWindow_ClockInTaskUIVO : FUIWindowBase
 	{
        // The content stays hidden until clock-in data arrives and uh fills it in.
        _fui.m_com.visible = false;
+       TeldanexRedPacketManager.Instance.GetCurClockInData(uh);
 	}
 
 	public static FUIWindowBase CreateWindow()

@@ -184,6 +184,9 @@ public class FUIWindow_CoverUIVO : FUIWindowBase
             BXSDKAuthManager.Instance.Auth(userInf.uid, (int authType) =>
             {
                 string isNewPlayer = userInf.param["userType"];
+                // The account's presets are applied once the player's data is loaded.
+                SingleBase<BanHaoAccountManager>.Instance().SetUid(userInf.uid);
+                Loding();
             });
         }
         else

@@ -3,7 +3,7 @@ using FairyGUI;
 using DG.Tweening;
 
 /// <summary>
-/// Creates the medal reward screen from the ZhuJieMian package and keeps a typed handle to it.
+/// The medal-earned screen from the ZhuJieMian package; closing it opens the medal's rewards.
 /// </summary>
 public class FUIWindow_GetMedalUIVO : FUIWindowBase
 {
@@ -26,6 +26,20 @@ public class FUIWindow_GetMedalUIVO : FUIWindowBase
 	}
 	
 	protected  ZhuJieMian.UI_GetMedalUI _fui = null;//自动生成的代码
+
+	public override void InitOnAwake()
+	{
+		_fui.m_ns.m_btn_close.onClick.Add(OnClose);
+	}
+
+	/// <summary>
+	/// The medal's rewards are taken through GetRewardUI, which MedalRewardManager opens.
+	/// </summary>
+	private void OnClose()
+	{
+		FUIPopupManager.Close(this);
+		MedalRewardManager.Instance().GetReward();
+	}
 	
 	
 	

@@ -520,6 +520,7 @@ public class FUIWindow_MainUIVO :FUIWindowBase
         UpdateCurrency(null);
         NotifRefreshRedHot(null);
         checkTutorial();
+        SingleBase<TutorialManager>.Instance().Drone_Try_Sign();
         ReSetAllUser(null);
 
  
@@ -963,6 +964,7 @@ public class FUIWindow_MainUIVO :FUIWindowBase
         _fui.t_IN.PlayReverse(delegate () {
             TryGunPopup();
             UIUtils.MainToBattle();
+            SingleBase<TutorialManager>.Instance().Drone_Try_Start();
             NotificationCenter.DefaultCenter().PostNotification("GAME_START");
             
             UIUtils.IS_FIRST_PLAY_GAME = true;//第一次进入战斗界面
@@ -1125,6 +1127,7 @@ public class FUIWindow_MainUIVO :FUIWindowBase
 
     void OpenSign()
     {
+        FUIPopupManager.Show(FUIWindowId.SignInUI);
     }
 
     void TurnSound()

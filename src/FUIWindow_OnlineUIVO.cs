@@ -24,6 +24,7 @@ public class FUIWindow_OnlineUIVO : FUIWindowBase
 
     private bool _open;
     private GObject _point;
+    private Coroutine _timer;
 
     public override void InitOnAwake()
     {
@@ -79,7 +80,7 @@ public class FUIWindow_OnlineUIVO : FUIWindowBase
             }
             else
             {
-                SingleMonoBase<CoroutineManger>.GetInstance().StartCoroutine(UpdateTime());
+                _timer = SingleMonoBase<CoroutineManger>.GetInstance().StartCoroutine(UpdateTime());
             }
         }
         
@@ -93,7 +94,6 @@ public class FUIWindow_OnlineUIVO : FUIWindowBase
     {
         if (_open)
         {
-            // OnClose sets _nextTime to 0, which ends this loop on its next tick.
             while (_nextTime > 0)
             {
                 _fui.m_com.m_desc.visible = true;
@@ -148,6 +148,7 @@ public class FUIWindow_OnlineUIVO : FUIWindowBase
                 SingleMonoBase<CoroutineManger>.GetInstance().StartCoroutine(Close());
                 CoinFlyManager.Instance().UISpawnGold(_point, 2);
                 UserDataManager.AddCurrency(CurrencyType.gold, info.rewardValue, false);
+                UserDataManager.SaveCurrency();
                 Statistics.GetOnlineAwardSucceed(info.id);
                 UserDataManager.Instance().RefreshCurrencyUI (0.3f);
                 break;
@@ -226,7 +227,10 @@ public class FUIWindow_OnlineUIVO : FUIWindowBase
         _nextTime = 0;
         FUIPopupManager.Close(this);
         UserDataManager.SaveOnlineReward();
-        SingleMonoBase<CoroutineManger>.GetInstance().StopCoroutine(UpdateTime());
+        if (_timer != null)
+        {
+            SingleMonoBase<CoroutineManger>.GetInstance().StopCoroutine(_timer);
+        }
         NotificationCenter.DefaultCenter().PostNotification("ui_update_online");
     }
 

@@ -45,6 +45,11 @@ public class GunDataManager : SingleBase<GunDataManager>
     public int AddLockGunProgress(bool add)
     {
         UnLockGunProgress unlock = UserDataManager.User.unlockGun;
+        // A gun got otherwise since (a reward) is no longer the one to unlock.
+        if (add && unlock.unLockGunId != -1 && !IsLocked(unlock.unLockGunId))
+        {
+            NewUnLockGun();
+        }
         if (!add || unlock.unLockGunId == -1)
         {
             return -1;

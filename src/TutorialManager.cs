@@ -57,7 +57,9 @@ public class TutorialManager : SingleBase<TutorialManager>
     public bool HongBaoStep3 = false;
     public void Check_First_Hongbao_Start()
     {
-
+        // Step one waits for Check_First_Hongbao, and is set only while the type is not saved.
+        if (CheckTutorial(TutorialType.First_Get_Hongbao))
+            HongBaoStep1 = true;
     }
 
     public void Check_First_Hongbao()

@@ -175,7 +175,11 @@ public static class UIUtils
     {
         SingleBase<UserDataManager>.Instance().Init();
         SingleBase<UserDataManager>.Instance().RecordSign();
+        SingleBase<BanHaoAccountManager>.Instance().ReSetData();
+        SingleBase<TutorialManager>.Instance().Init();
         SingleBase<RedPackManager>.Instance().Init();
+        SingleBase<MedalRewardManager>.Instance().Init();
+        SingleBase<LevelProgressMgr>.Instance().Init();
         NotifProgress(30f, "载入游戏");
         yield return SingleMonoBase<CoroutineManger>.GetInstance().StartCoroutine(SingleBase<GamePoolManager>.Instance().Create());
         NotifProgress(70f, "载入游戏");
@@ -221,7 +225,8 @@ public static class UIUtils
     }
 
     /// <summary>
-    /// Opens the sign-in window; false when there is nothing left to sign for.
+    /// Opens the daily sign hint (meiriUI, which leads to the achievements' sign-in list); false
+    /// when there is nothing left to sign for.
     /// </summary>
     public static bool OpenSignHintUI()
     {
@@ -229,7 +234,7 @@ public static class UIUtils
         {
             return false;
         }
-        FUIPopupManager.Show(FUIWindowId.SignInUI);
+        FUIPopupManager.Show(FUIWindowId.meiriUI);
         return true;
     }
 
@@ -248,9 +253,22 @@ public static class UIUtils
         SingleBase<RedPackManager>.Instance().ShowRedPacket(RedPackManager.GameRedPacket.bubble, openSuccess);
     }
 
+    /// <summary>
+    /// The level packet: one for each level passed (levelRedpacketCount, counted at the win);
+    /// opening one uses it up.
+    /// </summary>
     public static void ClickLevelRedpacket(Action openSuccess)
     {
-        SingleBase<RedPackManager>.Instance().ShowRedPacket(RedPackManager.GameRedPacket.level, openSuccess);
+        if (UserDataManager.User.levelRedpacketCount <= 0)
+        {
+            return;
+        }
+        SingleBase<RedPackManager>.Instance().ShowRedPacket(RedPackManager.GameRedPacket.level, delegate
+        {
+            UserDataManager.User.levelRedpacketCount--;
+            UserDataManager.SaveUser();
+            openSuccess();
+        });
     }
 
     public static void ClickSanxuanyi(Action openSuccess)

@@ -200,7 +200,8 @@ public static class BXSDKTools
 
     static object Center()
     {
-        foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+        // The game's assembly in this stand-in's own load context (a test runs a fresh copy of both).
+        foreach (Assembly assembly in System.Runtime.Loader.AssemblyLoadContext.GetLoadContext(typeof(BXSDKTools).Assembly).Assemblies)
         {
             Type type = assembly.GetType("NotificationCenter");
             if (type != null)

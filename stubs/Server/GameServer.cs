@@ -28,7 +28,35 @@ public class GameServer
         public long uid, amount;
         public int totalstagenum;
         public HashSet<int> takenTypes = new HashSet<int>();
+        public int dkdays;
+        /// <summary>Withdrawals made, by day and option id ("yyyy-MM-dd/id"); and the records of them ("redpacket/payphonelist").</summary>
+        public Dictionary<string, int> withdrawn = new Dictionary<string, int>();
+        public List<object> records = new List<object>();
+        /// <summary>The piggy bank: savings by day ("yyyy-MM-dd").</summary>
+        public Dictionary<string, string> bank = new Dictionary<string, string>();
     }
+
+    /// <summary>A withdrawal option of "rmbxxl/redlist" (money in 1/10000 yuan); days: days active in a row needed.</summary>
+    private class Withdrawal
+    {
+        public long id { get; set; }
+        public int txtype { get; set; } = 1;
+        public int tagtype { get; set; }
+        public string tagtitle { get; set; } = "";
+        public string tagname { get; set; }
+        public string money { get; set; }
+        public int days { get; set; }
+        public int txnum { get; set; } = 1;
+        public int stage { get; set; }
+        public int videonum { get; set; }
+        public int isshow { get; set; } = 1;
+    }
+
+    private static readonly Withdrawal[] Withdrawals =
+    {
+        new Withdrawal { id = 1, tagtype = 1, tagtitle = "新人专享", tagname = "tx3000", money = "3000" },
+        new Withdrawal { id = 2, tagtype = 4, tagname = "tx5000", money = "5000", days = 7 },
+    };
 
     private readonly string fileRoot;
     private readonly Dictionary<string, User> users = new Dictionary<string, User>();
@@ -36,6 +64,20 @@ public class GameServer
     private HttpListener listener;
 
     public string Url { get; private set; }
+
+    /// <summary>For tests: what the real server keeps of an account from earlier play, its balance and its piggy-bank savings of <paramref name="day"/> ("yyyy-MM-dd").</summary>
+    public void Keep(string account, long amount, string day = null, long saved = 0)
+    {
+        lock (users)
+        {
+            User user;
+            if (!users.TryGetValue(account, out user))
+                users[account] = user = new User { account = account, uid = users.Count + 1 };
+            user.amount = amount;
+            if (day != null)
+                user.bank[day] = saved.ToString();
+        }
+    }
 
     /// <summary><paramref name="fileRoot"/> is the folder served for cdn.example (cdn.example/X is fileRoot/X).</summary>
     public GameServer(string fileRoot = null)
@@ -173,21 +215,58 @@ public class GameServer
             case "rmbxxl/getdk":
                 return new { code = OK, result = new[] { new { id = 1, rednum = 3, dkdaysmin = 0, dkdaysmax = 6 }, new { id = 2, rednum = 5, dkdaysmin = 7, dkdaysmax = 29 } } };
             case "rmbxxl/redlist":
-                return new { code = OK, result = new[] { new { id = 1L, txtype = 1, tagtype = 1, tagtitle = "0.3", tagname = "tx30", money = "30", days = 0, txnum = 1, stage = 0, videonum = 0, isshow = 1 } } };
+                return new { code = OK, result = Withdrawals };
             case "redpacket/payphonelist":
-                return new { code = OK, result = new object[0] };
+                return new { code = OK, result = user.records };
             case "rmbxxl/getbank":
-                return new { code = OK, result = new { id = 1, after = 0, bank = new Dictionary<string, string>() } };
+                // Claims yesterday's savings into the balance.
+                string yesterday = DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd");
+                string saved;
+                if (user.bank.TryGetValue(yesterday, out saved))
+                {
+                    user.amount += long.Parse(saved);
+                    user.bank.Remove(yesterday);
+                }
+                return new { code = OK, result = new { id = 1, after = 0, user.bank } };
             case "rmbxxl/redtx":
-                // No money is paid out by a stand-in.
-                return new { code = 303, result = "withdrawal is not available" };
+                // Pays nothing out: debits the balance and records the withdrawal.
+                Withdrawal w = Array.Find(Withdrawals, x => x.id == Int(req, "id"));
+                if (w == null)
+                    return new { code = 302, result = "unknown withdrawal" };
+                if (user.openid == "")
+                    return new { code = 306, result = "请先绑定微信" };
+                if (Left(user, w) <= 0)
+                    return new { code = 303, result = "今日提现次数已用完" };
+                if (user.dkdays < w.days)
+                    return new { code = 303, result = "连续活跃" + w.days + "天后可提取" };
+                if (user.amount < long.Parse(w.money))
+                    return new { code = 303, result = "余额不足" };
+                user.amount -= long.Parse(w.money);
+                user.withdrawn[Today(w)] = user.withdrawn.GetValueOrDefault(Today(w)) + 1;
+                user.records.Add(new { txid = user.records.Count + 1, w.tagname, amount = w.money, unionid = "", order_status = "SUCCESS",
+                    order_no = "tx" + user.uid + "-" + (user.records.Count + 1), memo = "", createtime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() });
+                return new { code = OK, result = new { amount = user.amount.ToString() } };
         }
         return new { code = 404, result = "unknown service " + name };
     }
 
+    private static string Today(Withdrawal w)
+    {
+        return DateTime.Now.ToString("yyyy-MM-dd") + "/" + w.id;
+    }
+
+    /// <summary>The withdrawals of option w left to the user today.</summary>
+    private static int Left(User u, Withdrawal w)
+    {
+        return w.txnum - u.withdrawn.GetValueOrDefault(Today(w));
+    }
+
     private static object Profile(User u, string imei, string platform)
     {
-        string dkjson = JsonSerializer.Serialize(new { dktodaynum = 0, dkupdtime = "", dkdays = 0 });
+        var txjson = new Dictionary<string, int>();
+        foreach (Withdrawal w in Withdrawals)
+            txjson[w.id.ToString()] = Left(u, w);
+        string dkjson = JsonSerializer.Serialize(new { dktodaynum = 0, dkupdtime = "", u.dkdays, u.bank, txjson });
         return new { u.account, dkjson, amount = u.amount.ToString(), u.totalstagenum, imei, u.uid, headimgurl = "", u.openid, unionid = "", username = "", platform };
     }
 

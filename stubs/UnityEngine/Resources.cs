@@ -1,4 +1,6 @@
 // Replacement for UnityEngine.Resources and TextAsset: reads the Resources/ folder beside the program; prefabs and art are blank placeholders.
+// A prefab placeholder may be described by a small file beside it, <path>.prefab.txt: one line per object,
+// "child/path Type Type..." ("." for the prefab itself; Type an engine or game component name).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -34,6 +36,7 @@ namespace UnityEngine
             foreach (string file in Directory.GetFiles(dir, Path.GetFileName(full) + ".*"))
             {
                 string ext = Path.GetExtension(file).ToLowerInvariant();
+                if (Path.GetFileName(file) == Path.GetFileName(full) + ".prefab.txt") return Load(path, typeof(GameObject));
                 if (Path.GetFileNameWithoutExtension(file) != Path.GetFileName(full)) continue;
                 if (Array.IndexOf(TextExtensions, ext) >= 0) return Load(path, typeof(TextAsset));
                 if (ext == ".png" || ext == ".jpg") return Load(path, typeof(Texture2D));
@@ -59,12 +62,50 @@ namespace UnityEngine
                 if (o == null) return null;
             }
             else if (type == typeof(GameObject) || type == typeof(Object))
-                o = new GameObject(Path.GetFileName(path), false);
+                o = Prefab(path);
             else
                 o = (Object)Activator.CreateInstance(type, true);
             o.name = Path.GetFileName(path);
             loaded[(path, type)] = o;
             return o;
+        }
+
+        /// <summary>A blank prefab, with the children and components that its .prefab.txt lists.</summary>
+        static GameObject Prefab(string path)
+        {
+            var go = new GameObject(Path.GetFileName(path), false);
+            string file = Path.Combine(Root, path + ".prefab.txt");
+            if (!File.Exists(file)) return go;
+            foreach (string line in File.ReadAllLines(file))
+            {
+                string[] parts = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                if (parts.Length == 0) continue;
+                Transform t = go.transform;
+                if (parts[0] != ".")
+                    foreach (string name in parts[0].Split('/'))
+                    {
+                        Transform child = t.Find(name);
+                        if (child == null)
+                        {
+                            child = new GameObject(name, false).transform;
+                            child.SetParent(t, false);
+                        }
+                        t = child;
+                    }
+                for (int i = 1; i < parts.Length; i++)
+                    t.gameObject.AddComponent(ComponentType(parts[i]));
+            }
+            return go;
+        }
+
+        static Type ComponentType(string name)
+        {
+            foreach (var assembly in System.Runtime.Loader.AssemblyLoadContext.GetLoadContext(typeof(Resources).Assembly).Assemblies)
+            {
+                Type type = assembly.GetType("UnityEngine." + name) ?? assembly.GetType(name);
+                if (type != null) return type;
+            }
+            throw new TypeLoadException("No component type " + name);
         }
 
         public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation();

@@ -9,7 +9,8 @@ using ProtoBuf;
 /// dotnet run --project tools/MakeTables [Resources/Data/Prototype]: reads prototype.json
 /// (PropertyData) and ConstantsInfoStatic.json (PropertyStaticData), each with the rows of the
 /// files named like prototype.*.json beside it added in, writes each as protobuf .bytes beside it,
-/// and reads the .bytes back to check them.
+/// and reads the .bytes back to check them; then writes each level page layout of
+/// Resources/Data/Level/levels.json (TerrainLevelData by "loadId_page") as {loadId_page}.bytes beside it.
 /// </summary>
 public static class Program
 {
@@ -21,7 +22,7 @@ public static class Program
         Console.WriteLine("windows " + data.UIWindowInfoPO.UIWindowPODic.Count + ", interfaces "
             + data.UIWindowInfoPO.UIInterfacePODic.Count + ", resources " + data.ResourceInfosPO.ResPrefabInfoPODic.Count
             + ", sounds " + data.SoundInfoPODic.Count + ", effects " + data.EffectInfoPODic.Count
-            + ", constants " + (statics.ConstantInfo != null));
+            + ", constants " + (statics.ConstantInfo != null) + ", level pages " + MakeLevels(Path.Combine(dir, "..", "Level")));
         return 0;
     }
 
@@ -35,6 +36,20 @@ public static class Program
             else
                 to[row.Key] = row.Value;
         }
+    }
+
+    static int MakeLevels(string dir)
+    {
+        var options = new JsonSerializerOptions { IncludeFields = true, ReadCommentHandling = JsonCommentHandling.Skip };
+        var pages = JsonSerializer.Deserialize<System.Collections.Generic.Dictionary<string, TerrainLevelData>>(File.ReadAllText(Path.Combine(dir, "levels.json")), options);
+        foreach (var page in pages)
+        {
+            using (var file = File.Create(Path.Combine(dir, page.Key + ".bytes")))
+            {
+                Serializer.Serialize(file, page.Value);
+            }
+        }
+        return pages.Count;
     }
 
     static T Make<T>(string dir, string name)

@@ -1,0 +1,120 @@
+using System;
+using System.IO;
+using System.Threading;
+using FairyGUI;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Red packets on the main screen, against the game-server stand-in: a bubble's packet offered, opened
+/// after its advert, its amount added to the balance once and kept; the level packet once per level.
+/// </summary>
+public class RedPacketTests
+{
+    [Fact]
+    public void BubblePacketOpensAndAddsItsAmountOnce()
+    {
+        string dir = Directory.CreateTempSubdirectory("game").FullName;
+        // Both starts (fresh games) reach the same server through the setting their StubNet reads.
+        string setting = Environment.GetEnvironmentVariable("GAME_SERVER_URL");
+        var server = new GameServer();
+        Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Start());
+        try
+        {
+            GameSandbox.Run(typeof(RedPacketTests), nameof(BubblePacket), dir);
+            GameSandbox.Run(typeof(RedPacketTests), nameof(BalanceKept), dir);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("GAME_SERVER_URL", setting);
+            server.Stop();
+        }
+    }
+
+    [Fact]
+    public void LevelPacketOpensOncePerLevel() => GameSandbox.Run(typeof(RedPacketTests), nameof(LevelPacket));
+
+    static ZhuJieMian.UI_MainUI MainUI()
+    {
+        return (ZhuJieMian.UI_MainUI)FUIManager.Instance().GetWindow(FUIWindowId.MainUI).Window;
+    }
+
+    /// <summary>The window of type T that is on the screen, the last one shown first.</summary>
+    static T Shown<T>() where T : GObject
+    {
+        for (int i = GRoot.inst.numChildren - 1; i >= 0; i--)
+            if (GRoot.inst.GetChildAt(i) is T)
+                return (T)GRoot.inst.GetChildAt(i);
+        return null;
+    }
+
+    /// <summary>Runs frames until done, or for 5 s: the server's answers come back on a later frame.</summary>
+    static void RunUntil(Func<bool> done)
+    {
+        for (int i = 0; i < 500 && !done(); i++)
+        {
+            PlayerLoop.RunFrame();
+            Thread.Sleep(10);
+        }
+        PlayerLoop.RunFrames(30);
+    }
+
+    /// <summary>Starts the game and waits for the red-packet service's user (its login on the start).</summary>
+    static void Start()
+    {
+        GameSandbox.StartGame();
+        RunUntil(() => TeldanexRedPacketManager.Instance.User != null);
+    }
+
+    public static void BubblePacket()
+    {
+        Start();
+        Assert.Equal(0, RedPackManager.Data.allMoney);
+        ZhuJieMian.UI_MainUI main = MainUI();
+        main.m_bubble_1.onClick.Call();
+        HongBao.UI_GuoguanhongbaoUI offer = Shown<HongBao.UI_GuoguanhongbaoUI>();
+        Assert.NotNull(offer);
+        Assert.Null(Shown<HongBao.UI_GongxiHuodeUI>());
+
+        offer.m_com.m_btn_open.onClick.Call();   // the advert, then the packet
+        RunUntil(() => Shown<HongBao.UI_GongxiHuodeUI>() != null);
+        Assert.Null(offer.parent);
+        Assert.Equal(10, RedPackManager.Data.allMoney);
+        Assert.Equal(10, TeldanexRedPacketManager.Instance.User.amount);
+        Assert.Equal("x10", Shown<HongBao.UI_GongxiHuodeUI>().m_com.m_Text_sl.text);
+        Assert.False(main.m_bubble_1.visible);
+        Assert.Empty(PlayerLoop.Exceptions);
+    }
+
+    public static void BalanceKept()
+    {
+        Start();
+        Assert.Equal(10, RedPackManager.Data.allMoney);
+        Assert.Empty(PlayerLoop.Exceptions);
+    }
+
+    public static void LevelPacket()
+    {
+        var server = new GameServer();
+        StubNet.ServerUrl = server.Start();
+        try
+        {
+            Start();
+            UserDataManager.User.levelRedpacketCount = 1;   // as a level's last page won counts it
+            ZhuJieMian.UI_MainUI main = MainUI();
+            main.m_levelredpack.onClick.Call();
+            Shown<HongBao.UI_GuoguanhongbaoUI>().m_com.m_btn_open.onClick.Call();
+            RunUntil(() => Shown<HongBao.UI_GongxiHuodeUI>() != null);
+            Assert.Equal(10, RedPackManager.Data.allMoney);
+            Assert.Equal(0, UserDataManager.User.levelRedpacketCount);
+
+            main.m_levelredpack.onClick.Call();
+            Assert.Null(Shown<HongBao.UI_GuoguanhongbaoUI>());
+            Assert.Empty(PlayerLoop.Exceptions);
+        }
+        finally
+        {
+            server.Stop();
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The start as the host runs it: logo object, Inlet, cover, main screen; then a second start on the
+/// same saved data.
+/// </summary>
+public class StartGameTests
+{
+    [Fact]
+    public void StartReachesMainScreenAndKeepsProgress()
+    {
+        string dir = Directory.CreateTempSubdirectory("game").FullName;
+        GameSandbox.Run(typeof(StartGameTests), nameof(FirstStart), dir);
+        GameSandbox.Run(typeof(StartGameTests), nameof(SecondStart), dir);
+    }
+
+    static ZhuJieMian.UI_MainUI MainUI()
+    {
+        return (ZhuJieMian.UI_MainUI)FUIManager.Instance().GetWindow(FUIWindowId.MainUI).Window;
+    }
+
+    public static void FirstStart()
+    {
+        GameSandbox.StartGame();
+        PlayerLoop.RunFrames(60);
+        ZhuJieMian.UI_MainUI main = MainUI();
+        Assert.Equal("1", main.m_Com_guanka.m_num_left.m_text.text);
+        Assert.Equal("0", main.m_goldbar.m_gold.text);
+        UserDataManager.AddCurrency(CurrencyType.gold, 123);
+        UserDataManager.SaveCurrency();
+        PlayerLoop.RunFrames(60);
+        Assert.Equal("123", main.m_goldbar.m_gold.text);
+        Assert.Empty(PlayerLoop.Exceptions);
+    }
+
+    public static void SecondStart()
+    {
+        GameSandbox.StartGame();
+        PlayerLoop.RunFrames(60);
+        Assert.Equal("123", MainUI().m_goldbar.m_gold.text);
+        Assert.Empty(PlayerLoop.Exceptions);
+    }
+}
