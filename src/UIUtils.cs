@@ -173,6 +173,9 @@ public static class UIUtils
     /// </summary>
     public static IEnumerator LoadingRes()
     {
+        // The tables and map data of the cover's download, or the packaged ones when it failed.
+        SingleBase<AssetBundlesManager>.Instance().Init();
+        SingleBase<AssetBundlesManager>.Instance().LoadData();
         SingleBase<UserDataManager>.Instance().Init();
         SingleBase<UserDataManager>.Instance().RecordSign();
         SingleBase<BanHaoAccountManager>.Instance().ReSetData();

@@ -65,7 +65,11 @@ public class GameSandbox : AssemblyLoadContext
         }, "LOAD_SCENE_FINISH");
         logo.AddComponent<BXChannelLogoBase>();
         for (int i = 0; i < maxFrames && FUIManager.Instance().GetCurInterface() != FUIInterfaceId.Main; i++)
+        {
             UnityEngine.PlayerLoop.RunFrame();
+            if (StubNet.ServerUrl != null)
+                System.Threading.Thread.Sleep(5);   // the server's answers (the cover's download) come on a later frame
+        }
         Xunit.Assert.True(FUIManager.Instance().GetCurInterface() == FUIInterfaceId.Main,
             "not on the main screen; " + string.Join("\n", UnityEngine.PlayerLoop.Exceptions));
     }

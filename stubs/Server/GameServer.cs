@@ -156,7 +156,7 @@ public class GameServer
                 if (file != null && file.StartsWith(Path.GetFullPath(fileRoot).TrimEnd('/') + "/") && File.Exists(file))
                     Reply(ctx, 200, File.ReadAllBytes(file));
                 else
-                    Reply(ctx, 404, new byte[0]);
+                    Reply(ctx, 404, Encoding.UTF8.GetBytes("Not Found"));   // a CDN's 404 page
                 return;
         }
         Reply(ctx, 404, new byte[0]);

@@ -1,6 +1,8 @@
-// Plain stand-in for XLua's LuaEnv: keeps the loaders and the chunks it is given; no Lua is run.
+// Plain stand-in for XLua's LuaEnv: keeps the loaders, the chunks it is given and the modules they require (through the custom loaders); no Lua is run.
 using System;
 using System.Collections.Generic;
+using System.Text;
+using System.Text.RegularExpressions;
 
 namespace XLua
 {
@@ -17,10 +19,22 @@ namespace XLua
             Loaders.Add(loader);
         }
 
-        /// <summary>Keeps the chunk; returns no results, as a chunk that returns nothing.</summary>
+        /// <summary>Keeps the chunk, and for a "require 'name'" the module that the first custom loader giving one gives;
+        /// returns no results, as a chunk that returns nothing.</summary>
         public object[] DoString(string chunk, string chunkName = "chunk", object env = null)
         {
             Chunks.Add(chunk);
+            Match require = Regex.Match(chunk, @"^\s*require\s*\(?\s*['""]([^'""]+)['""]");
+            foreach (CustomLoader loader in require.Success ? Loaders : new List<CustomLoader>())
+            {
+                string name = require.Groups[1].Value;
+                byte[] module = loader(ref name);
+                if (module != null)
+                {
+                    Chunks.Add(Encoding.UTF8.GetString(module));
+                    break;
+                }
+            }
             return null;
         }
 

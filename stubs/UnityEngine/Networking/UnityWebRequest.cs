@@ -51,8 +51,8 @@ namespace UnityEngine.Networking
                     isHttpError = r.status >= 400;
                     if (isHttpError)
                         error = "HTTP/1.1 " + r.status + " " + r.reason;
-                    else if (downloadHandler != null)
-                        downloadHandler.Receive(r.data);
+                    if (downloadHandler != null)
+                        downloadHandler.Receive(r.data);   // as Unity's: an error's body too
                 }
                 isDone = true;
                 op.allowSceneActivation = true;
@@ -86,7 +86,7 @@ namespace UnityEngine.Networking
     {
     }
 
-    /// <summary>Writes what was received to a file (making its folder).</summary>
+    /// <summary>Makes the file (and its folder) at once, as Unity's does, and writes what was received to it.</summary>
     public sealed class DownloadHandlerFile : DownloadHandler
     {
         readonly string path;
@@ -94,12 +94,12 @@ namespace UnityEngine.Networking
         public DownloadHandlerFile(string path)
         {
             this.path = path;
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
+            File.WriteAllBytes(path, new byte[0]);
         }
 
         internal override void Receive(byte[] bytes)
         {
-            string dir = Path.GetDirectoryName(Path.GetFullPath(path));
-            Directory.CreateDirectory(dir);
             File.WriteAllBytes(path, bytes);
             base.Receive(bytes);
         }

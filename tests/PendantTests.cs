@@ -1,0 +1,68 @@
+using FairyGUI;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// A pendant unlocked by passing a level: the unlock popup after the win, got there and worn, then
+/// shown in use on the armoury's pendant tab.
+/// </summary>
+public class PendantTests
+{
+    static T Window<T>(FUIWindowId id) where T : GComponent => (T)FUIManager.Instance().GetWindow(id).Window;
+
+    static bool RunUntil(System.Func<bool> done, int frames = 1200)
+    {
+        for (int i = 0; i < frames && !done(); i++) PlayerLoop.RunFrame();
+        return done();
+    }
+
+    [Fact]
+    public void PassingTheLevelUnlocksThePendantOnceAndItIsWorn() => GameSandbox.Run(typeof(PendantTests), nameof(UnlockAndEquip));
+
+    /// <summary>
+    /// The pendant row (prototype.pendant.json) names level 2: passing level 1 reaches it.
+    /// </summary>
+    public static void UnlockAndEquip()
+    {
+        GameSandbox.StartGame();
+        PendantInfoPO pendant = PropertyManager.GetValue<PendantInfoPO>(1);
+        Assert.Equal(2, pendant.unlockLevel);
+        Assert.True(UserDataManager.Instance().IsLockPendant(pendant.id));
+
+        Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI).m_btn_start.onClick.Call();
+        Assert.True(RunUntil(() => Global.IsGameState(GameState.Battle)));
+        for (int page = 0; page < SingleBase<LevelDataManager>.Instance().CurLevelPageNum(); page++)
+        {
+            BattleTests.KillRoles();
+            Assert.True(RunUntil(() => FUIManager.Instance().GetCurInterface() == FUIInterfaceId.BattleWin || PhysxRoleManager.Instance.GetRoleCount() > 0));
+        }
+        var win = Window<ZhuJieMian.UI_BattleWinUI>(FUIWindowId.BattleWinUI);
+        Assert.True(RunUntil(() => win.m_com.m_btn_next.visible));
+
+        // The win opens the popup for the pendant, which is now unlocked and so not offered again.
+        var vo = Assert.IsType<FUIWindow_UnLockPendantUIVO>(FUIPopupManager.Instance().GetTopControlWindow());
+        var popup = ((ZhuJieMian.UI_UnLockPendantUI)vo.Window).m_com;
+        Assert.Equal(pendant.name, popup.m_Text_name.text);
+        Assert.True(UserDataManager.Instance().HavePendantUnclaimed(pendant.id));
+        Assert.Null(PendantManager.Instance().GetNextUnLock(UserDataManager.User.level));
+
+        // Got through the advert (or a medal): owned, worn and saved; the popup closes.
+        (popup.m_btn_video.visible ? popup.m_btn_video : popup.m_btn_medal).onClick.Call();
+        PlayerLoop.RunFrames(5);
+        Assert.Null(FUIPopupManager.Instance().GetTopControlWindow());
+        Assert.True(UserDataManager.Instance().HavePendantOwned(pendant.id));
+        Assert.Equal(pendant.id, UserDataManager.Instance().GetUsePendantId());
+        Assert.Equal(pendant.id, UserDataManager.JsonToObject<PendantData>(PlayerPrefs.GetString(nameof(PendantData))).useId);
+
+        win.m_com.m_btn_next.onClick.Call();
+        PlayerLoop.RunFrames(60);
+        Assert.Equal(FUIInterfaceId.Main, FUIManager.Instance().GetCurInterface());
+        Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI).m_btn_inArmoury.onClick.Call();
+        PlayerLoop.RunFrames(5);
+        var armoury = Window<QiangXieKu.UI_ArmouryMainUI>(FUIWindowId.ArmouryMainUI).m_com;
+        armoury.m_btn_decorate.onClick.Call();
+        Assert.Equal(pendant.name, armoury.m_name_guazhui.m_name.text);
+        Assert.True(armoury.m_btn_guzhui_syz.visible && !armoury.m_btn_use_gauzhui.visible && !armoury.m_unlockgz_desc.visible);
+        Assert.True(PlayerLoop.Exceptions.Count == 0, string.Join("\n----\n", System.Linq.Enumerable.Distinct(System.Linq.Enumerable.Select(PlayerLoop.Exceptions, e => e.ToString()))));
+    }
+}
