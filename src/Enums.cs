@@ -36,9 +36,9 @@ public enum SoundId
 
 public enum CurrencyType
 {
-    gold = 0,
-    medal = 1,
-    videoTimes = 2,
+    gold = 1,
+    medal = 2,
+    videoTimes = 3,
 }
 
 public enum RewardType

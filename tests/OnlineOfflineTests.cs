@@ -11,6 +11,9 @@ using ZhuJieMian;
 /// </summary>
 public class OnlineOfflineTests
 {
+    /// <summary>The gold a new save starts with.</summary>
+    const int NewPlayerGold = 50;
+
     const int MinutesAway = 30;
 
     static T Top<T>() where T : FUIWindowBase
@@ -45,7 +48,7 @@ public class OnlineOfflineTests
         Assert.True(online.m_com.m_btn_get.visible);
         online.m_com.m_btn_get.onClick.Call();
         PlayerLoop.RunFrames(120);
-        Assert.Equal(first.rewardValue, UserDataManager.GetCurrency(CurrencyType.gold));
+        Assert.Equal(NewPlayerGold + first.rewardValue, UserDataManager.GetCurrency(CurrencyType.gold));
         Assert.Null(online.parent);
 
         // Taken: the next opening shows it got and waits for the next row.
@@ -53,7 +56,7 @@ public class OnlineOfflineTests
         Assert.True(item.m_geted.visible);
         Assert.False(online.m_com.m_btn_get.visible);
         Assert.True(online.m_com.m_btn_wait.visible);
-        Assert.Equal(first.rewardValue, UserDataManager.GetCurrency(CurrencyType.gold));
+        Assert.Equal(NewPlayerGold + first.rewardValue, UserDataManager.GetCurrency(CurrencyType.gold));
         Assert.Empty(PlayerLoop.Exceptions);
     }
 
@@ -81,7 +84,7 @@ public class OnlineOfflineTests
         GameSandbox.LoadTables();
         UserDataManager.Instance().Init();
         OnlineInfoPO first = OnlineRewardManager.Instance().infos[0];
-        Assert.Equal(first.rewardValue, UserDataManager.GetCurrency(CurrencyType.gold));
+        Assert.Equal(NewPlayerGold + first.rewardValue, UserDataManager.GetCurrency(CurrencyType.gold));
         Assert.True(UserDataManager.IsGetOnlineReward(first.id));
     }
 
@@ -112,7 +115,7 @@ public class OnlineOfflineTests
         UI_OfflineUI offline = StartAfterTimeAway();
         offline.m_com.m_btn_close.onClick.Call();
         PlayerLoop.RunFrames(60);
-        Assert.Equal(MinutesAway * UserDataManager.GetBaseEarnigs(), UserDataManager.GetCurrency(CurrencyType.gold));
+        Assert.Equal(NewPlayerGold + MinutesAway * UserDataManager.GetBaseEarnigs(), UserDataManager.GetCurrency(CurrencyType.gold));
         Assert.Null(offline.parent);
         Assert.Empty(PlayerLoop.Exceptions);
     }
@@ -121,21 +124,21 @@ public class OnlineOfflineTests
     {
         GameSandbox.LoadTables();
         UserDataManager.Instance().Init();
-        Assert.Equal(MinutesAway * UserDataManager.GetBaseEarnigs(), UserDataManager.GetCurrency(CurrencyType.gold));
+        Assert.Equal(NewPlayerGold + MinutesAway * UserDataManager.GetBaseEarnigs(), UserDataManager.GetCurrency(CurrencyType.gold));
     }
 
     [Fact]
-    public void OfflineGoldIsDoubledForAMedal() => GameSandbox.Run(typeof(OnlineOfflineTests), nameof(DoubleOffline));
+    public void OfflineGoldIsDoubledAfterAnAdvert() => GameSandbox.Run(typeof(OnlineOfflineTests), nameof(DoubleOffline));
 
     public static void DoubleOffline()
     {
         UI_OfflineUI offline = StartAfterTimeAway();
-        int medals = UserDataManager.GetCurrency(CurrencyType.medal);
-        Assert.True(offline.m_com.m_btn_double_medal.visible);
-        offline.m_com.m_btn_double_medal.onClick.Call();
+        // A new player has no medal, so the double button plays an advert.
+        Assert.False(offline.m_com.m_btn_double_medal.visible);
+        Assert.True(offline.m_com.m_btn_double.visible);
+        offline.m_com.m_btn_double.onClick.Call();
         PlayerLoop.RunFrames(60);
-        Assert.Equal(2 * MinutesAway * UserDataManager.GetBaseEarnigs(), UserDataManager.GetCurrency(CurrencyType.gold));
-        Assert.Equal(medals - 1, UserDataManager.GetCurrency(CurrencyType.medal));
+        Assert.Equal(NewPlayerGold + 2 * MinutesAway * UserDataManager.GetBaseEarnigs(), UserDataManager.GetCurrency(CurrencyType.gold));
         Assert.Null(offline.parent);
         Assert.Empty(PlayerLoop.Exceptions);
     }

@@ -27,11 +27,12 @@ public class StartGameTests
         PlayerLoop.RunFrames(60);
         ZhuJieMian.UI_MainUI main = MainUI();
         Assert.Equal("1", main.m_Com_guanka.m_num_left.m_text.text);
-        Assert.Equal("0", main.m_goldbar.m_gold.text);
+        // A new save starts with 50 gold.
+        Assert.Equal("50", main.m_goldbar.m_gold.text);
         UserDataManager.AddCurrency(CurrencyType.gold, 123);
         UserDataManager.SaveCurrency();
         PlayerLoop.RunFrames(60);
-        Assert.Equal("123", main.m_goldbar.m_gold.text);
+        Assert.Equal("173", main.m_goldbar.m_gold.text);
         Assert.Empty(PlayerLoop.Exceptions);
     }
 
@@ -39,7 +40,7 @@ public class StartGameTests
     {
         GameSandbox.StartGame();
         PlayerLoop.RunFrames(60);
-        Assert.Equal("123", MainUI().m_goldbar.m_gold.text);
+        Assert.Equal("173", MainUI().m_goldbar.m_gold.text);
         Assert.Empty(PlayerLoop.Exceptions);
     }
 }

@@ -120,7 +120,11 @@ public class GameServer
             try { ctx = l.GetContext(); }
             catch (Exception) { return; }
             try { Handle(ctx); }
-            catch (Exception e) { Reply(ctx, 500, Encoding.UTF8.GetBytes(e.Message)); }
+            catch (Exception e)
+            {
+                // A reply to a request that the stopping listener closed has no one to go to.
+                try { Reply(ctx, 500, Encoding.UTF8.GetBytes(e.Message)); } catch (Exception) { }
+            }
         }
     }
 
