@@ -7,7 +7,7 @@ using UnityEngine;
 /// param.KEY (the game config's param), plugin.NAME.KEY (a plugin's parameters), ol.KEY (online parameters).
 /// Loaded on first use; until the file is found every setting is empty.
 /// </summary>
-internal static class BXSDKSettings
+public static class BXSDKSettings
 {
     public const string FILE = "BXSDKConfig";
 
