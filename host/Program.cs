@@ -16,11 +16,7 @@ public static class Program
             StubNet.ServerUrl = new GameServer(folder).Start();
         }
 
-        // The logo scene's object: it adds Inlet, which starts the game, and lets scene 1 in on
-        // LOAD_SCENE_FINISH; scene 1's objects are made then, before it posts LOAD_SCENE_ASYNC_FINISH.
-        var logo = new GameObject("Inlet");
-        NotificationCenter.DefaultCenter().AddObserver(logo, notif => BuildScene(), "LOAD_SCENE_FINISH");
-        logo.AddComponent<BXChannelLogoBase>();
+        Start();
 
         int frames = args.Length > 0 && server != 0 ? int.Parse(args[0]) : -1;
         for (int i = 0; frames < 0 || i < frames; i++)
@@ -30,6 +26,17 @@ public static class Program
                 Thread.Sleep((int)(PlayerLoop.FrameStep * 1000));
         }
         return 0;
+    }
+
+    /// <summary>
+    /// The logo scene's object: it adds Inlet, which starts the game, and lets scene 1 in on
+    /// LOAD_SCENE_FINISH; scene 1's objects are made then, before it posts LOAD_SCENE_ASYNC_FINISH.
+    /// </summary>
+    public static void Start()
+    {
+        var logo = new GameObject("Inlet");
+        NotificationCenter.DefaultCenter().AddObserver(logo, notif => BuildScene(), "LOAD_SCENE_FINISH");
+        logo.AddComponent<BXChannelLogoBase>();
     }
 
     /// <summary>The objects of scene 1 that the game's code finds by name or type.</summary>

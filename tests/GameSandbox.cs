@@ -11,7 +11,7 @@ using System.Runtime.Loader;
 /// </summary>
 public class GameSandbox : AssemblyLoadContext
 {
-    private static readonly string[] Fresh = { "Game", "Stubs", "Tests", "protobuf-net", "protobuf-net.Core", "LitJson", "ICSharpCode.SharpZipLib" };
+    private static readonly string[] Fresh = { "Game", "Stubs", "Host", "Tests", "protobuf-net", "protobuf-net.Core", "LitJson", "ICSharpCode.SharpZipLib" };
     private readonly string _dir = AppContext.BaseDirectory;
 
     private GameSandbox() : base(true) { }
@@ -31,39 +31,12 @@ public class GameSandbox : AssemblyLoadContext
     }
 
     /// <summary>
-    /// Starts the game as host/Program.cs does (the same scene objects) and runs frames until the
+    /// Starts the game through the host's own Program.Start and runs frames until the
     /// main interface is up.
     /// </summary>
     public static void StartGame(int maxFrames = 600)
     {
-        var logo = new UnityEngine.GameObject("Inlet");
-        NotificationCenter.DefaultCenter().AddObserver(logo, notif =>
-        {
-            var cover = new UnityEngine.GameObject("Spine_cover");
-            foreach (string child in new[] { "title", "wyjtbl_title", "mnjis" })
-                new UnityEngine.GameObject(child).transform.SetParent(cover.transform, false);
-            var rig = new UnityEngine.GameObject("CameraControl");
-            rig.AddComponent<CameraControl>();
-            var fps = new UnityEngine.GameObject("FPS0");
-            fps.transform.SetParent(rig.transform, false);
-            foreach (string name in new[] { "CameraMain", "Camera" })
-            {
-                var cam = new UnityEngine.GameObject(name);
-                cam.transform.SetParent(fps.transform, false);
-                cam.AddComponent<UnityEngine.Camera>();
-            }
-            new UnityEngine.GameObject("DummyMain").transform.SetParent(fps.transform, false);
-            new UnityEngine.GameObject("Physx").AddComponent<PhysxConfiguration>();
-            var touch = new UnityEngine.GameObject("Touch");
-            touch.transform.SetParent(new UnityEngine.GameObject("Aim").transform, false);
-            touch.AddComponent<UnityEngine.UI.Image>();
-            touch.AddComponent<CameraDrag>();
-
-            var teldanex = new UnityEngine.GameObject("Teldanex");
-            teldanex.AddComponent<TeldanexManager>();
-            teldanex.AddComponent<TeldanexRedPacketManager>();
-        }, "LOAD_SCENE_FINISH");
-        logo.AddComponent<BXChannelLogoBase>();
+        Program.Start();
         for (int i = 0; i < maxFrames && FUIManager.Instance().GetCurInterface() != FUIInterfaceId.Main; i++)
         {
             UnityEngine.PlayerLoop.RunFrame();
