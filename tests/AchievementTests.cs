@@ -4,6 +4,7 @@ using FairyGUI;
 using UnityEngine;
 using Xunit;
 using ZhuJieMian;
+using static GameSandbox;
 
 /// <summary>
 /// Achievements and medals from the main screen: a tier's award and a medal's rewards, each taken once.
@@ -15,14 +16,6 @@ public class AchievementTests
 
     [Fact]
     public void MedalRewardTakenOnce() => GameSandbox.Run(typeof(AchievementTests), nameof(MedalFlow));
-
-    /// <summary>
-    /// The open window of the view type T (on GRoot), or null.
-    /// </summary>
-    static T Shown<T>() where T : GObject
-    {
-        return Enumerable.Range(0, GRoot.inst.numChildren).Select(i => GRoot.inst.GetChildAt(i)).OfType<T>().LastOrDefault();
-    }
 
     static UI_Com_list_1 Row(UI_AchievementUI ui, AchievementType type)
     {

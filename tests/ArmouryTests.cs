@@ -1,6 +1,7 @@
 using FairyGUI;
 using UnityEngine;
 using Xunit;
+using static GameSandbox;
 
 /// <summary>
 /// The armoury from the main screen: the guns, a gun unlocked by the win progress and put on.
@@ -10,20 +11,6 @@ public class ArmouryTests
     static QiangXieKu.UI_ArmouryMainCom Armoury()
     {
         return ((QiangXieKu.UI_ArmouryMainUI)FUIManager.Instance().GetWindow(FUIWindowId.ArmouryMainUI).Window).m_com;
-    }
-
-    static ZhuJieMian.UI_MainUI Main()
-    {
-        return (ZhuJieMian.UI_MainUI)FUIManager.Instance().GetWindow(FUIWindowId.MainUI).Window;
-    }
-
-    static T OnTop<T>() where T : GObject
-    {
-        GObject top = null;
-        for (int i = 0; i < GRoot.inst.numChildren; i++)
-            if (GRoot.inst.GetChildAt(i) is T)
-                top = GRoot.inst.GetChildAt(i);
-        return (T)top;
     }
 
     /// <summary>
@@ -43,7 +30,7 @@ public class ArmouryTests
     {
         GameSandbox.StartGame();
         PlayerLoop.RunFrames(10);
-        Main().m_btn_inArmoury.onClick.Call();
+        Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI).m_btn_inArmoury.onClick.Call();
         PlayerLoop.RunFrames(5);
         Assert.Equal(FUIInterfaceId.Armoury, FUIManager.Instance().GetCurInterface());
         var com = Armoury();
@@ -60,10 +47,10 @@ public class ArmouryTests
         Assert.Equal(FUIInterfaceId.Main, FUIManager.Instance().GetCurInterface());
         Win();
         var win = (ZhuJieMian.UI_BattleWinUI)FUIManager.Instance().GetWindow(FUIWindowId.BattleWinUI).Window;
-        Assert.Null(OnTop<ZhuJieMian.UI_NewGunUI>());
+        Assert.Null(Shown<ZhuJieMian.UI_NewGunUI>());
         win.m_com.m_btn_next.onClick.Call();
         PlayerLoop.RunFrames(60);
-        Main().m_btn_inArmoury.onClick.Call();
+        Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI).m_btn_inArmoury.onClick.Call();
         PlayerLoop.RunFrames(5);
         com.m_btn_right.onClick.Call();
         Assert.Equal(50, com.m_kill_bar.value);
@@ -72,12 +59,12 @@ public class ArmouryTests
 
         // The second win unlocks it: the new-gun popup shows it; refused there, the armoury has it.
         Win();
-        var newGun = OnTop<ZhuJieMian.UI_NewGunUI>();
+        var newGun = Shown<ZhuJieMian.UI_NewGunUI>();
         Assert.Equal("rifle", newGun.m_com.m_name.text);
         newGun.m_com.m_btn_back.onClick.Call();
         PlayerLoop.RunFrames(60);
         Assert.Equal(FUIInterfaceId.Main, FUIManager.Instance().GetCurInterface());
-        Main().m_btn_inArmoury.onClick.Call();
+        Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI).m_btn_inArmoury.onClick.Call();
         PlayerLoop.RunFrames(5);
         com.m_btn_right.onClick.Call();
         // Got through the advert, or a medal when the player has one.

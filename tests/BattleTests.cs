@@ -1,6 +1,7 @@
 using FairyGUI;
 using UnityEngine;
 using Xunit;
+using static GameSandbox;
 
 /// <summary>
 /// A level from the main screen's start button to the win, and the lack-of-damage offer.
@@ -25,14 +26,6 @@ public class BattleTests
             }
             Assert.False(physx.IsAlive());
         }
-    }
-
-    static T Window<T>(FUIWindowId id) where T : GComponent => (T)FUIManager.Instance().GetWindow(id).Window;
-
-    static bool RunUntil(System.Func<bool> done, int frames = 1200)
-    {
-        for (int i = 0; i < frames && !done(); i++) PlayerLoop.RunFrame();
-        return done();
     }
 
     [Fact]

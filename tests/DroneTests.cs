@@ -5,20 +5,13 @@ using FairyGUI;
 using UnityEngine;
 using Xunit;
 using ZhuJieMian;
+using static GameSandbox;
 
 /// <summary>
 /// The drone: called into a battle by a player who owns it, upgraded from parts, given by an award once.
 /// </summary>
 public class DroneTests
 {
-    static T Window<T>(FUIWindowId id) where T : GComponent => (T)FUIManager.Instance().GetWindow(id).Window;
-
-    static bool RunUntil(System.Func<bool> done, int frames = 1200)
-    {
-        for (int i = 0; i < frames && !done(); i++) PlayerLoop.RunFrame();
-        return done();
-    }
-
     static void NoExceptions()
     {
         Assert.True(PlayerLoop.Exceptions.Count == 0, string.Join("\n----\n", PlayerLoop.Exceptions.Select(e => e.ToString()).Distinct()));

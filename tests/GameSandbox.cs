@@ -47,6 +47,26 @@ public class GameSandbox : AssemblyLoadContext
             "not on the main screen; " + string.Join("\n", UnityEngine.PlayerLoop.Exceptions));
     }
 
+    /// <summary>The window of an interface that is shown, by its id.</summary>
+    public static T Window<T>(FUIWindowId id) where T : FairyGUI.GComponent => (T)FUIManager.Instance().GetWindow(id).Window;
+
+    /// <summary>The topmost component of that type on the screen, or null.</summary>
+    public static T Shown<T>() where T : FairyGUI.GObject
+    {
+        for (int i = FairyGUI.GRoot.inst.numChildren - 1; i >= 0; i--)
+            if (FairyGUI.GRoot.inst.GetChildAt(i) is T found)
+                return found;
+        return null;
+    }
+
+    /// <summary>Runs frames until the condition holds, at most the given number; says whether it holds.</summary>
+    public static bool RunUntil(Func<bool> done, int frames = 1200)
+    {
+        for (int i = 0; i < frames && !done(); i++)
+            UnityEngine.PlayerLoop.RunFrame();
+        return done();
+    }
+
     /// <summary>
     /// Calls the public static method <paramref name="method"/> of <paramref name="type"/> in a fresh
     /// game whose saved data lives in <paramref name="dataDir"/> (a new folder when null).

@@ -1,6 +1,7 @@
 using FairyGUI;
 using UnityEngine;
 using Xunit;
+using static GameSandbox;
 
 /// <summary>
 /// A pendant unlocked by passing a level: the unlock popup after the win, got there and worn, then
@@ -8,14 +9,6 @@ using Xunit;
 /// </summary>
 public class PendantTests
 {
-    static T Window<T>(FUIWindowId id) where T : GComponent => (T)FUIManager.Instance().GetWindow(id).Window;
-
-    static bool RunUntil(System.Func<bool> done, int frames = 1200)
-    {
-        for (int i = 0; i < frames && !done(); i++) PlayerLoop.RunFrame();
-        return done();
-    }
-
     [Fact]
     public void PassingTheLevelUnlocksThePendantOnceAndItIsWorn() => GameSandbox.Run(typeof(PendantTests), nameof(UnlockAndEquip));
 

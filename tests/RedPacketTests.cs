@@ -4,6 +4,7 @@ using System.Threading;
 using FairyGUI;
 using UnityEngine;
 using Xunit;
+using static GameSandbox;
 
 /// <summary>
 /// Red packets on the main screen, against the game-server stand-in: a bubble's packet offered, opened
@@ -34,20 +35,6 @@ public class RedPacketTests
     [Fact]
     public void LevelPacketOpensOncePerLevel() => GameSandbox.Run(typeof(RedPacketTests), nameof(LevelPacket));
 
-    static ZhuJieMian.UI_MainUI MainUI()
-    {
-        return (ZhuJieMian.UI_MainUI)FUIManager.Instance().GetWindow(FUIWindowId.MainUI).Window;
-    }
-
-    /// <summary>The window of type T that is on the screen, the last one shown first.</summary>
-    static T Shown<T>() where T : GObject
-    {
-        for (int i = GRoot.inst.numChildren - 1; i >= 0; i--)
-            if (GRoot.inst.GetChildAt(i) is T)
-                return (T)GRoot.inst.GetChildAt(i);
-        return null;
-    }
-
     /// <summary>Runs frames until done, or for 5 s: the server's answers come back on a later frame.</summary>
     static void RunUntil(Func<bool> done)
     {
@@ -70,7 +57,7 @@ public class RedPacketTests
     {
         Start();
         Assert.Equal(0, RedPackManager.Data.allMoney);
-        ZhuJieMian.UI_MainUI main = MainUI();
+        ZhuJieMian.UI_MainUI main = Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI);
         main.m_bubble_1.onClick.Call();
         HongBao.UI_GuoguanhongbaoUI offer = Shown<HongBao.UI_GuoguanhongbaoUI>();
         Assert.NotNull(offer);
@@ -101,7 +88,7 @@ public class RedPacketTests
         {
             Start();
             UserDataManager.User.levelRedpacketCount = 1;   // as a level's last page won counts it
-            ZhuJieMian.UI_MainUI main = MainUI();
+            ZhuJieMian.UI_MainUI main = Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI);
             main.m_levelredpack.onClick.Call();
             Shown<HongBao.UI_GuoguanhongbaoUI>().m_com.m_btn_open.onClick.Call();
             RunUntil(() => Shown<HongBao.UI_GongxiHuodeUI>() != null);

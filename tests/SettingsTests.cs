@@ -1,6 +1,7 @@
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static GameSandbox;
 
 /// <summary>
 /// Settings (music kept across starts), the GM panel reached from settings, the automatic adverts'
@@ -8,15 +9,10 @@ using Xunit;
 /// </summary>
 public class SettingsTests
 {
-    static ZhuJieMian.UI_MainUI MainUI()
-    {
-        return (ZhuJieMian.UI_MainUI)FUIManager.Instance().GetWindow(FUIWindowId.MainUI).Window;
-    }
-
     /// <summary>The main screen's music button opens the settings.</summary>
     static ZhuJieMian.UI_SetUI OpenSettings()
     {
-        MainUI().m_btn_music.onClick.Call();
+        Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI).m_btn_music.onClick.Call();
         PlayerLoop.RunFrames(5);
         FUIWindowBase set = FUIPopupManager.Instance().GetTopControlWindow();
         Assert.IsType<FUIWindow_SetUIVO>(set);
@@ -85,7 +81,7 @@ public class SettingsTests
         battle.m_btn_back.onClick.Call();
         PlayerLoop.RunFrames(60);
         Assert.Equal(FUIInterfaceId.Main, FUIManager.Instance().GetCurInterface());
-        Assert.Equal("" + (gold + 100), MainUI().m_goldbar.m_gold.text);
+        Assert.Equal("" + (gold + 100), Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI).m_goldbar.m_gold.text);
 
         // A tip shows its text and is gone after its 1.5 s.
         UIUtils.ShowAutoTip("金币已到账");

@@ -3,6 +3,7 @@ using System.IO;
 using FairyGUI;
 using UnityEngine;
 using Xunit;
+using static GameSandbox;
 
 /// <summary>
 /// The daily sign-in from the main screen's sign button: day 1 claimed once through the red-packet
@@ -18,27 +19,19 @@ public class SignInTests
         GameSandbox.Run(typeof(SignInTests), nameof(NextDay), dir);
     }
 
-    static T Top<T>() where T : GObject
-    {
-        for (int i = GRoot.inst.numChildren - 1; i >= 0; i--)
-            if (GRoot.inst.GetChildAt(i) is T found)
-                return found;
-        return null;
-    }
-
     static QianDao.UI_SignInCom OpenSignIn()
     {
         ZhuJieMian.UI_MainUI main = (ZhuJieMian.UI_MainUI)FUIManager.Instance().GetWindow(FUIWindowId.MainUI).Window;
         main.m_btn_sign.onClick.Call();
-        return Top<QianDao.UI_SignInUI>().m_com;
+        return Shown<QianDao.UI_SignInUI>().m_com;
     }
 
     /// <summary>Clicks sign, then opens the red-packet offer, and runs frames until it has answered.</summary>
     static void Sign(QianDao.UI_SignInCom sign)
     {
         sign.m_btn_sign.onClick.Call();
-        Top<HongBao.UI_GuoguanhongbaoUI>().m_com.m_btn_open.onClick.Call();
-        ServerTests.RunUntil(() => Top<HongBao.UI_GuoguanhongbaoUI>() == null);
+        Shown<HongBao.UI_GuoguanhongbaoUI>().m_com.m_btn_open.onClick.Call();
+        ServerTests.RunUntil(() => Shown<HongBao.UI_GuoguanhongbaoUI>() == null);
         PlayerLoop.RunFrames(120);
     }
 
@@ -62,8 +55,8 @@ public class SignInTests
             Sign(sign);
             Assert.True(UserDataManager.GetSignData(1).isalreadyget);
             Assert.Equal(gold + 100, UserDataManager.GetCurrency(CurrencyType.gold));
-            Assert.Null(Top<QianDao.UI_SignInUI>());
-            Assert.NotNull(Top<HongBao.UI_GongxiHuodeUI>());
+            Assert.Null(Shown<QianDao.UI_SignInUI>());
+            Assert.NotNull(Shown<HongBao.UI_GongxiHuodeUI>());
 
             sign = OpenSignIn();
             Assert.True(((QianDao.UI_Com_qiandao_item)sign.m_sign_list.GetChildAt(0)).m_img_get.visible);

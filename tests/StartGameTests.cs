@@ -1,6 +1,7 @@
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static GameSandbox;
 
 /// <summary>
 /// The start as the host runs it: logo object, Inlet, cover, main screen; then a second start on the
@@ -16,16 +17,11 @@ public class StartGameTests
         GameSandbox.Run(typeof(StartGameTests), nameof(SecondStart), dir);
     }
 
-    static ZhuJieMian.UI_MainUI MainUI()
-    {
-        return (ZhuJieMian.UI_MainUI)FUIManager.Instance().GetWindow(FUIWindowId.MainUI).Window;
-    }
-
     public static void FirstStart()
     {
         GameSandbox.StartGame();
         PlayerLoop.RunFrames(60);
-        ZhuJieMian.UI_MainUI main = MainUI();
+        ZhuJieMian.UI_MainUI main = Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI);
         Assert.Equal("1", main.m_Com_guanka.m_num_left.m_text.text);
         // A new save starts with 50 gold.
         Assert.Equal("50", main.m_goldbar.m_gold.text);
@@ -40,7 +36,7 @@ public class StartGameTests
     {
         GameSandbox.StartGame();
         PlayerLoop.RunFrames(60);
-        Assert.Equal("173", MainUI().m_goldbar.m_gold.text);
+        Assert.Equal("173", Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI).m_goldbar.m_gold.text);
         Assert.Empty(PlayerLoop.Exceptions);
     }
 }

@@ -2,6 +2,7 @@ using System.IO;
 using FairyGUI;
 using UnityEngine;
 using Xunit;
+using static GameSandbox;
 
 /// <summary>
 /// The first tutorial a new player sees: after the first win the main screen leads to the free
@@ -16,14 +17,6 @@ public class TutorialTests
         string dir = Directory.CreateTempSubdirectory("game").FullName;
         GameSandbox.Run(typeof(TutorialTests), nameof(FirstStart), dir);
         GameSandbox.Run(typeof(TutorialTests), nameof(SecondStart), dir);
-    }
-
-    static T Window<T>(FUIWindowId id) where T : GComponent => (T)FUIManager.Instance().GetWindow(id).Window;
-
-    static bool RunUntil(System.Func<bool> done, int frames = 1200)
-    {
-        for (int i = 0; i < frames && !done(); i++) PlayerLoop.RunFrame();
-        return done();
     }
 
     /// <summary>

@@ -3,6 +3,7 @@ using System.IO;
 using FairyGUI;
 using UnityEngine;
 using Xunit;
+using static GameSandbox;
 
 /// <summary>
 /// The wallet, from the main screen's withdraw button, against the game-server stand-in: the saved
@@ -29,15 +30,6 @@ public class WalletTests
             Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
             server.Stop();
         }
-    }
-
-    /// <summary>The window of type T that is on the screen, the last one shown first.</summary>
-    static T Shown<T>() where T : GObject
-    {
-        for (int i = GRoot.inst.numChildren - 1; i >= 0; i--)
-            if (GRoot.inst.GetChildAt(i) is T)
-                return (T)GRoot.inst.GetChildAt(i);
-        return null;
     }
 
     static string Tip()
