@@ -31,6 +31,7 @@ public static class ADDataManager
         if (!isAuto && UserDataManager.GetCurrency(CurrencyType.medal) > 0)
         {
             UserDataManager.SubCurrency(CurrencyType.medal, 1);
+            UserDataManager.SaveCurrency();
             Statistics.UseMedal(point);
             callback(1, "");
             return;
@@ -42,6 +43,7 @@ public static class ADDataManager
             {
                 Statistics.VideoSuccess(point);
                 UserDataManager.AddCurrency(CurrencyType.videoTimes, 1);
+                UserDataManager.SaveCurrency();
                 // Enough videos watched earn a medal; its popup leads to the medal rewards.
                 if (UserDataManager.GetCurrency(CurrencyType.videoTimes) >= MedalRewardManager.MedalVideos && SingleBase<OnlineParamManager>.Instance().IsOpenMedal())
                 {

@@ -44,7 +44,7 @@ public class OfflineAwardManager : SingleMonoBase<OfflineAwardManager>
         }
         minutes = Math.Min(minutes, ConstantsInfoStatic.OfflineMaxTime);
         Statistics.OfflineAwardTime(minutes);
-        _awardGold = (int)(minutes * UserDataManager.GetBaseEarnigs());
+        _awardGold = (int)(minutes * UserDataManager.GetBaseEarnigs() / 60);   // earnings are per hour
     }
 
     public void SaveTime()

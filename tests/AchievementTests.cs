@@ -15,7 +15,12 @@ public class AchievementTests
     public void AchievementAwardTakenOnce() => GameSandbox.Run(typeof(AchievementTests), nameof(AchievementFlow));
 
     [Fact]
-    public void MedalRewardTakenOnce() => GameSandbox.Run(typeof(AchievementTests), nameof(MedalFlow));
+    public void MedalRewardTakenOnce()
+    {
+        string dir = System.IO.Directory.CreateTempSubdirectory("game").FullName;
+        GameSandbox.Run(typeof(AchievementTests), nameof(MedalFlow), dir);
+        GameSandbox.Run(typeof(AchievementTests), nameof(MedalSpentSaved), dir);
+    }
 
     static UI_Com_list_1 Row(UI_AchievementUI ui, AchievementType type)
     {
@@ -100,6 +105,22 @@ public class AchievementTests
         Assert.Equal(gold + 1000, UserDataManager.GetCurrency(CurrencyType.gold));
         Assert.Null(Shown<UI_GetRewardUI>());
         Assert.Null(Shown<UI_GetMedalUI>());
+
+        // The medal pays for the rocket try in place of a video; the next video is counted.
+        Shown<UI_MainUI>().m_btn_try_gun.onClick.Call();
+        Assert.Equal(0, UserDataManager.GetCurrency(CurrencyType.medal));
+        ADDataManager.ShowRewardVideo((result, desc) => { }, Statistics.Video_Point_Name.upgrade_damage_main_ui);
+        PlayerLoop.RunFrames(10);
+        Assert.Equal(1, UserDataManager.GetCurrency(CurrencyType.videoTimes));
         Assert.Empty(PlayerLoop.Exceptions);
+    }
+
+    /// <summary>After a restart the spent medal stays spent and the watched video stays counted.</summary>
+    public static void MedalSpentSaved()
+    {
+        GameSandbox.LoadTables();
+        UserDataManager.Instance().Init();
+        Assert.Equal(0, UserDataManager.GetCurrency(CurrencyType.medal));
+        Assert.Equal(1, UserDataManager.GetCurrency(CurrencyType.videoTimes));
     }
 }

@@ -14,7 +14,10 @@ public class OnlineOfflineTests
     /// <summary>The gold a new save starts with.</summary>
     const int NewPlayerGold = 50;
 
-    const int MinutesAway = 30;
+    const int MinutesAway = 60;
+
+    /// <summary>An hour's earnings at earnings level 1.</summary>
+    const int OfflineGold = 90;
 
     static T Top<T>() where T : FUIWindowBase
     {
@@ -98,7 +101,7 @@ public class OnlineOfflineTests
         PlayerPrefs.Save();
         GameSandbox.StartGame();
         UI_OfflineUI offline = (UI_OfflineUI)Top<FUIWindow_OfflineUIVO>().Window;
-        Assert.Equal((MinutesAway * UserDataManager.GetBaseEarnigs()).ToString(), offline.m_com.m_awardGold.m_gold_hd.text);
+        Assert.Equal(OfflineGold.ToString(), offline.m_com.m_awardGold.m_gold_hd.text);
         return offline;
     }
 
@@ -115,7 +118,7 @@ public class OnlineOfflineTests
         UI_OfflineUI offline = StartAfterTimeAway();
         offline.m_com.m_btn_close.onClick.Call();
         PlayerLoop.RunFrames(60);
-        Assert.Equal(NewPlayerGold + MinutesAway * UserDataManager.GetBaseEarnigs(), UserDataManager.GetCurrency(CurrencyType.gold));
+        Assert.Equal(NewPlayerGold + OfflineGold, UserDataManager.GetCurrency(CurrencyType.gold));
         Assert.Null(offline.parent);
         Assert.Empty(PlayerLoop.Exceptions);
     }
@@ -124,7 +127,7 @@ public class OnlineOfflineTests
     {
         GameSandbox.LoadTables();
         UserDataManager.Instance().Init();
-        Assert.Equal(NewPlayerGold + MinutesAway * UserDataManager.GetBaseEarnigs(), UserDataManager.GetCurrency(CurrencyType.gold));
+        Assert.Equal(NewPlayerGold + OfflineGold, UserDataManager.GetCurrency(CurrencyType.gold));
     }
 
     [Fact]
@@ -138,7 +141,7 @@ public class OnlineOfflineTests
         Assert.True(offline.m_com.m_btn_double.visible);
         offline.m_com.m_btn_double.onClick.Call();
         PlayerLoop.RunFrames(60);
-        Assert.Equal(NewPlayerGold + 2 * MinutesAway * UserDataManager.GetBaseEarnigs(), UserDataManager.GetCurrency(CurrencyType.gold));
+        Assert.Equal(NewPlayerGold + 2 * OfflineGold, UserDataManager.GetCurrency(CurrencyType.gold));
         Assert.Null(offline.parent);
         Assert.Empty(PlayerLoop.Exceptions);
     }

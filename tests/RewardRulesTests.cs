@@ -37,11 +37,10 @@ public class RewardRulesTests
     public static void OfflineGold()
     {
         GameSandbox.LoadTables();
-        int perMinute = UserDataManager.GetBaseEarnigs();
         Assert.Equal(0, OfflineAwardManager.GetInstance().GetAwardGold());
         Assert.Equal(0, GoldAfterMinutesAway(ConstantsInfoStatic.OfflineminTime - 1));
-        Assert.Equal(10 * perMinute, GoldAfterMinutesAway(10));
-        Assert.Equal(ConstantsInfoStatic.OfflineMaxTime * perMinute, GoldAfterMinutesAway(ConstantsInfoStatic.OfflineMaxTime * 5));
+        Assert.Equal(90, GoldAfterMinutesAway(60));
+        Assert.Equal(180, GoldAfterMinutesAway(ConstantsInfoStatic.OfflineMaxTime * 5));
         Assert.Equal(0, OfflineAwardManager.GetInstance().GetAwardGold());
     }
 
