@@ -120,4 +120,50 @@ public class DroneTests
         Assert.Equal(1, UserDataManager.GetDroneDatteryData().Hurt_level);
         Assert.Equal(1, UserDataManager.GetDroneDatteryData().prop_Fire);
     }
+
+    [Fact]
+    public void BatteryRewardRefillsASpentBatteryAndPartsRaiseTheLevel()
+    {
+        string dir = Directory.CreateTempSubdirectory("game").FullName;
+        GameSandbox.Run(typeof(DroneTests), nameof(BatteryAndParts), dir);
+        GameSandbox.Run(typeof(DroneTests), nameof(BatteryAndPartsKept), dir);
+    }
+
+    /// <summary>
+    /// BoomShot's first tier gives a battery and its second the parts (prop_Fire) that the drone's
+    /// row asks for: the spent drone can fly again, and the parts become a damage level.
+    /// </summary>
+    public static void BatteryAndParts()
+    {
+        GameSandbox.StartGame();
+        SingleBase<UserDataManager>.Instance().OwnedUAV(DroneManager.DEF_DRONE);
+        UserDataManager.ReduceDroneDattery(UserDataManager.GetDroneDatteryData().curEnergy);
+        Assert.False(UserDataManager.IsDroneDatteryEnergy());
+
+        Window<UI_MainUI>(FUIWindowId.MainUI).m_btn_inAchievement.onClick.Call();
+        var ui = Shown<ChengJiu.UI_AchievementUI>();
+        AchievementUtils.UpdateTimes(AchievementType.BoomShot, 50);
+        Row(ui, AchievementType.BoomShot).m_btn_lq.onClick.Call();
+        Assert.Equal(1, UserDataManager.GetDroneDatteryData().number);
+        Assert.True(UserDataManager.IsDroneDatteryEnergy());
+        Row(ui, AchievementType.BoomShot).m_btn_lq.onClick.Call();
+        Assert.Equal(1, UserDataManager.GetDroneDatteryData().Hurt_level);
+        Assert.Equal(0, UserDataManager.GetDroneDatteryData().prop_Fire);
+        NoExceptions();
+    }
+
+    /// <summary>The next start keeps the battery and the level, and the drone flies into the battle.</summary>
+    public static void BatteryAndPartsKept()
+    {
+        GameSandbox.StartGame();
+        Assert.Equal(1, UserDataManager.GetDroneDatteryData().number);
+        Assert.Equal(1, UserDataManager.GetDroneDatteryData().Hurt_level);
+
+        Window<UI_MainUI>(FUIWindowId.MainUI).m_btn_start.onClick.Call();
+        Assert.True(RunUntil(() => Global.IsGameState(GameState.Battle)));
+        var battle = Window<UI_BattleUI>(FUIWindowId.BattleUI);
+        battle.m_btn_drone.onClick.Call();
+        Assert.False(battle.m_btn_drone.enabled);
+        NoExceptions();
+    }
 }
