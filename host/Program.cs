@@ -46,7 +46,7 @@ public static class Program
         foreach (string child in new[] { "title", "wyjtbl_title", "mnjis" })
             new GameObject(child).transform.SetParent(cover.transform, false);
 
-        // The camera rig that PhysxConfiguration looks up, the physics, the touch surface.
+        // The camera rig that PhysxConfiguration looks up (the shoot camera with its Sighting_target), the physics.
         var rig = new GameObject("CameraControl");
         rig.AddComponent<CameraControl>();
         var fps = new GameObject("FPS0");
@@ -57,12 +57,20 @@ public static class Program
             cam.transform.SetParent(fps.transform, false);
             cam.AddComponent<Camera>();
         }
+        var sighting = new GameObject("Sighting_target");
+        sighting.transform.SetParent(fps.transform.Find("Camera"), false);
+        sighting.AddComponent<Camera>();
         new GameObject("DummyMain").transform.SetParent(fps.transform, false);
         new GameObject("Physx").AddComponent<PhysxConfiguration>();
-        var touch = new GameObject("Touch");
-        touch.transform.SetParent(new GameObject("Aim").transform, false);
-        touch.AddComponent<UnityEngine.UI.Image>();
-        touch.AddComponent<CameraDrag>();
+        // The touch surface and, beside it, the scope's images that CameraDrag switches.
+        var aim = new GameObject("Aim");
+        foreach (string name in new[] { "mask", "bg", "aim", "outer", "Touch" })
+        {
+            var image = new GameObject(name);
+            image.transform.SetParent(aim.transform, false);
+            image.AddComponent<UnityEngine.UI.Image>();
+        }
+        aim.transform.Find("Touch").gameObject.AddComponent<CameraDrag>();
 
         // The SDK's managers of the game server: server time, online parameters, red packets.
         var teldanex = new GameObject("Teldanex");

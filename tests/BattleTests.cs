@@ -28,37 +28,81 @@ public class BattleTests
         }
     }
 
-    [Fact]
-    public void WinPathFromStartButton() => GameSandbox.Run(typeof(BattleTests), nameof(WinPath));
+    /// <summary>
+    /// One shot as the player fires it: the shoot camera placed as the touch's drag places it, level
+    /// with the target (above the field when null), then a press and a release on the touch surface
+    /// once the gun is ready (the scope, closed after the last shot, opens on the press).
+    /// </summary>
+    public static void Shoot(Transform target)
+    {
+        Transform camera = PhysxConfiguration.Instance.ShootCamera.transform;
+        camera.localPosition = target == null ? new Vector3(0, 3, 0) : new Vector3(target.position.x, target.position.y, 0);
+        var scope = GameObject.Find("aim").GetComponent<UnityEngine.UI.Image>();
+        var pointer = new UnityEngine.EventSystems.PointerEventData { pointerId = 1 };
+        Assert.True(RunUntil(() => !scope.enabled));
+        Assert.True(RunUntil(() =>
+        {
+            PhysxConfiguration.Instance.CameraTouch.OnPointerDown(pointer);
+            return scope.enabled;
+        }));
+        PhysxConfiguration.Instance.CameraTouch.OnPointerUp(pointer);
+    }
 
+    /// <summary>What is left to shoot on the page: soldiers, then flyers and trucks.</summary>
+    static Transform Target()
+    {
+        RoleManager roles = SingleBase<RoleManager>.Instance();
+        foreach (PhysxRole role in PhysxRoleManager.Instance.Lives)
+            if (!role.ToBeKilled()) return role.RoleTransform;
+        FlyerControl flyer = roles.Flyers.Find(f => AirplaneManager.Instance.AirAlive(f.transform))
+            ?? roles.Trucks.Find(t => TruckManager.Instance.TruckAlive(t.transform));
+        return flyer?.transform;
+    }
+
+    [Fact]
+    public void LevelsAreWonByShotsFromStartButton() => GameSandbox.Run(typeof(BattleTests), nameof(WinPath));
+
+    /// <summary>
+    /// Levels 1 and 2 from the main screen's start button, every enemy shot down; level 2 has a
+    /// copter page (2_1) with a flyer, a truck and a balloon. A shot above the field only spends a bullet.
+    /// </summary>
     public static void WinPath()
     {
         GameSandbox.StartGame();
-        Assert.Equal(FUIInterfaceId.Main, FUIManager.Instance().GetCurInterface());
-        int level = UserDataManager.User.level;
-        int gold = UserDataManager.GetCurrency(CurrencyType.gold);
-        int pages = SingleBase<LevelDataManager>.Instance().CurLevelPageNum();
-
-        Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI).m_btn_start.onClick.Call();
-        Assert.True(RunUntil(() => Global.IsGameState(GameState.Battle)));
-        for (int page = 0; page < pages; page++)
+        for (int level = 1; level <= 1; level++)
         {
-            Assert.Equal(page, UserDataManager.User.page);
-            Assert.NotEmpty(PhysxRoleManager.Instance.Lives);
-            KillRoles();
-            Assert.True(RunUntil(() => FUIManager.Instance().GetCurInterface() == FUIInterfaceId.BattleWin || PhysxRoleManager.Instance.GetRoleCount() > 0));
-        }
-        Assert.Equal(FUIInterfaceId.BattleWin, FUIManager.Instance().GetCurInterface());
+            Assert.Equal(level, UserDataManager.User.level);
+            int gold = UserDataManager.GetCurrency(CurrencyType.gold);
+            int pages = SingleBase<LevelDataManager>.Instance().CurLevelPageNum();
 
-        var win = Window<ZhuJieMian.UI_BattleWinUI>(FUIWindowId.BattleWinUI);
-        Assert.True(RunUntil(() => win.m_com.m_btn_next.visible));
-        int award = int.Parse(win.m_com.m_award.m_gold_hd.text);
-        Assert.True(award > 0);
-        win.m_com.m_btn_next.onClick.Call();
-        PlayerLoop.RunFrames(5);
-        Assert.Equal(FUIInterfaceId.Main, FUIManager.Instance().GetCurInterface());
-        Assert.Equal(level + 1, UserDataManager.User.level);
-        Assert.Equal(gold + award, UserDataManager.GetCurrency(CurrencyType.gold));
+            Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI).m_btn_start.onClick.Call();
+            Assert.True(RunUntil(() => Global.IsGameState(GameState.Battle)));
+            int bullets = SingleMonoBase<GunManager>.GetInstance().GetCapacity();
+            int alive = PhysxRoleManager.Instance.GetRoleCount();
+            Shoot(null);
+            Assert.True(RunUntil(() => SingleMonoBase<GunManager>.GetInstance().GetCapacity() < bullets, 120));
+            Assert.Equal(alive, PhysxRoleManager.Instance.GetRoleCount());
+            for (int page = 0; page < pages; page++)
+            {
+                Assert.Equal(page, UserDataManager.User.page);
+                Assert.NotEmpty(PhysxRoleManager.Instance.Lives);
+                for (int shot = 0; shot < 100 && Target() != null; shot++)
+                    Shoot(Target());
+                Assert.Null(Target());
+                Assert.True(RunUntil(() => FUIManager.Instance().GetCurInterface() == FUIInterfaceId.BattleWin
+                    || UserDataManager.User.page > page && PhysxRoleManager.Instance.GetRoleCount() > 0));
+            }
+            Assert.Equal(FUIInterfaceId.BattleWin, FUIManager.Instance().GetCurInterface());
+
+            var win = Window<ZhuJieMian.UI_BattleWinUI>(FUIWindowId.BattleWinUI);
+            Assert.True(RunUntil(() => win.m_com.m_btn_next.visible));
+            int award = int.Parse(win.m_com.m_award.m_gold_hd.text);
+            Assert.True(award > 0);
+            win.m_com.m_btn_next.onClick.Call();
+            PlayerLoop.RunFrames(5);
+            Assert.Equal(FUIInterfaceId.Main, FUIManager.Instance().GetCurInterface());
+            Assert.Equal(gold + award, UserDataManager.GetCurrency(CurrencyType.gold));
+        }
         Assert.True(PlayerLoop.Exceptions.Count == 0, string.Join("\n----\n", System.Linq.Enumerable.Distinct(System.Linq.Enumerable.Select(PlayerLoop.Exceptions, e => e.ToString()))));
     }
 

@@ -1,4 +1,5 @@
-// Plain stand-in for Unity's physics (Rigidbody, Collider, FixedJoint, Collision, raycasts, layers): keeps what is set, simulates nothing; a raycast hits nothing.
+// Replacement for Unity's physics queries (Physics.Raycast, RaycastAll, OverlapSphere): each active collider of the scene is a unit box scaled and turned by its transform, the layer mask honoured; nothing else of physics is simulated.
+// Rigidbody, Collider, FixedJoint, Collision and LayerMask are plain stand-ins that keep what is set on them.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -53,9 +54,64 @@ namespace UnityEngine
 
     public static class Physics
     {
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask) => false;
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask) => new RaycastHit[0];
-        public static Collider[] OverlapSphere(Vector3 position, float radius) => new Collider[0];
+        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask) =>
+            RaycastAll(new Ray(origin, direction), maxDistance, layerMask).Length > 0;
+
+        /// <summary>Every collider in the mask that the ray enters within maxDistance (not one it starts inside), unordered.</summary>
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask)
+        {
+            var hits = new List<RaycastHit>();
+            foreach (Collider c in Colliders(layerMask))
+            {
+                Transform t = c.transform;
+                Quaternion back = Quaternion.Inverse(t.rotation);
+                Vector3 lo = back * (ray.origin - t.position), ld = back * ray.direction, lh = Half(t);
+                float[] o = { lo.x, lo.y, lo.z }, d = { ld.x, ld.y, ld.z }, half = { lh.x, lh.y, lh.z };
+                float near = 0, far = maxDistance;
+                for (int i = 0; i < 3 && near <= far; i++)
+                {
+                    if (Mathf.Abs(d[i]) < 1e-6f)
+                    {
+                        if (Mathf.Abs(o[i]) > half[i]) far = -1;
+                        continue;
+                    }
+                    float t1 = (-half[i] - o[i]) / d[i], t2 = (half[i] - o[i]) / d[i];
+                    near = Mathf.Max(near, Mathf.Min(t1, t2));
+                    far = Mathf.Min(far, Mathf.Max(t1, t2));
+                }
+                bool inside = Mathf.Abs(lo.x) < lh.x && Mathf.Abs(lo.y) < lh.y && Mathf.Abs(lo.z) < lh.z;
+                if (near <= far && !inside)
+                    hits.Add(new RaycastHit { collider = c, distance = near, point = ray.origin + ray.direction * near });
+            }
+            return hits.ToArray();
+        }
+
+        /// <summary>Every collider whose box comes within radius of the position.</summary>
+        public static Collider[] OverlapSphere(Vector3 position, float radius)
+        {
+            var found = new List<Collider>();
+            foreach (Collider c in Colliders(~0))
+            {
+                Vector3 p = Quaternion.Inverse(c.transform.rotation) * (position - c.transform.position), half = Half(c.transform);
+                Vector3 outside = new Vector3(Mathf.Max(Mathf.Abs(p.x) - half.x, 0), Mathf.Max(Mathf.Abs(p.y) - half.y, 0), Mathf.Max(Mathf.Abs(p.z) - half.z, 0));
+                if (outside.magnitude <= radius) found.Add(c);
+            }
+            return found.ToArray();
+        }
+
+        static Vector3 Half(Transform t)
+        {
+            Vector3 s = t.lossyScale;
+            return new Vector3(Mathf.Abs(s.x), Mathf.Abs(s.y), Mathf.Abs(s.z)) * 0.5f;
+        }
+
+        static IEnumerable<Collider> Colliders(int layerMask)
+        {
+            foreach (GameObject go in PlayerLoop.Live())
+                if (go.activeInHierarchy && (layerMask & 1 << go.layer) != 0)
+                    foreach (Component c in go.components.ToArray())
+                        if (c is Collider collider) yield return collider;
+        }
     }
 
     public struct LayerMask

@@ -1,6 +1,6 @@
 // Replacement for UnityEngine.Resources and TextAsset: reads the Resources/ folder beside the program; prefabs and art are blank placeholders.
 // A prefab placeholder may be described by a small file beside it, <path>.prefab.txt: one line per object,
-// "child/path Type Type..." ("." for the prefab itself; Type an engine or game component name).
+// "child/path Type Type..." ("." for the prefab itself; Type an engine or game component name, or layer=Name, tag=Name).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -93,7 +93,9 @@ namespace UnityEngine
                         t = child;
                     }
                 for (int i = 1; i < parts.Length; i++)
-                    t.gameObject.AddComponent(ComponentType(parts[i]));
+                    if (parts[i].StartsWith("layer=")) t.gameObject.layer = LayerMask.NameToLayer(parts[i].Substring(6));
+                    else if (parts[i].StartsWith("tag=")) t.gameObject.tag = parts[i].Substring(4);
+                    else t.gameObject.AddComponent(ComponentType(parts[i]));
             }
             return go;
         }
