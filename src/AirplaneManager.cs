@@ -138,6 +138,8 @@ public class AirplaneManager
             NotificationCenter.DefaultCenter().PostNotification("battle_flyer");
 
             SingleBase<CoinFlyManager>.Instance().SpawnGoldAndDrop(transform.position, ConstantsInfoStatic.FlyerCoinsFinal, ConstantsInfoStatic.FlyerGoldNum);
+            // The copter's gold, which the win window counts for a copter page (FlyerGoldNum).
+            UserDataManager.AddCurrency(CurrencyType.gold, ConstantsInfoStatic.FlyerGoldNum, true);
         }
     }
 

@@ -29,23 +29,27 @@ public class BattleTests
     }
 
     /// <summary>
-    /// One shot as the player fires it: the shoot camera placed as the touch's drag places it, level
-    /// with the target (above the field when null), then a press and a release on the touch surface
-    /// once the gun is ready (the scope, closed after the last shot, opens on the press).
+    /// One shot as the player fires it: once the last shot is over (the scope closed), presses on the
+    /// touch surface until the gun takes one, the shoot camera placed each time as the touch's drag
+    /// places it, level with the target as it then is; then the release fires. Fires nothing and says
+    /// so when the target is gone first.
     /// </summary>
-    public static void Shoot(Transform target)
+    public static bool Shoot(System.Func<Transform> target)
     {
-        Transform camera = PhysxConfiguration.Instance.ShootCamera.transform;
-        camera.localPosition = target == null ? new Vector3(0, 3, 0) : new Vector3(target.position.x, target.position.y, 0);
         var scope = GameObject.Find("aim").GetComponent<UnityEngine.UI.Image>();
         var pointer = new UnityEngine.EventSystems.PointerEventData { pointerId = 1 };
         Assert.True(RunUntil(() => !scope.enabled));
         Assert.True(RunUntil(() =>
         {
+            Transform aim = target();
+            if (aim == null) return true;
+            PhysxConfiguration.Instance.ShootCamera.transform.localPosition = new Vector3(aim.position.x, aim.position.y, 0);
             PhysxConfiguration.Instance.CameraTouch.OnPointerDown(pointer);
             return scope.enabled;
         }));
+        bool taken = scope.enabled;
         PhysxConfiguration.Instance.CameraTouch.OnPointerUp(pointer);
+        return taken;
     }
 
     /// <summary>What is left to shoot on the page: soldiers, then flyers and trucks.</summary>
@@ -69,7 +73,9 @@ public class BattleTests
     public static void WinPath()
     {
         GameSandbox.StartGame();
-        for (int level = 1; level <= 1; level++)
+        var nothing = new GameObject("nothing");
+        nothing.transform.position = new Vector3(0, 3, 30);
+        for (int level = 1; level <= 2; level++)
         {
             Assert.Equal(level, UserDataManager.User.level);
             int gold = UserDataManager.GetCurrency(CurrencyType.gold);
@@ -79,15 +85,14 @@ public class BattleTests
             Assert.True(RunUntil(() => Global.IsGameState(GameState.Battle)));
             int bullets = SingleMonoBase<GunManager>.GetInstance().GetCapacity();
             int alive = PhysxRoleManager.Instance.GetRoleCount();
-            Shoot(null);
-            Assert.True(RunUntil(() => SingleMonoBase<GunManager>.GetInstance().GetCapacity() < bullets, 120));
+            Assert.True(Shoot(() => nothing.transform));
+            Assert.Equal(bullets - 1, SingleMonoBase<GunManager>.GetInstance().GetCapacity());
             Assert.Equal(alive, PhysxRoleManager.Instance.GetRoleCount());
             for (int page = 0; page < pages; page++)
             {
                 Assert.Equal(page, UserDataManager.User.page);
                 Assert.NotEmpty(PhysxRoleManager.Instance.Lives);
-                for (int shot = 0; shot < 100 && Target() != null; shot++)
-                    Shoot(Target());
+                for (int shot = 0; shot < 100 && Shoot(Target); shot++) { }
                 Assert.Null(Target());
                 Assert.True(RunUntil(() => FUIManager.Instance().GetCurInterface() == FUIInterfaceId.BattleWin
                     || UserDataManager.User.page > page && PhysxRoleManager.Instance.GetRoleCount() > 0));
