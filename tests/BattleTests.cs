@@ -136,7 +136,7 @@ public class BattleTests
         Assert.Equal(1, UserDataManager.User.page);
 
         var ui = (ZhuJieMian.UI_LackOfDamageUI)vo.Window;
-        Assert.True(ui.m_com.m_btn_gold.visible);
+        Assert.True(ui.m_com.m_btn_gold.visible && !ui.m_com.m_btn_medal.visible);
         ui.m_com.m_btn_gold.onClick.Call();
         Assert.True(UserDataManager.GetCurrency(CurrencyType.gold) <= 1000 - cost);
         Assert.True(UserDataManager.GetBaseDamage() > attack);
