@@ -153,13 +153,13 @@ public enum TutorialState
 
 public enum PackType
 {
+    pack_redpack = 0,
     pack_gold = 1,
-    pack_redpack = 2,
-    pack_gun = 3,
+    pack_gun = 2,
+    pack_newgold_10 = 3,
     pack_pendant = 4,
     pack_battery = 5,
     pack_drone = 6,
-    pack_newgold_10 = 7,
 }
 
 public enum CoinType

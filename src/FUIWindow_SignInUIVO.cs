@@ -57,9 +57,9 @@ public class FUIWindow_SignInUIVO : FUIWindowBase
                     }
 
                     item.m_gold_num.visible = info.rewardType == 1 || info.rewardType == 5;
-                    item.m_icon.visible = info.rewardType != (int)PackType.pack_gun;
-                    item.m_icon_gun.visible = info.rewardType == (int)PackType.pack_gun;
-                    if (info.rewardType == (int)PackType.pack_redpack)
+                    item.m_icon.visible = info.rewardType != 2;
+                    item.m_icon_gun.visible = info.rewardType == 2;
+                    if (info.rewardType == 0)
                     {
                         item.m_icon.url = UIPackage.GetItemURL("签到", info.icon);
                     }
@@ -73,7 +73,7 @@ public class FUIWindow_SignInUIVO : FUIWindowBase
                         item.m_gold_num.text = "x" + info.rewardId;
                         item.m_icon.url = UIPackage.GetItemURL("AllGlobal", info.icon);
                     }
-                    else if (info.rewardType == (int)PackType.pack_gun)
+                    else if (info.rewardType == 2)
                     {
                         item.m_icon_gun.url = UIPackage.GetItemURL("枪械库", info.icon);
                     }
@@ -161,7 +161,7 @@ public class FUIWindow_SignInUIVO : FUIWindowBase
             {
                 // Opens a red packet asynchronously; the window closes right away, so the callback
                 // must not touch this window's UI.
-                case (int)PackType.pack_redpack:
+                case 0:
                     var redType = TeldanexRedPacketManager.RedPacketType.noraml2;
                     UIUtils.ShowWait();
                     TeldanexRedPacketManager.Instance.OpenRedPacket(redType, 1, 0, (type1, desc1, respose) =>
@@ -183,7 +183,7 @@ public class FUIWindow_SignInUIVO : FUIWindowBase
 
                     OnClose();
                     break;
-                case (int)PackType.pack_gold:
+                case 1:
                     UIUtils.ShowWait();
                     // The coroutine runs on a shared manager so the 1.2 s delayed close still
                     // happens; the wait overlay covers the coin-fly animation until then.
@@ -191,7 +191,7 @@ public class FUIWindow_SignInUIVO : FUIWindowBase
                     SingleBase<CoinFlyManager>.Instance().UISpawnGold(_point, CoinType.Gold,null);
                     UserDataManager.AddCurrency(CurrencyType.gold, _curInfo.rewardId,true);
                     break;
-                case (int)PackType.pack_gun:
+                case 2:
                     OnClose();
                     ArrayList showList = new ArrayList();
                     showList.Add(_curInfo.rewardId);
@@ -199,7 +199,7 @@ public class FUIWindow_SignInUIVO : FUIWindowBase
                     showList.Add(null);
                     FUIPopupManager.Show(FUIWindowId.NewGunUI, showList);
                     break;
-                case (int)PackType.pack_newgold_10:
+                case 3:
                     OnClose();
                     UIUtils.MainToMoneyMain();
                     break;
