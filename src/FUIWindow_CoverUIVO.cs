@@ -163,7 +163,6 @@ public class FUIWindow_CoverUIVO : FUIWindowBase
         {
             DownloaderManager.IsDownLoadSuccess = true;
             BXSDKLogUtil.DebugLog("下载文件完成");
-            UnZipDownloads();
             VersionNormal();
         }, () =>
         {
@@ -172,17 +171,6 @@ public class FUIWindow_CoverUIVO : FUIWindowBase
             VersionNormal();
         }, false));
 
-    }
-
-    /// <summary>
-    /// Unpacks each zip that came down into its own folder under the download root.
-    /// </summary>
-    private void UnZipDownloads()
-    {
-        foreach (string zip in Directory.GetFiles(DownloaderManager.ROOTPATH, "*.zip", SearchOption.AllDirectories))
-        {
-            new FastZip().ExtractZip(zip, Path.GetDirectoryName(zip), null);
-        }
     }
 
     private void LoginReuslt(int type, string desc, BXUserInfo userInf)

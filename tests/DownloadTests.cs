@@ -21,12 +21,12 @@ public class DownloadTests
     }
 
     [Fact]
-    public void CoverDownloadsUnpacksAndLoadsTheBundles() => GameSandbox.Run(typeof(DownloadTests), nameof(DownloadAndUnpack));
+    public void CoverDownloadsAndLoadsTheBundles() => GameSandbox.Run(typeof(DownloadTests), nameof(Download));
 
-    public static void DownloadAndUnpack()
+    public static void Download()
     {
-        // The cover's folder for version 1, channel local (Resources/BXSDKConfig.txt): the list and one zip holding the
-        // bundles' manifest (AB/AB) and a constants bundle whose rocket value differs from the packaged one.
+        // The cover's folder for version 1, channel local (Resources/BXSDKConfig.txt): the list, the bundles' manifest
+        // (AB/AB) and a constants bundle whose rocket value differs from the packaged one.
         string cdn = Directory.CreateTempSubdirectory("cdn").FullName;
         string folder = Path.Combine(cdn, "3d_physics_shoot/Cartoon/1/local_1");
         Directory.CreateDirectory(Path.Combine(folder, "AB"));
@@ -36,9 +36,9 @@ public class DownloadTests
         constants.ConstantInfo.addTryRocketValue = 77;
         var bundle = new MemoryStream();
         ProtoBuf.Serializer.Serialize(bundle, constants);
-        File.WriteAllBytes(Path.Combine(folder, "AB/res.zip"), Zip(("AB/AssetBundleManifest", new byte[0]),
-            ("constantsinfostatic", Zip(("ConstantsInfoStatic.bytes", bundle.ToArray())))));
-        File.WriteAllText(Path.Combine(folder, "Version/update.txt"), "res.zip:0:1\n");
+        File.WriteAllBytes(Path.Combine(folder, "AB/AB"), Zip(("AssetBundleManifest", new byte[0])));
+        File.WriteAllBytes(Path.Combine(folder, "AB/constantsinfostatic"), Zip(("ConstantsInfoStatic.bytes", bundle.ToArray())));
+        File.WriteAllText(Path.Combine(folder, "Version/update.txt"), "AB:0:1\nconstantsinfostatic:0:1\n");
 
         var server = new GameServer(cdn);
         StubNet.ServerUrl = server.Start();
@@ -47,7 +47,7 @@ public class DownloadTests
             GameSandbox.StartGame();
             Assert.True(DownloaderManager.IsDownLoadSuccess);
             Assert.True(File.Exists(Path.Combine(DownloaderManager.ROOTPATH, "AB/constantsinfostatic")));
-            Assert.Equal("res.zip:0:1", File.ReadAllLines(DownloaderManager.localTxtPath)[0]);
+            Assert.Equal("AB:0:1", File.ReadAllLines(DownloaderManager.localTxtPath)[0]);
             Assert.Equal(77f, ConstantsInfoStatic.AddTryRocketValue);
             Assert.Empty(PlayerLoop.Exceptions);
         }
