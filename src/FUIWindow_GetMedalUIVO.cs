@@ -3,7 +3,7 @@ using FairyGUI;
 using DG.Tweening;
 
 /// <summary>
-/// The medal-earned screen from the ZhuJieMian package; closing it opens the medal's rewards.
+/// Creates the medal reward screen from the ZhuJieMian package and keeps a typed handle to it.
 /// </summary>
 public class FUIWindow_GetMedalUIVO : FUIWindowBase
 {

@@ -94,6 +94,7 @@ public class FUIWindow_OnlineUIVO : FUIWindowBase
     {
         if (_open)
         {
+            // OnClose sets _nextTime to 0, which ends this loop on its next tick.
             while (_nextTime > 0)
             {
                 _fui.m_com.m_desc.visible = true;
@@ -227,10 +228,7 @@ public class FUIWindow_OnlineUIVO : FUIWindowBase
         _nextTime = 0;
         FUIPopupManager.Close(this);
         UserDataManager.SaveOnlineReward();
-        if (_timer != null)
-        {
-            SingleMonoBase<CoroutineManger>.GetInstance().StopCoroutine(_timer);
-        }
+        SingleMonoBase<CoroutineManger>.GetInstance().StopCoroutine(_timer);
         NotificationCenter.DefaultCenter().PostNotification("ui_update_online");
     }
 
