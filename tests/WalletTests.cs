@@ -90,7 +90,7 @@ public class WalletTests
         ServerTests.RunUntil(() => Shown<HongBao.UI_MyRecordUI>().m_com.m_list.numChildren > 0);
         var record = (HongBao.UI_Com_mine_list)Shown<HongBao.UI_MyRecordUI>().m_com.m_list.GetChildAt(0);
         Assert.Equal("0.3元", record.m_Text_qian.text);
-        Assert.Equal("提现成功", record.m_Text_dz.text);
+        Assert.Equal("提现失败", record.m_Text_dz.text);   // the stand-in pays nothing out: not "SUCCESS"
 
         // The piggy bank, back on the main screen: yesterday's savings are claimed once.
         Shown<HongBao.UI_MyRecordUI>().m_com.m_Btn_guanbi.onClick.Call();

@@ -233,7 +233,7 @@ public class GameServer
                 }
                 return new { code = OK, result = new { id = 1, after = 0, user.bank } };
             case "rmbxxl/redtx":
-                // Pays nothing out: debits the balance and records the withdrawal.
+                // Pays nothing out: debits the balance and records the withdrawal as not yet paid.
                 Withdrawal w = Array.Find(Withdrawals, x => x.id == Int(req, "id"));
                 if (w == null)
                     return new { code = 302, result = "unknown withdrawal" };
@@ -247,7 +247,7 @@ public class GameServer
                     return new { code = 303, result = "余额不足" };
                 user.amount -= long.Parse(w.money);
                 user.withdrawn[Today(w)] = user.withdrawn.GetValueOrDefault(Today(w)) + 1;
-                user.records.Add(new { txid = user.records.Count + 1, w.tagname, amount = w.money, unionid = "", order_status = "SUCCESS",
+                user.records.Add(new { txid = user.records.Count + 1, w.tagname, amount = w.money, unionid = "", order_status = "PROCESSING",
                     order_no = "tx" + user.uid + "-" + (user.records.Count + 1), memo = "", createtime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() });
                 return new { code = OK, result = new { amount = user.amount.ToString() } };
         }
