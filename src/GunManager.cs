@@ -64,7 +64,6 @@ public class GunManager : SingleMonoBase<GunManager>
 
     private Gun curGun;
     private int capacity;
-    private int killRoles;
     private bool reloading;
 
     public static Vector3 Forward
@@ -227,7 +226,6 @@ public class GunManager : SingleMonoBase<GunManager>
 
     public void UpdateKillRoles(int kills)
     {
-        killRoles += kills;
     }
 
     public void GunActive(bool active)

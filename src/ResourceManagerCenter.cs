@@ -18,12 +18,10 @@ public enum ResourceScope
 /// </summary>
 public class ResourceManagerCenter : SingleMonoBase<ResourceManagerCenter>
 {
-    ResourceLoaderType _loaderType;
     readonly Dictionary<string, Object> _assets = new Dictionary<string, Object>();
 
     public void Init(ResourceLoaderType type)
     {
-        _loaderType = type;
     }
 
     public IEnumerator PrepareLoadAsset(string bundleName)

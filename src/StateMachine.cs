@@ -38,15 +38,13 @@ public abstract class State<T>
 
 /// <summary>
 /// Runs the global state and the current state of its owner each Update. SetCurrentState enters a
-/// state without leaving the one before; ChangeState exits the current state, remembers it as the
-/// previous one and enters the new one.
+/// state without leaving the one before; ChangeState exits the current state and enters the new one.
 /// </summary>
 public class StateMachine<T>
 {
     readonly T _owner;
 
     public State<T> CurrentState { get; private set; }
-    public State<T> PreviousState { get; private set; }
     public State<T> GlobalState { get; private set; }
 
     public StateMachine(T owner)
@@ -79,7 +77,6 @@ public class StateMachine<T>
 
     public void ChangeState(State<T> s)
     {
-        PreviousState = CurrentState;
         if (CurrentState != null)
         {
             CurrentState.Exit(_owner);

@@ -21,11 +21,9 @@ namespace BestHTTP
         /// <summary>Null unless nothing came back (no network, no server): then Response is null too.</summary>
         public Exception Exception { get; private set; }
         public HTTPResponse Response { get; private set; }
-        /// <summary>A body sent as it is; else the fields go form-encoded (in the query for GET).</summary>
-        public byte[] RawData { get; set; }
 
+        /// <summary>Sent form-encoded (in the query for GET).</summary>
         readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
-        readonly Dictionary<string, string> headers = new Dictionary<string, string>();
 
         public HTTPRequest(Uri uri, OnRequestFinishedDelegate callback) : this(uri, HTTPMethods.Get, callback)
         {
@@ -43,33 +41,26 @@ namespace BestHTTP
             fields.Add(new KeyValuePair<string, string>(fieldName, value));
         }
 
-        public void AddHeader(string name, string value)
-        {
-            headers[name] = value;
-        }
-
         public HTTPRequest Send()
         {
             var form = new StringBuilder();
             foreach (var f in fields)
                 form.Append(form.Length == 0 ? "" : "&").Append(Uri.EscapeDataString(f.Key)).Append('=').Append(Uri.EscapeDataString(f.Value ?? ""));
             string url = Uri.OriginalString;
-            byte[] body = RawData;
-            string contentType = headers.ContainsKey("Content-Type") ? headers["Content-Type"] : null;
+            byte[] body = null;
+            string contentType = null;
             if (MethodType == HTTPMethods.Get || MethodType == HTTPMethods.Head || MethodType == HTTPMethods.Delete)
             {
                 if (form.Length > 0)
                     url += (url.Contains("?") ? (url.EndsWith("?") || url.EndsWith("&") ? "" : "&") : "?") + form;
             }
-            else if (body == null && fields.Count > 0)
+            else if (fields.Count > 0)
             {
                 body = Encoding.UTF8.GetBytes(form.ToString());
                 contentType = "application/x-www-form-urlencoded";
             }
-            var sendHeaders = new Dictionary<string, string>(headers);
-            sendHeaders.Remove("Content-Type");
             State = HTTPRequestStates.Processing;
-            NetLoop.Send(url, MethodType.ToString().ToUpperInvariant(), body, contentType, sendHeaders, r =>
+            NetLoop.Send(url, MethodType.ToString().ToUpperInvariant(), body, contentType, r =>
             {
                 if (r.exception != null)
                 {
@@ -92,7 +83,6 @@ namespace BestHTTP
     {
         public int StatusCode { get; private set; }
         public string Message { get; private set; }
-        public bool IsSuccess { get { return StatusCode >= 200 && StatusCode < 300; } }
         public byte[] Data { get; private set; }
         public string DataAsText { get { return Data == null ? "" : Encoding.UTF8.GetString(Data); } }
 

@@ -25,8 +25,6 @@ namespace FairyGUI
                 _selectedIndex = 0;
         }
 
-        public int pageCount { get { return _pages.Count; } }
-
         public int selectedIndex
         {
             get { return _selectedIndex; }

@@ -5,8 +5,6 @@ using FairyGUI.Utils;
 
 namespace FairyGUI
 {
-    public delegate void ListItemRenderer(int index, GObject item);
-
     public class GLabel : GComponent
     {
         protected GObject _titleObject;
@@ -104,7 +102,6 @@ namespace FairyGUI
     {
         public readonly ScrollPane scrollPane = new ScrollPane();
         public string defaultItem;
-        public ListItemRenderer itemRenderer;
         int _selectedIndex = -1;
         readonly List<GObject> _pool = new List<GObject>();
 
@@ -149,25 +146,6 @@ namespace FairyGUI
             _selectedIndex = -1;
         }
 
-        /// <summary>Adds or pools items until there are n, then has itemRenderer fill each one.</summary>
-        public int numItems
-        {
-            get { return numChildren; }
-            set
-            {
-                while (numChildren > value)
-                    RemoveChildToPoolAt(numChildren - 1);
-                for (int i = 0; i < value; i++)
-                {
-                    if (i >= numChildren)
-                        AddItemFromPool();
-                    if (itemRenderer != null)
-                        itemRenderer(i, GetChildAt(i));
-                }
-                if (_selectedIndex >= value)
-                    _selectedIndex = -1;
-            }
-        }
 
         internal override void Setup(XML xml)
         {

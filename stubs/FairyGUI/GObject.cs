@@ -45,9 +45,6 @@ namespace FairyGUI
         public virtual string text { get { return _text; } set { _text = value ?? ""; } }
         public virtual string icon { get { return _icon; } set { _icon = value; } }
 
-        public GComponent asCom { get { return this as GComponent; } }
-        public GButton asButton { get { return this as GButton; } }
-        public GTextField asTextField { get { return this as GTextField; } }
         public GList asList { get { return this as GList; } }
         public GGraph asGraph { get { return this as GGraph; } }
 
@@ -193,14 +190,6 @@ namespace FairyGUI
         }
 
         public Controller GetControllerAt(int index) { return _controllers[index]; }
-
-        public Transition GetTransition(string name)
-        {
-            foreach (Transition t in _transitions)
-                if (t.name == name)
-                    return t;
-            return null;
-        }
 
         public Transition GetTransitionAt(int index) { return _transitions[index]; }
 

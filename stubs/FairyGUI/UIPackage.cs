@@ -55,22 +55,6 @@ namespace FairyGUI
             return pkg;
         }
 
-        public static void RemovePackage(string packageIdOrName)
-        {
-            UIPackage pkg = GetById(packageIdOrName) ?? GetByName(packageIdOrName);
-            if (pkg == null)
-                throw new Exception("FairyGUI: '" + packageIdOrName + "' is not a valid package id or name.");
-            _byId.Remove(pkg.id);
-            _byName.Remove(pkg.name);
-            _byPath.Remove(pkg.assetPath);
-        }
-
-        static UIPackage GetById(string id)
-        {
-            UIPackage pkg;
-            return id != null && _byId.TryGetValue(id, out pkg) ? pkg : null;
-        }
-
         static UIPackage GetByName(string name)
         {
             UIPackage pkg;

@@ -3,21 +3,8 @@ using UnityEngine;
 
 namespace Spine
 {
-    public class TrackEntry
-    {
-        public int TrackIndex;
-        public string AnimationName;
-        public bool Loop;
-    }
-
     public class AnimationState
     {
-        public readonly System.Collections.Generic.Dictionary<int, TrackEntry> Tracks = new System.Collections.Generic.Dictionary<int, TrackEntry>();
-
-        public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop)
-        {
-            return Tracks[trackIndex] = new TrackEntry { TrackIndex = trackIndex, AnimationName = animationName, Loop = loop };
-        }
     }
 }
 
@@ -32,8 +19,6 @@ namespace Spine.Unity
 
     public class SkeletonGraphic : MonoBehaviour
     {
-        public string startingAnimation;
-        public bool startingLoop;
         public Spine.AnimationState AnimationState = new Spine.AnimationState();
     }
 }

@@ -211,11 +211,10 @@ namespace UnityEngine
         public static float Repeat(float t, float length) => Clamp(t - Floor(t / length) * length, 0, length);
     }
 
-    /// <summary>Seedable generator; runs repeat exactly because the seed is fixed until InitState is called.</summary>
+    /// <summary>Runs repeat exactly because the seed is fixed.</summary>
     public static class Random
     {
         static System.Random rng = new System.Random(0);
-        public static void InitState(int seed) { rng = new System.Random(seed); }
         internal static void Reset() { rng = new System.Random(0); }
         public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
         public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);

@@ -13,7 +13,6 @@ namespace UnityEngine
         internal bool destroyed;
         string objName = "";
         public virtual string name { get => objName; set => objName = value; }
-        public HideFlags hideFlags { get; set; }
         public int GetInstanceID() => id;
 
         static bool Dead(Object o) => (object)o == null || o.destroyed;
@@ -81,8 +80,6 @@ namespace UnityEngine
 
         internal Object CloneShallow() { Object o = (Object)MemberwiseClone(); o.id = ++nextId; return o; }
     }
-
-    public enum HideFlags { None = 0, HideAndDontSave = 61 }
 
     public sealed class GameObject : Object
     {

@@ -48,7 +48,6 @@ namespace UnityEngine
         public static string GetString(string key, string defaultValue = "") => Get(key, "s") ?? defaultValue;
         public static void SetString(string key, string value) => Set(key, "s", value);
         public static bool HasKey(string key) => Values.ContainsKey(key);
-        public static void DeleteAll() { Values.Clear(); Save(); }
 
         public static void Save()
         {

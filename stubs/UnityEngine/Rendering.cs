@@ -13,12 +13,10 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float fieldOfView { get; set; } = 60;
-        public bool orthographic { get; set; }
-        public float orthographicSize { get; set; } = 5;
         public float aspect => (float)Screen.width / Screen.height;
 
-        // Half the view's height at one unit in front of the camera (perspective), or in world units (orthographic).
-        float HalfHeight(float z) => orthographic ? orthographicSize : z * (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2);
+        // Half the view's height at z in front of the camera.
+        float HalfHeight(float z) => z * (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2);
 
         public Vector3 ScreenToWorldPoint(Vector3 p)
         {
@@ -35,7 +33,6 @@ namespace UnityEngine
         }
         public Ray ScreenPointToRay(Vector3 p)
         {
-            if (orthographic) return new Ray(ScreenToWorldPoint(new Vector3(p.x, p.y, 0)), transform.forward);
             return new Ray(transform.position, ScreenToWorldPoint(new Vector3(p.x, p.y, 1)) - transform.position);
         }
     }
@@ -57,9 +54,8 @@ namespace UnityEngine
         public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
         public Vector2 pivot { get; private set; }
-        public float pixelsPerUnit { get; private set; } = 100;
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100) =>
-            new Sprite { texture = texture, rect = rect, pivot = pivot, pixelsPerUnit = pixelsPerUnit };
+            new Sprite { texture = texture, rect = rect, pivot = pivot };
     }
 
     public class Renderer : Component

@@ -25,7 +25,7 @@ namespace UnityEngine.Networking
         static int generation;
 
         /// <summary>Sends the request; <paramref name="onDone"/> runs in a later frame's Update. A URL StubNet can't place fails as with no network.</summary>
-        public static void Send(string url, string method, byte[] body, string contentType, IDictionary<string, string> headers, Action<NetResult> onDone)
+        public static void Send(string url, string method, byte[] body, string contentType, Action<NetResult> onDone)
         {
             if (driver == null)
             {
@@ -61,9 +61,6 @@ namespace UnityEngine.Networking
                             if (contentType != null)
                                 msg.Content.Headers.TryAddWithoutValidation("Content-Type", contentType);
                         }
-                        if (headers != null)
-                            foreach (var h in headers)
-                                msg.Headers.TryAddWithoutValidation(h.Key, h.Value);
                         using (HttpResponseMessage res = await client.SendAsync(msg))
                         {
                             r.status = (int)res.StatusCode;

@@ -6,7 +6,6 @@ namespace UnityEngine.Networking
 {
     public class UnityWebRequestAsyncOperation : AsyncOperation
     {
-        public UnityWebRequest webRequest { get; internal set; }
     }
 
     public class UnityWebRequest : IDisposable
@@ -14,7 +13,6 @@ namespace UnityEngine.Networking
         public string url { get; set; }
         public string method { get; set; }
         public DownloadHandler downloadHandler { get; set; }
-        public long responseCode { get; private set; }
         public bool isDone { get; private set; }
         public bool isNetworkError { get; private set; }
         public bool isHttpError { get; private set; }
@@ -37,8 +35,8 @@ namespace UnityEngine.Networking
         public UnityWebRequestAsyncOperation SendWebRequest()
         {
             // The engine stand-in's AsyncOperation is done once activation is allowed: held back until the reply.
-            var op = new UnityWebRequestAsyncOperation { webRequest = this, allowSceneActivation = false };
-            NetLoop.Send(url, method, null, null, null, r =>
+            var op = new UnityWebRequestAsyncOperation { allowSceneActivation = false };
+            NetLoop.Send(url, method, null, null, r =>
             {
                 if (r.exception != null)
                 {
@@ -47,7 +45,6 @@ namespace UnityEngine.Networking
                 }
                 else
                 {
-                    responseCode = r.status;
                     isHttpError = r.status >= 400;
                     if (isHttpError)
                         error = "HTTP/1.1 " + r.status + " " + r.reason;

@@ -17,7 +17,7 @@ namespace UnityEngine
         public WWW(string url)
         {
             this.url = url;
-            NetLoop.Send(url, "GET", null, null, null, r =>
+            NetLoop.Send(url, "GET", null, null, r =>
             {
                 if (r.exception != null)
                     error = r.exception.Message;
