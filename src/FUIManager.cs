@@ -3,8 +3,9 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Shows interfaces by id (UIInterfacePO rows): an interface is the windows its row lists. A
-/// window's VO is created once and kept until DisposeIF; each show runs ReStart.
+/// Shows interfaces by id (UIInterfacePO rows): an interface is the windows its row lists, shown
+/// and closed through FUIPopupManager. A window's VO is created once and kept until DisposeIF;
+/// each show runs ReStart.
 /// </summary>
 public class FUIManager : SingleBase<FUIManager>
 {
@@ -50,24 +51,11 @@ public class FUIManager : SingleBase<FUIManager>
         _shows.Add(id);
         foreach (int windowId in po.windowIds)
         {
-            FUIWindowBase vo;
-            bool isNew = !_windows.TryGetValue((FUIWindowId)windowId, out vo);
-            if (isNew)
+            FUIWindowBase vo = FUIPopupManager.Show((FUIWindowId)windowId, param);
+            if (vo != null)
             {
-                vo = FUIWindowBase.Create((FUIWindowId)windowId);
-                if (vo == null)
-                {
-                    continue;
-                }
                 _windows[(FUIWindowId)windowId] = vo;
             }
-            vo.param = param;
-            vo.Open();
-            if (isNew)
-            {
-                vo.InitOnAwake();
-            }
-            vo.ReStart();
         }
     }
 
@@ -86,12 +74,7 @@ public class FUIManager : SingleBase<FUIManager>
             {
                 continue;
             }
-            vo.Hide();
-            if (isDispose)
-            {
-                vo.DisposeWindow();
-                vo.Destroy();
-            }
+            FUIPopupManager.Close(vo, isDispose);
         }
     }
 

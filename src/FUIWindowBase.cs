@@ -4,7 +4,7 @@ using FairyGUI;
 
 /// <summary>
 /// Base of every FUIWindow_*VO: holds the FairyGUI component, the table row and the parameter of
-/// the last show. FUIPopupManager and FUIManager create it through the VO's static CreateWindow,
+/// the last show. FUIPopupManager (for FUIManager too) creates it through the VO's static CreateWindow,
 /// then call InitOnAwake once and ReStart on each show.
 /// </summary>
 public class FUIWindowBase

@@ -128,7 +128,7 @@ public class GunManager : SingleMonoBase<GunManager>
         StopAllCoroutines();
         reloading = false;
         capacity = GetCapacityMax();
-        SendBulletCount();
+        UIUtils.SetUIGunShoot(GetCapacityMax(), capacity);
     }
 
     public Gun GetCurrGun()
@@ -185,7 +185,7 @@ public class GunManager : SingleMonoBase<GunManager>
         GetCurrGun();
         capacity = Mathf.Max(capacity - 1, 0);
         NotificationCenter.DefaultCenter().PostNotification("SHOOT_BULLET");
-        SendBulletCount();
+        UIUtils.SetUIGunShoot(GetCapacityMax(), capacity);
         GunShootType type = (GunShootType)GetGunData().info.type;
         bool recharge = type == GunShootType.Single_Shot || type == GunShootType.RPG || GetGunData().gunId == Global.RES_ID_RECTOR;
         if ((recharge || capacity == 0) && !reloading)
@@ -205,7 +205,7 @@ public class GunManager : SingleMonoBase<GunManager>
         if (capacity == 0)
         {
             capacity = GetCapacityMax();
-            SendBulletCount();
+            UIUtils.SetUIGunShoot(GetCapacityMax(), capacity);
         }
         reloading = false;
         NotificationCenter.DefaultCenter().PostNotification("RESET_BULLET_END");
@@ -214,14 +214,6 @@ public class GunManager : SingleMonoBase<GunManager>
             NotificationCenter.DefaultCenter().PostNotification("SHOOT_LATER");
         }
         PlayCharge();
-    }
-
-    private void SendBulletCount()
-    {
-        ArrayList list = new ArrayList();
-        list.Add(GetCapacityMax());
-        list.Add(capacity);
-        NotificationCenter.DefaultCenter().PostNotification("RESET_BULLETCOUNT", list);
     }
 
     public void UpdateKillRoles(int kills)
