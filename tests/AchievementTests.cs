@@ -1,4 +1,3 @@
-using System.Linq;
 using ChengJiu;
 using FairyGUI;
 using UnityEngine;
@@ -16,12 +15,6 @@ public class AchievementTests
 
     [Fact]
     public void MedalRewardTakenOnce() => GameSandbox.Run(typeof(AchievementTests), nameof(MedalFlow));
-
-    static UI_Com_list_1 Row(UI_AchievementUI ui, AchievementType type)
-    {
-        return Enumerable.Range(0, ui.m_list.numChildren).Select(i => (UI_Com_list_1)ui.m_list.GetChildAt(i))
-            .Single(row => ((AchievementInfoPO)row.data).id == (int)type);
-    }
 
     public static void AchievementFlow()
     {

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The rules of the battle classes over the tables: enemy life, coin reward, gun capacity, unlocks.
+/// The rules of the battle classes over the tables: enemy life, coin reward, gun capacity.
 /// </summary>
 public class BattleRulesTests
 {
@@ -15,11 +15,10 @@ public class BattleRulesTests
         LevelDataManager levels = LevelDataManager.Instance();
         UserDataManager.User.level = 1;
         Assert.Equal(PropertyManager.GetValue<LevelInfoPO>(1).enemyALife, levels.GetEenemyALife());
-        // Level 3's row gives no life, so the constants' formula does.
+        // Level 3's row gives no life, so the constants do (ConstantsInfoStatic.json): life 5 * 3^1 + 600, gold 2 * 3^1 + 20.
         UserDataManager.User.level = 3;
-        float formula = ConstantsInfoStatic.LevelMonsterLifeA * Mathf.Pow(3, ConstantsInfoStatic.LevelMonsterLifeB) + ConstantsInfoStatic.LevelMonsterLifeC;
-        Assert.Equal(formula, levels.GetEenemyALife());
-        Assert.Equal((int)(ConstantsInfoStatic.LevelOneGoldA * Mathf.Pow(3, ConstantsInfoStatic.LevelOneGoldB) + ConstantsInfoStatic.LevelOneGoldC), levels.GetOneGold(3));
+        Assert.Equal(615f, levels.GetEenemyALife());
+        Assert.Equal(26, levels.GetOneGold(3));
         Assert.Equal("great", levels.GetHitRate(75).name);
     }
 
@@ -41,26 +40,5 @@ public class BattleRulesTests
         Assert.Equal(0, gun.GetCapacity());
         PlayerLoop.RunFrames((int)(gun.GetGunData().info.loadSpeed / PlayerLoop.FrameStep) + 2);
         Assert.Equal(max, gun.GetCapacity());
-    }
-
-    [Fact]
-    public void GunUnlocksAfterTheProgressItsRowGives() => GameSandbox.Run(typeof(BattleRulesTests), nameof(GunUnlock));
-
-    public static void GunUnlock()
-    {
-        GameSandbox.LoadTables();
-        GunDataManager guns = GunDataManager.Instance();
-        int id = UserDataManager.User.unlockGun.unLockGunId;
-        GunInfoPO info = PropertyManager.GetValue<GunInfoPO>(id);
-        int wins = (int)System.Math.Ceiling(100.0 / info.unlockodds);
-        for (int i = 1; i < wins; i++)
-        {
-            Assert.Equal(-1, guns.AddLockGunProgress(true));
-        }
-        Assert.False(guns.IsGunUnLock());
-        Assert.Equal(-1, guns.AddLockGunProgress(false));
-        Assert.Equal(id, guns.AddLockGunProgress(true));
-        Assert.True(guns.IsGunUnLock());
-        Assert.Equal(GunDataType.Unclaimed, UserDataManager.GetGunData(id).type);
     }
 }

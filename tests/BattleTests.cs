@@ -37,21 +37,8 @@ public class BattleTests
         Assert.Equal(FUIInterfaceId.Main, FUIManager.Instance().GetCurInterface());
         int level = UserDataManager.User.level;
         int gold = UserDataManager.GetCurrency(CurrencyType.gold);
-        int pages = SingleBase<LevelDataManager>.Instance().CurLevelPageNum();
 
-        Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI).m_btn_start.onClick.Call();
-        Assert.True(RunUntil(() => Global.IsGameState(GameState.Battle)));
-        for (int page = 0; page < pages; page++)
-        {
-            Assert.Equal(page, UserDataManager.User.page);
-            Assert.NotEmpty(PhysxRoleManager.Instance.Lives);
-            KillRoles();
-            Assert.True(RunUntil(() => FUIManager.Instance().GetCurInterface() == FUIInterfaceId.BattleWin || PhysxRoleManager.Instance.GetRoleCount() > 0));
-        }
-        Assert.Equal(FUIInterfaceId.BattleWin, FUIManager.Instance().GetCurInterface());
-
-        var win = Window<ZhuJieMian.UI_BattleWinUI>(FUIWindowId.BattleWinUI);
-        Assert.True(RunUntil(() => win.m_com.m_btn_next.visible));
+        var win = WinLevel();
         int award = int.Parse(win.m_com.m_award.m_gold_hd.text);
         Assert.True(award > 0);
         win.m_com.m_btn_next.onClick.Call();

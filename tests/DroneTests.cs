@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using FairyGUI;
 using UnityEngine;
 using Xunit;
 using ZhuJieMian;
@@ -69,12 +68,6 @@ public class DroneTests
         GameSandbox.Run(typeof(DroneTests), nameof(AwardKept), dir);
     }
 
-    static ChengJiu.UI_Com_list_1 Row(ChengJiu.UI_AchievementUI ui, AchievementType type)
-    {
-        return Enumerable.Range(0, ui.m_list.numChildren).Select(i => (ChengJiu.UI_Com_list_1)ui.m_list.GetChildAt(i))
-            .Single(row => ((AchievementInfoPO)row.data).id == (int)type);
-    }
-
     /// <summary>
     /// The last tier of RocketKillRole gives drone 101: the award window opens once, and the rewards'
     /// upgrade turns the parts the drone's row asks for (prop_Fire) into a damage level. The award
@@ -87,7 +80,7 @@ public class DroneTests
         DroneInfoPO info = PropertyManager.GetValue<DroneInfoPO>(DroneManager.DEF_DRONE);
         UserDataManager.AddDronePropFire(info.prop_Fire + 1);
         Window<UI_MainUI>(FUIWindowId.MainUI).m_btn_inAchievement.onClick.Call();
-        var ui = Enumerable.Range(0, GRoot.inst.numChildren).Select(i => GRoot.inst.GetChildAt(i)).OfType<ChengJiu.UI_AchievementUI>().Last();
+        var ui = Shown<ChengJiu.UI_AchievementUI>();
         AchievementUtils.UpdateTimes(AchievementType.RocketKillRole, 200);
         for (int tier = 0; tier < 2; tier++)
         {

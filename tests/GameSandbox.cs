@@ -63,8 +63,42 @@ public class GameSandbox : AssemblyLoadContext
     public static bool RunUntil(Func<bool> done, int frames = 1200)
     {
         for (int i = 0; i < frames && !done(); i++)
+        {
             UnityEngine.PlayerLoop.RunFrame();
+            if (StubNet.ServerUrl != null)
+                System.Threading.Thread.Sleep(5);   // the server's answers come on a later frame
+        }
         return done();
+    }
+
+    /// <summary>The row of an achievement on the achievements window.</summary>
+    public static ChengJiu.UI_Com_list_1 Row(ChengJiu.UI_AchievementUI ui, AchievementType type)
+    {
+        for (int i = 0; ; i++)
+            if (((AchievementInfoPO)ui.m_list.GetChildAt(i).data).id == (int)type)
+                return (ChengJiu.UI_Com_list_1)ui.m_list.GetChildAt(i);
+    }
+
+    /// <summary>
+    /// From the main screen's start button through each page of the level, its soldiers killed, to
+    /// the win screen once its next button shows.
+    /// </summary>
+    public static ZhuJieMian.UI_BattleWinUI WinLevel()
+    {
+        int pages = SingleBase<LevelDataManager>.Instance().CurLevelPageNum();
+        Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI).m_btn_start.onClick.Call();
+        Xunit.Assert.True(RunUntil(() => Global.IsGameState(GameState.Battle)));
+        for (int page = 0; page < pages; page++)
+        {
+            Xunit.Assert.Equal(page, UserDataManager.User.page);
+            Xunit.Assert.NotEmpty(PhysxRoleManager.Instance.Lives);
+            BattleTests.KillRoles();
+            Xunit.Assert.True(RunUntil(() => FUIManager.Instance().GetCurInterface() == FUIInterfaceId.BattleWin || PhysxRoleManager.Instance.GetRoleCount() > 0));
+        }
+        Xunit.Assert.Equal(FUIInterfaceId.BattleWin, FUIManager.Instance().GetCurInterface());
+        var win = Window<ZhuJieMian.UI_BattleWinUI>(FUIWindowId.BattleWinUI);
+        Xunit.Assert.True(RunUntil(() => win.m_com.m_btn_next.visible));
+        return win;
     }
 
     /// <summary>

@@ -22,15 +22,7 @@ public class PendantTests
         Assert.Equal(2, pendant.unlockLevel);
         Assert.True(UserDataManager.Instance().IsLockPendant(pendant.id));
 
-        Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI).m_btn_start.onClick.Call();
-        Assert.True(RunUntil(() => Global.IsGameState(GameState.Battle)));
-        for (int page = 0; page < SingleBase<LevelDataManager>.Instance().CurLevelPageNum(); page++)
-        {
-            BattleTests.KillRoles();
-            Assert.True(RunUntil(() => FUIManager.Instance().GetCurInterface() == FUIInterfaceId.BattleWin || PhysxRoleManager.Instance.GetRoleCount() > 0));
-        }
-        var win = Window<ZhuJieMian.UI_BattleWinUI>(FUIWindowId.BattleWinUI);
-        Assert.True(RunUntil(() => win.m_com.m_btn_next.visible));
+        var win = WinLevel();
 
         // The win opens the popup for the pendant, which is now unlocked and so not offered again.
         var vo = Assert.IsType<FUIWindow_UnLockPendantUIVO>(FUIPopupManager.Instance().GetTopControlWindow());

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Threading;
 using FairyGUI;
 using UnityEngine;
 using Xunit;
@@ -35,22 +34,11 @@ public class RedPacketTests
     [Fact]
     public void LevelPacketOpensOncePerLevel() => GameSandbox.Run(typeof(RedPacketTests), nameof(LevelPacket));
 
-    /// <summary>Runs frames until done, or for 5 s: the server's answers come back on a later frame.</summary>
-    static void RunUntil(Func<bool> done)
-    {
-        for (int i = 0; i < 500 && !done(); i++)
-        {
-            PlayerLoop.RunFrame();
-            Thread.Sleep(10);
-        }
-        PlayerLoop.RunFrames(30);
-    }
-
     /// <summary>Starts the game and waits for the red-packet service's user (its login on the start).</summary>
     static void Start()
     {
         GameSandbox.StartGame();
-        RunUntil(() => TeldanexRedPacketManager.Instance.User != null);
+        Assert.True(RunUntil(() => TeldanexRedPacketManager.Instance.User != null));
     }
 
     public static void BubblePacket()
@@ -64,7 +52,7 @@ public class RedPacketTests
         Assert.Null(Shown<HongBao.UI_GongxiHuodeUI>());
 
         offer.m_com.m_btn_open.onClick.Call();   // the advert, then the packet
-        RunUntil(() => Shown<HongBao.UI_GongxiHuodeUI>() != null);
+        Assert.True(RunUntil(() => Shown<HongBao.UI_GongxiHuodeUI>() != null));
         Assert.Null(offer.parent);
         Assert.Equal(10, RedPackManager.Data.allMoney);
         Assert.Equal(10, TeldanexRedPacketManager.Instance.User.amount);
@@ -91,7 +79,7 @@ public class RedPacketTests
             ZhuJieMian.UI_MainUI main = Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI);
             main.m_levelredpack.onClick.Call();
             Shown<HongBao.UI_GuoguanhongbaoUI>().m_com.m_btn_open.onClick.Call();
-            RunUntil(() => Shown<HongBao.UI_GongxiHuodeUI>() != null);
+            Assert.True(RunUntil(() => Shown<HongBao.UI_GongxiHuodeUI>() != null));
             Assert.Equal(10, RedPackManager.Data.allMoney);
             Assert.Equal(0, UserDataManager.User.levelRedpacketCount);
 

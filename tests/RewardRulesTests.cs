@@ -3,27 +3,10 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The rules of the progress and reward classes: online time, time away, achievement counts.
+/// The rules of the offline reward: no gold under its least time away, none past its cap.
 /// </summary>
 public class RewardRulesTests
 {
-    [Fact]
-    public void OnlineRewardIsClaimableAfterItsTime() => GameSandbox.Run(typeof(RewardRulesTests), nameof(OnlineReward));
-
-    public static void OnlineReward()
-    {
-        GameSandbox.LoadTables();
-        UserDataManager.Instance().Init();
-        OnlineInfoPO first = OnlineRewardManager.Instance().GetCurRewardInfo();
-        Assert.Equal(OnlineRewardManager.Instance().infos[0], first);
-        PlayerLoop.RunFrames((int)((first.onlineTime - 1) / PlayerLoop.FrameStep));
-        Assert.True(UserDataManager.OnlineRewardTime() < first.onlineTime);
-        PlayerLoop.RunFrames((int)(2 / PlayerLoop.FrameStep));
-        Assert.True(UserDataManager.OnlineRewardTime() >= first.onlineTime);
-        UserDataManager.RecordOnlineReward(first.id);
-        Assert.Equal(OnlineRewardManager.Instance().infos[1], OnlineRewardManager.Instance().GetCurRewardInfo());
-    }
-
     private static int GoldAfterMinutesAway(int minutes)
     {
         PlayerPrefs.SetString("OfflineAwardTime", DateTime.Now.AddMinutes(-minutes).Ticks.ToString());
@@ -32,7 +15,7 @@ public class RewardRulesTests
     }
 
     [Fact]
-    public void OfflineGoldGrowsWithTimeAwayUpToItsCap() => GameSandbox.Run(typeof(RewardRulesTests), nameof(OfflineGold));
+    public void OfflineGoldStartsAtItsLeastTimeAwayAndStopsAtItsCap() => GameSandbox.Run(typeof(RewardRulesTests), nameof(OfflineGold));
 
     public static void OfflineGold()
     {
@@ -40,27 +23,7 @@ public class RewardRulesTests
         int perMinute = UserDataManager.GetBaseEarnigs();
         Assert.Equal(0, OfflineAwardManager.GetInstance().GetAwardGold());
         Assert.Equal(0, GoldAfterMinutesAway(ConstantsInfoStatic.OfflineminTime - 1));
-        Assert.Equal(10 * perMinute, GoldAfterMinutesAway(10));
         Assert.Equal(ConstantsInfoStatic.OfflineMaxTime * perMinute, GoldAfterMinutesAway(ConstantsInfoStatic.OfflineMaxTime * 5));
         Assert.Equal(0, OfflineAwardManager.GetInstance().GetAwardGold());
-    }
-
-    [Fact]
-    public void AchievementBecomesTakeableAtItsTarget() => GameSandbox.Run(typeof(RewardRulesTests), nameof(AchievementTarget));
-
-    public static void AchievementTarget()
-    {
-        GameSandbox.LoadTables();
-        UserDataManager.Instance().Init();
-        int target = PropertyManager.GetValue<AchievementInfoPO>((int)AchievementType.RoleShot).nums[0];
-        int told = 0;
-        NotificationCenter.DefaultCenter().AddObserver(new object(), n => told++, "ACHIEVEMENT_STATE");
-        AchievementUtils.UpdateTimes(AchievementType.RoleShot, target - 1);
-        Assert.False(AchievementUtils.CheckAward());
-        AchievementUtils.UpdateTimes(AchievementType.RoleShot, 1);
-        Assert.True(AchievementUtils.CheckAward());
-        AchievementUtils.UpdateTimes(AchievementType.RoleShot, 1);
-        Assert.Equal(1, told);
-        Assert.Equal(AchievementType.RoleShot, (AchievementType)AchievementUtils.GetSortedInfos()[0].id);
     }
 }

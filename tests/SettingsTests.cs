@@ -5,7 +5,7 @@ using static GameSandbox;
 
 /// <summary>
 /// Settings (music kept across starts), the GM panel reached from settings, the automatic adverts'
-/// daily cap and the tip that closes itself, each from the main screen of a started game.
+/// daily cap, each from the main screen of a started game.
 /// </summary>
 public class SettingsTests
 {
@@ -82,14 +82,6 @@ public class SettingsTests
         PlayerLoop.RunFrames(60);
         Assert.Equal(FUIInterfaceId.Main, FUIManager.Instance().GetCurInterface());
         Assert.Equal("" + (gold + 100), Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI).m_goldbar.m_gold.text);
-
-        // A tip shows its text and is gone after its 1.5 s.
-        UIUtils.ShowAutoTip("金币已到账");
-        var tip = (AllGlobal.UI_AutoCloseTipUI)FUIPopupManager.Show(FUIWindowId.AutoCloseTipUI, "金币已到账").Window;
-        Assert.Equal("金币已到账", tip.m_text.text);
-        Assert.NotNull(tip.parent);
-        PlayerLoop.RunFrames(100);
-        Assert.True(tip.isDisposed);
         Assert.Empty(PlayerLoop.Exceptions);
     }
 

@@ -31,7 +31,7 @@ public class SignInTests
     {
         sign.m_btn_sign.onClick.Call();
         Shown<HongBao.UI_GuoguanhongbaoUI>().m_com.m_btn_open.onClick.Call();
-        ServerTests.RunUntil(() => Shown<HongBao.UI_GuoguanhongbaoUI>() == null);
+        Assert.True(RunUntil(() => Shown<HongBao.UI_GuoguanhongbaoUI>() == null));
         PlayerLoop.RunFrames(120);
     }
 

@@ -19,17 +19,6 @@ public class TutorialTests
         GameSandbox.Run(typeof(TutorialTests), nameof(SecondStart), dir);
     }
 
-    /// <summary>
-    /// The tutorial overlay when it is on the screen, else null.
-    /// </summary>
-    static JiaoXue.UI_TutorialUI Tutorial()
-    {
-        for (int i = 0; i < GRoot.inst.numChildren; i++)
-            if (GRoot.inst.GetChildAt(i) is JiaoXue.UI_TutorialUI ui)
-                return ui;
-        return null;
-    }
-
     static bool Has(GComponent com, System.Predicate<GObject> match)
     {
         for (int i = 0; i < com.numChildren; i++)
@@ -43,24 +32,14 @@ public class TutorialTests
         GameSandbox.StartGame();
         PlayerLoop.RunFrames(60);
         Assert.Equal(new[] { 0, 0, 0, 0, 0, 0 }, UserDataManager.User.tutorialDatas);
-        Assert.Null(Tutorial());
+        Assert.Null(Shown<JiaoXue.UI_TutorialUI>());
 
-        Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI).m_btn_start.onClick.Call();
-        Assert.True(RunUntil(() => Global.IsGameState(GameState.Battle)));
-        int pages = SingleBase<LevelDataManager>.Instance().CurLevelPageNum();
-        for (int page = 0; page < pages; page++)
-        {
-            BattleTests.KillRoles();
-            Assert.True(RunUntil(() => FUIManager.Instance().GetCurInterface() == FUIInterfaceId.BattleWin || PhysxRoleManager.Instance.GetRoleCount() > 0));
-        }
-        var win = Window<ZhuJieMian.UI_BattleWinUI>(FUIWindowId.BattleWinUI);
-        Assert.True(RunUntil(() => win.m_com.m_btn_next.visible));
-        win.m_com.m_btn_next.onClick.Call();
+        WinLevel().m_com.m_btn_next.onClick.Call();
         PlayerLoop.RunFrames(60);
         Assert.Equal(FUIInterfaceId.Main, FUIManager.Instance().GetCurInterface());
         Assert.Equal(Global.upgreadAtkTeachLevel, UserDataManager.User.level);
 
-        JiaoXue.UI_TutorialUI ui = Tutorial();
+        JiaoXue.UI_TutorialUI ui = Shown<JiaoXue.UI_TutorialUI>();
         Assert.True(ui.m_btn_update.visible);
         Assert.False(ui.m_btn_hongbao.visible || ui.m_btn_tixian.visible || ui.m_test_text.visible);
         Assert.True(Has(ui, c => c is AllGlobal.UI_Click && c.position == ui.m_btn_update.position));
@@ -69,7 +48,7 @@ public class TutorialTests
 
         ui.m_btn_update.onClick.Call();
         PlayerLoop.RunFrames(5);
-        Assert.Null(Tutorial());
+        Assert.Null(Shown<JiaoXue.UI_TutorialUI>());
         Assert.Equal(1, UserDataManager.User.tutorialDatas[(int)TutorialType.First_Win_Update]);
         Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI).m_btn_start.onClick.Call();
         Assert.True(RunUntil(() => Global.IsGameState(GameState.Battle)));
@@ -81,7 +60,7 @@ public class TutorialTests
         GameSandbox.StartGame();
         PlayerLoop.RunFrames(60);
         Assert.Equal(Global.upgreadAtkTeachLevel, UserDataManager.User.level);
-        Assert.Null(Tutorial());
+        Assert.Null(Shown<JiaoXue.UI_TutorialUI>());
         Assert.True(Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI).m_btn_addDamage.visible);
         Assert.True(PlayerLoop.Exceptions.Count == 0, string.Join("\n----\n", PlayerLoop.Exceptions));
     }

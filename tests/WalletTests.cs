@@ -42,7 +42,7 @@ public class WalletTests
     static HongBao.UI_minemoney_1 OpenWallet()
     {
         GameSandbox.StartGame();
-        ServerTests.RunUntil(() => TeldanexRedPacketManager.Instance.User != null && TeldanexRedPacketManager.Instance.WithdrawListData != null);
+        Assert.True(RunUntil(() => TeldanexRedPacketManager.Instance.User != null && TeldanexRedPacketManager.Instance.WithdrawListData != null));
         ((ZhuJieMian.UI_MainUI)FUIManager.Instance().GetWindow(FUIWindowId.MainUI).Window).m_btn_tixian.onClick.Call();
         PlayerLoop.RunFrames(30);
         return Shown<HongBao.UI_MyWalletUI>().m_com;
@@ -67,7 +67,7 @@ public class WalletTests
 
         // Binding the account rebuilds the list.
         wallet.m_btn_bindwechat.onClick.Call();
-        ServerTests.RunUntil(() => Tip() == "绑定成功");
+        Assert.True(RunUntil(() => Tip() == "绑定成功"));
         PlayerLoop.RunFrames(30);
         var small = (HongBao.UI_Btn_mine_list)wallet.m_list.GetChildAt(0);
         var active = (HongBao.UI_Btn_mine_list)wallet.m_list.GetChildAt(1);
@@ -75,19 +75,19 @@ public class WalletTests
         // 0.5 yuan needs 7 days active in a row: refused, nothing changes.
         wallet.m_list.onClickItem.Call(active);
         wallet.m_Btn_lingqu.onClick.Call();
-        ServerTests.RunUntil(() => Tip() == "连续活跃7天后可提取");
+        Assert.True(RunUntil(() => Tip() == "连续活跃7天后可提取"));
         Assert.Equal("5000红包卷", wallet.m_Text_hbj.text);
         Assert.Equal(5000, RedPackManager.Data.allMoney);
 
         wallet.m_list.onClickItem.Call(small);
         wallet.m_Btn_lingqu.onClick.Call();
-        ServerTests.RunUntil(() => Tip() == "提现成功");
+        Assert.True(RunUntil(() => Tip() == "提现成功"));
         Assert.Equal("2000红包卷", wallet.m_Text_hbj.text);
         Assert.Equal(2000, RedPackManager.Data.allMoney);
         Assert.Equal("明日再来", small.m_Text_qian.text);
 
         wallet.m_btn_txjl.onClick.Call();
-        ServerTests.RunUntil(() => Shown<HongBao.UI_MyRecordUI>().m_com.m_list.numChildren > 0);
+        Assert.True(RunUntil(() => Shown<HongBao.UI_MyRecordUI>().m_com.m_list.numChildren > 0));
         var record = (HongBao.UI_Com_mine_list)Shown<HongBao.UI_MyRecordUI>().m_com.m_list.GetChildAt(0);
         Assert.Equal("0.3元", record.m_Text_qian.text);
         Assert.Equal("提现失败", record.m_Text_dz.text);   // the stand-in pays nothing out: not "SUCCESS"
@@ -102,7 +102,7 @@ public class WalletTests
         HongBao.UI_cunqian_1 bank = Shown<HongBao.UI_CunQianGuaiUI>().m_com;
         Assert.Equal("200", bank.m_Text_money.text);
         bank.m_Btn_lingqu.onClick.Call();
-        ServerTests.RunUntil(() => Tip() == "领取成功");
+        Assert.True(RunUntil(() => Tip() == "领取成功"));
         Assert.Equal("0", bank.m_Text_money.text);
         Assert.Equal("0", main.m_btn_inCunqianguai.m_sl.text);
         bank.m_Btn_lingqu.onClick.Call();
