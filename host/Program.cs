@@ -22,8 +22,7 @@ public static class Program
         for (int i = 0; frames < 0 || i < frames; i++)
         {
             PlayerLoop.RunFrame();
-            if (frames < 0)
-                Thread.Sleep((int)(PlayerLoop.FrameStep * 1000));
+            Thread.Sleep((int)(PlayerLoop.FrameStep * 1000));
         }
         return 0;
     }
