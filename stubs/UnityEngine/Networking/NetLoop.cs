@@ -1,7 +1,6 @@
 // Replacement (shared by the HTTP replacements BestHTTP, UnityWebRequest, WWW): sends through HttpClient to the address StubNet gives and reports back on the player loop.
 using System;
 using System.Collections.Concurrent;
-using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
