@@ -64,7 +64,6 @@ public class GunManager : SingleMonoBase<GunManager>
 
     private Gun curGun;
     private int capacity;
-    private int killRoles;
     private bool reloading;
 
     public static Vector3 Forward
@@ -129,7 +128,7 @@ public class GunManager : SingleMonoBase<GunManager>
         StopAllCoroutines();
         reloading = false;
         capacity = GetCapacityMax();
-        SendBulletCount();
+        UIUtils.SetUIGunShoot(GetCapacityMax(), capacity);
     }
 
     public Gun GetCurrGun()
@@ -186,7 +185,7 @@ public class GunManager : SingleMonoBase<GunManager>
         GetCurrGun();
         capacity = Mathf.Max(capacity - 1, 0);
         NotificationCenter.DefaultCenter().PostNotification("SHOOT_BULLET");
-        SendBulletCount();
+        UIUtils.SetUIGunShoot(GetCapacityMax(), capacity);
         GunShootType type = (GunShootType)GetGunData().info.type;
         bool recharge = type == GunShootType.Single_Shot || type == GunShootType.RPG || GetGunData().gunId == Global.RES_ID_RECTOR;
         if ((recharge || capacity == 0) && !reloading)
@@ -206,7 +205,7 @@ public class GunManager : SingleMonoBase<GunManager>
         if (capacity == 0)
         {
             capacity = GetCapacityMax();
-            SendBulletCount();
+            UIUtils.SetUIGunShoot(GetCapacityMax(), capacity);
         }
         reloading = false;
         NotificationCenter.DefaultCenter().PostNotification("RESET_BULLET_END");
@@ -217,17 +216,8 @@ public class GunManager : SingleMonoBase<GunManager>
         PlayCharge();
     }
 
-    private void SendBulletCount()
-    {
-        ArrayList list = new ArrayList();
-        list.Add(GetCapacityMax());
-        list.Add(capacity);
-        NotificationCenter.DefaultCenter().PostNotification("RESET_BULLETCOUNT", list);
-    }
-
     public void UpdateKillRoles(int kills)
     {
-        killRoles += kills;
     }
 
     public void GunActive(bool active)

@@ -1,4 +1,3 @@
-using System.Linq;
 using ChengJiu;
 using FairyGUI;
 using UnityEngine;
@@ -20,12 +19,6 @@ public class AchievementTests
         string dir = System.IO.Directory.CreateTempSubdirectory("game").FullName;
         GameSandbox.Run(typeof(AchievementTests), nameof(MedalFlow), dir);
         GameSandbox.Run(typeof(AchievementTests), nameof(MedalSpentSaved), dir);
-    }
-
-    static UI_Com_list_1 Row(UI_AchievementUI ui, AchievementType type)
-    {
-        return Enumerable.Range(0, ui.m_list.numChildren).Select(i => (UI_Com_list_1)ui.m_list.GetChildAt(i))
-            .Single(row => ((AchievementInfoPO)row.data).id == (int)type);
     }
 
     public static void AchievementFlow()

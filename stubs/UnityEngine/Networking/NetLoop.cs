@@ -1,7 +1,6 @@
 // Replacement (shared by the HTTP replacements BestHTTP, UnityWebRequest, WWW): sends through HttpClient to the address StubNet gives and reports back on the player loop.
 using System;
 using System.Collections.Concurrent;
-using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -25,7 +24,7 @@ namespace UnityEngine.Networking
         static int generation;
 
         /// <summary>Sends the request; <paramref name="onDone"/> runs in a later frame's Update. A URL StubNet can't place fails as with no network.</summary>
-        public static void Send(string url, string method, byte[] body, string contentType, IDictionary<string, string> headers, Action<NetResult> onDone)
+        public static void Send(string url, string method, byte[] body, string contentType, Action<NetResult> onDone)
         {
             if (driver == null)
             {
@@ -61,9 +60,6 @@ namespace UnityEngine.Networking
                             if (contentType != null)
                                 msg.Content.Headers.TryAddWithoutValidation("Content-Type", contentType);
                         }
-                        if (headers != null)
-                            foreach (var h in headers)
-                                msg.Headers.TryAddWithoutValidation(h.Key, h.Value);
                         using (HttpResponseMessage res = await client.SendAsync(msg))
                         {
                             r.status = (int)res.StatusCode;
