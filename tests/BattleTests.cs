@@ -79,28 +79,19 @@ public class BattleTests
         {
             Assert.Equal(level, UserDataManager.User.level);
             int gold = UserDataManager.GetCurrency(CurrencyType.gold);
-            int pages = SingleBase<LevelDataManager>.Instance().CurLevelPageNum();
-
-            Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI).m_btn_start.onClick.Call();
-            Assert.True(RunUntil(() => Global.IsGameState(GameState.Battle)));
-            int bullets = SingleMonoBase<GunManager>.GetInstance().GetCapacity();
-            int alive = PhysxRoleManager.Instance.GetRoleCount();
-            Assert.True(Shoot(() => nothing.transform));
-            Assert.Equal(bullets - 1, SingleMonoBase<GunManager>.GetInstance().GetCapacity());
-            Assert.Equal(alive, PhysxRoleManager.Instance.GetRoleCount());
-            for (int page = 0; page < pages; page++)
+            var win = WinLevel(() =>
             {
-                Assert.Equal(page, UserDataManager.User.page);
-                Assert.NotEmpty(PhysxRoleManager.Instance.Lives);
+                if (UserDataManager.User.page == 0)
+                {
+                    int bullets = SingleMonoBase<GunManager>.GetInstance().GetCapacity();
+                    int alive = PhysxRoleManager.Instance.GetRoleCount();
+                    Assert.True(Shoot(() => nothing.transform));
+                    Assert.Equal(bullets - 1, SingleMonoBase<GunManager>.GetInstance().GetCapacity());
+                    Assert.Equal(alive, PhysxRoleManager.Instance.GetRoleCount());
+                }
                 for (int shot = 0; shot < 100 && Shoot(Target); shot++) { }
                 Assert.Null(Target());
-                Assert.True(RunUntil(() => FUIManager.Instance().GetCurInterface() == FUIInterfaceId.BattleWin
-                    || UserDataManager.User.page > page && PhysxRoleManager.Instance.GetRoleCount() > 0));
-            }
-            Assert.Equal(FUIInterfaceId.BattleWin, FUIManager.Instance().GetCurInterface());
-
-            var win = Window<ZhuJieMian.UI_BattleWinUI>(FUIWindowId.BattleWinUI);
-            Assert.True(RunUntil(() => win.m_com.m_btn_next.visible));
+            });
             int award = int.Parse(win.m_com.m_award.m_gold_hd.text);
             Assert.True(award > 0);
             win.m_com.m_btn_next.onClick.Call();

@@ -37,13 +37,7 @@ public class GameSandbox : AssemblyLoadContext
     public static void StartGame(int maxFrames = 600)
     {
         Program.Start();
-        for (int i = 0; i < maxFrames && FUIManager.Instance().GetCurInterface() != FUIInterfaceId.Main; i++)
-        {
-            UnityEngine.PlayerLoop.RunFrame();
-            if (StubNet.ServerUrl != null)
-                System.Threading.Thread.Sleep(5);   // the server's answers (the cover's download) come on a later frame
-        }
-        Xunit.Assert.True(FUIManager.Instance().GetCurInterface() == FUIInterfaceId.Main,
+        Xunit.Assert.True(RunUntil(() => FUIManager.Instance().GetCurInterface() == FUIInterfaceId.Main, maxFrames),
             "not on the main screen; " + string.Join("\n", UnityEngine.PlayerLoop.Exceptions));
     }
 
@@ -80,10 +74,11 @@ public class GameSandbox : AssemblyLoadContext
     }
 
     /// <summary>
-    /// From the main screen's start button through each page of the level, its soldiers killed, to
-    /// the win screen once its next button shows.
+    /// From the main screen's start button through each page of the level, cleared by
+    /// <paramref name="clearPage"/> (its soldiers killed when null), to the win screen once its next
+    /// button shows.
     /// </summary>
-    public static ZhuJieMian.UI_BattleWinUI WinLevel()
+    public static ZhuJieMian.UI_BattleWinUI WinLevel(Action clearPage = null)
     {
         int pages = SingleBase<LevelDataManager>.Instance().CurLevelPageNum();
         Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI).m_btn_start.onClick.Call();
@@ -92,8 +87,9 @@ public class GameSandbox : AssemblyLoadContext
         {
             Xunit.Assert.Equal(page, UserDataManager.User.page);
             Xunit.Assert.NotEmpty(PhysxRoleManager.Instance.Lives);
-            BattleTests.KillRoles();
-            Xunit.Assert.True(RunUntil(() => FUIManager.Instance().GetCurInterface() == FUIInterfaceId.BattleWin || PhysxRoleManager.Instance.GetRoleCount() > 0));
+            (clearPage ?? BattleTests.KillRoles)();
+            Xunit.Assert.True(RunUntil(() => FUIManager.Instance().GetCurInterface() == FUIInterfaceId.BattleWin
+                || UserDataManager.User.page > page && PhysxRoleManager.Instance.GetRoleCount() > 0));
         }
         Xunit.Assert.Equal(FUIInterfaceId.BattleWin, FUIManager.Instance().GetCurInterface());
         var win = Window<ZhuJieMian.UI_BattleWinUI>(FUIWindowId.BattleWinUI);
