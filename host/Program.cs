@@ -46,7 +46,9 @@ public static class Program
             new GameObject(child).transform.SetParent(cover.transform, false);
 
         // The camera rig that PhysxConfiguration looks up (the shoot camera with its Sighting_target), the physics.
+        // The rig stands 30 back from the field (about z 0 in the layouts), the distance CameraDrag's rates read.
         var rig = new GameObject("CameraControl");
+        rig.transform.position = new Vector3(0, 0, -30);
         rig.AddComponent<CameraControl>();
         var fps = new GameObject("FPS0");
         fps.transform.SetParent(rig.transform, false);

@@ -30,27 +30,44 @@ public class BattleTests
 
     /// <summary>
     /// One shot as the player fires it: once the last shot is over (the scope closed), presses on the
-    /// touch surface until the gun takes one, the shoot camera placed each time as the touch's drag
-    /// places it, level with the target as it then is; then the release fires. Fires nothing and says
-    /// so when the target is gone first.
+    /// touch surface until the gun takes one; drags then bring the aim onto the target: a first drag
+    /// of 10 pixels towards it shows how far a pixel moves the camera (the camera trails the finger
+    /// and may take a drag once or twice, so the most seen is kept), the next ones drag the rest of
+    /// the target's offset at that rate; then the release fires. Fires nothing and says so when the
+    /// target is gone first.
     /// </summary>
     public static bool Shoot(System.Func<Transform> target)
     {
         var scope = GameObject.Find("aim").GetComponent<UnityEngine.UI.Image>();
         var pointer = new UnityEngine.EventSystems.PointerEventData { pointerId = 1 };
+        CameraDrag touch = PhysxConfiguration.Instance.CameraTouch;
+        Transform camera = PhysxConfiguration.Instance.ShootCamera.transform;
         Assert.True(RunUntil(() => !scope.enabled));
         Assert.True(RunUntil(() =>
         {
-            Transform aim = target();
-            if (aim == null) return true;
-            PhysxConfiguration.Instance.ShootCamera.transform.localPosition = new Vector3(aim.position.x, aim.position.y, 0);
-            PhysxConfiguration.Instance.CameraTouch.OnPointerDown(pointer);
+            if (target() == null) return true;
+            touch.OnPointerDown(pointer);
             return scope.enabled;
         }));
         bool taken = scope.enabled;
-        PhysxConfiguration.Instance.CameraTouch.OnPointerUp(pointer);
+        float xRate = 0, yRate = 0;
+        for (int drag = 0; taken && drag < 20 && target() != null; drag++)
+        {
+            Vector3 offset = target().position - camera.position;
+            if (Mathf.Abs(offset.x) < 0.05f && Mathf.Abs(offset.y) < 0.05f) break;
+            var delta = new Vector2(xRate > 0 ? offset.x / xRate : (offset.x < 0 ? -10 : 10), yRate > 0 ? offset.y / yRate : (offset.y < 0 ? -10 : 10));
+            Vector3 from = camera.position;
+            touch.OnDrag(new UnityEngine.EventSystems.PointerEventData { pointerId = 1, delta = delta });
+            PlayerLoop.RunFrames(30);
+            xRate = Rate(xRate, camera.position.x - from.x, delta.x);
+            yRate = Rate(yRate, camera.position.y - from.y, delta.y);
+        }
+        touch.OnPointerUp(pointer);
         return taken;
     }
+
+    /// <summary>The most that a pixel of drag has moved the camera so far.</summary>
+    static float Rate(float rate, float moved, float drag) => drag == 0 ? rate : Mathf.Max(rate, moved / drag);
 
     /// <summary>What is left to shoot on the page: soldiers, then flyers and trucks.</summary>
     static Transform Target()
@@ -74,7 +91,7 @@ public class BattleTests
     {
         GameSandbox.StartGame();
         var nothing = new GameObject("nothing");
-        nothing.transform.position = new Vector3(0, 3, 30);
+        nothing.transform.position = new Vector3(0, 3, 0);
         for (int level = 1; level <= 2; level++)
         {
             Assert.Equal(level, UserDataManager.User.level);
