@@ -120,6 +120,42 @@ public class BattleTests
     }
 
     [Fact]
+    public void HeadShotsHurtTwiceAndCountOnTheKill() => GameSandbox.Run(typeof(BattleTests), nameof(HeadShots));
+
+    /// <summary>
+    /// Level 1's first soldier is killed by shots at its head, the next page's first soldier (as
+    /// strong) by shots at its body: the head shots hurt twice as much, so they take half as many
+    /// shots, and only the head kill counts for the achievement and the gun's head kills.
+    /// </summary>
+    public static void HeadShots()
+    {
+        GameSandbox.StartGame();
+        Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI).m_btn_start.onClick.Call();
+        Assert.True(RunUntil(() => Global.IsGameState(GameState.Battle)));
+        UserGun gun = UserDataManager.GetGunData(UserDataManager.User.curGunId);
+        int headShots = KillBy("Head");
+        Assert.Equal(1, UserDataManager.User.achievements[(int)AchievementType.RoleShotHead]);
+        Assert.Equal((1, 1), (gun.killNumber, gun.shotInHead));
+        Assert.True(RunUntil(() => UserDataManager.User.page == 1 && PhysxRoleManager.Instance.GetRoleCount() > 0));
+        int bodyShots = KillBy("Body");
+        Assert.Equal(1, UserDataManager.User.achievements[(int)AchievementType.RoleShotHead]);
+        Assert.Equal((2, 1), (gun.killNumber, gun.shotInHead));
+        Assert.True(bodyShots > 2);
+        Assert.Equal((bodyShots + 1) / 2, headShots);
+    }
+
+    /// <summary>Shoots the first soldier on the field at its part of that name until it dies; the shots it took.</summary>
+    static int KillBy(string part)
+    {
+        PhysxRole role = PhysxRoleManager.Instance.Lives[0];
+        Transform aim = role.RoleTransform.Find(part);
+        int shots = 0;
+        while (shots < 100 && Shoot(() => role.IsAlive() ? aim : null)) shots++;
+        Assert.False(role.IsAlive());
+        return shots;
+    }
+
+    [Fact]
     public void LackOfDamageUpgradeTakesGoldAndRaisesAttack() => GameSandbox.Run(typeof(BattleTests), nameof(LackOfDamage));
 
     /// <summary>

@@ -1,6 +1,7 @@
 // Replacement for UnityEngine.Resources and TextAsset: reads the Resources/ folder beside the program; prefabs and art are blank placeholders.
 // A prefab placeholder may be described by a small file beside it, <path>.prefab.txt: one line per object,
-// "child/path Type Type..." ("." for the prefab itself; Type an engine or game component name, or layer=Name, tag=Name).
+// "child/path Type Type..." ("." for the prefab itself; Type an engine or game component name, or layer=Name, tag=Name,
+// pos=x,y,z for its local position, scale=x,y,z for its local scale).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -95,9 +96,17 @@ namespace UnityEngine
                 for (int i = 1; i < parts.Length; i++)
                     if (parts[i].StartsWith("layer=")) t.gameObject.layer = LayerMask.NameToLayer(parts[i].Substring(6));
                     else if (parts[i].StartsWith("tag=")) t.gameObject.tag = parts[i].Substring(4);
+                    else if (parts[i].StartsWith("pos=")) t.localPosition = Vector(parts[i].Substring(4));
+                    else if (parts[i].StartsWith("scale=")) t.localScale = Vector(parts[i].Substring(6));
                     else t.gameObject.AddComponent(ComponentType(parts[i]));
             }
             return go;
+        }
+
+        static Vector3 Vector(string xyz)
+        {
+            float[] v = Array.ConvertAll(xyz.Split(','), n => float.Parse(n, System.Globalization.CultureInfo.InvariantCulture));
+            return new Vector3(v[0], v[1], v[2]);
         }
 
         static Type ComponentType(string name)
