@@ -156,6 +156,37 @@ public class BattleTests
     }
 
     [Fact]
+    public void RocketLevelIsWonByShots() => GameSandbox.Run(typeof(BattleTests), nameof(RocketLevel));
+
+    /// <summary>
+    /// Level 4 with the rocket from the main screen's rocket-try button, each page's last soldier
+    /// (the boss on page 1) shot until the page is clear: every rocket explodes where it reaches its
+    /// target, the blasts kill the soldier beside the boss, which is never aimed at, for
+    /// RocketKillRole; the level is won by rockets alone and the player's own gun is back after.
+    /// </summary>
+    public static void RocketLevel()
+    {
+        GameSandbox.StartGame();
+        UserDataManager.User.level = 4;
+        UIUtils.LoadLevel(false);
+        GunManager guns = SingleMonoBase<GunManager>.GetInstance();
+        int own = guns.GetCurrGun().data.gunId;
+        Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI).m_btn_try_gun.onClick.Call();
+        PlayerLoop.RunFrames(5);
+        var win = WinLevel(() =>
+        {
+            for (int shot = 0; shot < 40 && Shoot(() => PhysxRoleManager.Instance.Lives.FindLast(r => !r.ToBeKilled())?.RoleTransform); shot++)
+                Assert.Equal(Global.RES_ID_RECTOR, guns.GetCurrGun().data.gunId);
+            Assert.Null(Target());
+        });
+        Assert.Equal(1, UserDataManager.User.achievements[(int)AchievementType.RocketKillRole]);
+        win.m_com.m_btn_next.onClick.Call();
+        PlayerLoop.RunFrames(5);
+        Assert.Equal(own, guns.GetCurrGun().data.gunId);
+        Assert.True(PlayerLoop.Exceptions.Count == 0, string.Join("\n----\n", System.Linq.Enumerable.Distinct(System.Linq.Enumerable.Select(PlayerLoop.Exceptions, e => e.ToString()))));
+    }
+
+    [Fact]
     public void LackOfDamageUpgradeTakesGoldAndRaisesAttack() => GameSandbox.Run(typeof(BattleTests), nameof(LackOfDamage));
 
     /// <summary>

@@ -1,5 +1,5 @@
 // Replacement for Unity's physics queries (Physics.Raycast, RaycastAll, OverlapSphere): each active collider of the scene is a unit box scaled and turned by its transform, the layer mask honoured; nothing else of physics is simulated.
-// Rigidbody, Collider, FixedJoint, Collision and LayerMask are plain stand-ins that keep what is set on them.
+// Rigidbody, Collider, FixedJoint, Collision and LayerMask are plain stand-ins that keep what is set on them; a Rigidbody moves at its velocity each physics step (PlayerLoop).
 using System.Collections.Generic;
 
 namespace UnityEngine

@@ -49,7 +49,7 @@ namespace UnityEngine
                             yield return b;
         }
 
-        /// <summary>One frame: Starts, FixedUpdate, Update, coroutines, LateUpdate, end-of-frame coroutines, destroys; then Time advances.</summary>
+        /// <summary>One frame: Starts, FixedUpdate and the bodies' moves, Update, coroutines, LateUpdate, end-of-frame coroutines, destroys; then Time advances.</summary>
         public static void RunFrame()
         {
             foreach (Behaviour b in Running())
@@ -63,6 +63,10 @@ namespace UnityEngine
                 Time.fixedTime += Time.fixedDeltaTime;
                 foreach (Behaviour b in Running())
                     if (b.started) b.Call("FixedUpdate");
+                // The physics step moves each body at its velocity (no gravity, no collisions).
+                foreach (GameObject go in Live())
+                    if (go.activeInHierarchy && go.GetComponent<Rigidbody>() is Rigidbody body && !body.isKinematic)
+                        go.transform.position += body.velocity * Time.fixedDeltaTime;
             }
             foreach (Behaviour b in Running())
                 if (b.started) b.Call("Update");
