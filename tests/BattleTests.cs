@@ -116,7 +116,7 @@ public class BattleTests
             Assert.Equal(FUIInterfaceId.Main, FUIManager.Instance().GetCurInterface());
             Assert.Equal(gold + award, UserDataManager.GetCurrency(CurrencyType.gold));
         }
-        Assert.True(PlayerLoop.Exceptions.Count == 0, string.Join("\n----\n", System.Linq.Enumerable.Distinct(System.Linq.Enumerable.Select(PlayerLoop.Exceptions, e => e.ToString()))));
+        NoExceptions();
     }
 
     [Fact]
@@ -183,7 +183,7 @@ public class BattleTests
         win.m_com.m_btn_next.onClick.Call();
         PlayerLoop.RunFrames(5);
         Assert.Equal(own, guns.GetCurrGun().data.gunId);
-        Assert.True(PlayerLoop.Exceptions.Count == 0, string.Join("\n----\n", System.Linq.Enumerable.Distinct(System.Linq.Enumerable.Select(PlayerLoop.Exceptions, e => e.ToString()))));
+        NoExceptions();
     }
 
     [Fact]
@@ -216,6 +216,6 @@ public class BattleTests
         Assert.True(UserDataManager.GetCurrency(CurrencyType.gold) <= 1000 - cost);
         Assert.True(UserDataManager.GetBaseDamage() > attack);
         Assert.True(RunUntil(() => FUIPopupManager.Instance().GetTopControlWindow() == null));
-        Assert.True(PlayerLoop.Exceptions.Count == 0, string.Join("\n----\n", System.Linq.Enumerable.Distinct(System.Linq.Enumerable.Select(PlayerLoop.Exceptions, e => e.ToString()))));
+        NoExceptions();
     }
 }

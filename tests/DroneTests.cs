@@ -11,11 +11,6 @@ using static GameSandbox;
 /// </summary>
 public class DroneTests
 {
-    static void NoExceptions()
-    {
-        Assert.True(PlayerLoop.Exceptions.Count == 0, string.Join("\n----\n", PlayerLoop.Exceptions.Select(e => e.ToString()).Distinct()));
-    }
-
     [Fact]
     public void OwnedDroneFightsInBattleAndComesBack()
     {

@@ -65,6 +65,13 @@ public class GameSandbox : AssemblyLoadContext
         return done();
     }
 
+    /// <summary>Asserts that the game's code threw nothing inside the loop; the message lists each exception once.</summary>
+    public static void NoExceptions()
+    {
+        Xunit.Assert.True(UnityEngine.PlayerLoop.Exceptions.Count == 0,
+            string.Join("\n----\n", System.Linq.Enumerable.Distinct(System.Linq.Enumerable.Select(UnityEngine.PlayerLoop.Exceptions, e => e.ToString()))));
+    }
+
     /// <summary>The row of an achievement on the achievements window.</summary>
     public static ChengJiu.UI_Com_list_1 Row(ChengJiu.UI_AchievementUI ui, AchievementType type)
     {

@@ -48,6 +48,6 @@ public class PendantTests
         armoury.m_btn_decorate.onClick.Call();
         Assert.Equal(pendant.name, armoury.m_name_guazhui.m_name.text);
         Assert.True(armoury.m_btn_guzhui_syz.visible && !armoury.m_btn_use_gauzhui.visible && !armoury.m_unlockgz_desc.visible);
-        Assert.True(PlayerLoop.Exceptions.Count == 0, string.Join("\n----\n", System.Linq.Enumerable.Distinct(System.Linq.Enumerable.Select(PlayerLoop.Exceptions, e => e.ToString()))));
+        NoExceptions();
     }
 }
