@@ -69,10 +69,15 @@ public class BattleTests
     /// <summary>The most that a pixel of drag has moved the camera so far.</summary>
     static float Rate(float rate, float moved, float drag) => drag == 0 ? rate : Mathf.Max(rate, moved / drag);
 
-    /// <summary>What is left to shoot on the page: soldiers, then flyers and trucks.</summary>
+    /// <summary>
+    /// What is left to shoot on the page: gold targets first (the last soldier's kill in bullet time
+    /// ends the page), then soldiers, flyers and trucks.
+    /// </summary>
     static Transform Target()
     {
         RoleManager roles = SingleBase<RoleManager>.Instance();
+        Transform gold = PropManager.Instance.Golds.Find(g => g != null);
+        if (gold != null) return gold;
         foreach (PhysxRole role in PhysxRoleManager.Instance.Lives)
             if (!role.ToBeKilled()) return role.RoleTransform;
         FlyerControl flyer = roles.Flyers.Find(f => AirplaneManager.Instance.AirAlive(f.transform))
@@ -84,8 +89,9 @@ public class BattleTests
     public void LevelsAreWonByShotsFromStartButton() => GameSandbox.Run(typeof(BattleTests), nameof(WinPath));
 
     /// <summary>
-    /// Levels 1 and 2 from the main screen's start button, every enemy shot down; level 2 has a
-    /// copter page (2_1) with a flyer, a truck and a balloon. A shot above the field only spends a bullet.
+    /// Levels 1 and 2 from the main screen's start button, every enemy and gold target shot down;
+    /// level 2 has a gold target on its first page and a copter page (2_1) with a flyer, a truck and
+    /// a balloon. A shot above the field only spends a bullet.
     /// </summary>
     public static void WinPath()
     {
@@ -114,8 +120,50 @@ public class BattleTests
             win.m_com.m_btn_next.onClick.Call();
             PlayerLoop.RunFrames(5);
             Assert.Equal(FUIInterfaceId.Main, FUIManager.Instance().GetCurInterface());
-            Assert.Equal(gold + award, UserDataManager.GetCurrency(CurrencyType.gold));
+            // Level 2's first page is a gold page: its award counts the gold target at KillGoldBrickAward
+            // and not its soldier, while the shots pay the soldier's kill and the target's GetOneGold.
+            int goldPage = level == 2 ? SingleBase<LevelDataManager>.Instance().GetOneGold(2)
+                + ConstantsInfoStatic.KillEnemeyAward - ConstantsInfoStatic.KillGoldBrickAward : 0;
+            Assert.Equal(gold + award + goldPage, UserDataManager.GetCurrency(CurrencyType.gold));
         }
+        NoExceptions();
+    }
+
+    [Fact]
+    public void ExplosiveKillsByItsBlastAndThePageWaitsForTheGoldTarget() => GameSandbox.Run(typeof(BattleTests), nameof(BoomAndGold));
+
+    /// <summary>
+    /// Level 2's first page played by shots: a shot at the explosive beside the soldier on the box
+    /// kills the soldier by its blast (BoomShot); the page waits for the gold target, whose shot pays
+    /// GetOneGold(2) gold (GoldenShot) and ends the page.
+    /// </summary>
+    public static void BoomAndGold()
+    {
+        GameSandbox.StartGame();
+        UserDataManager.User.level = 2;
+        UIUtils.LoadLevel(false);
+        Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI).m_btn_start.onClick.Call();
+        Assert.True(RunUntil(() => Global.IsGameState(GameState.Battle)));
+        Transform root = TerrainDataManager.Instance().CurTerrainData().root, boom = null;
+        foreach (Transform child in root)
+            if (child.gameObject.layer == PhysxConfiguration.PhysxBoom) boom = child;
+        Transform gold = PropManager.Instance.Golds[0];
+        PhysxRole soldier = PhysxRoleManager.Instance.Lives[0];
+        var achievements = UserDataManager.User.achievements;
+
+        Assert.True(Shoot(() => boom));
+        Assert.True(RunUntil(() => !soldier.IsAlive()));
+        Assert.True(boom == null);
+        Assert.Equal(1, achievements[(int)AchievementType.BoomShot]);
+        PlayerLoop.RunFrames(120);
+        Assert.Equal((0, 1), (UserDataManager.User.page, PropManager.Instance.GetGoldCount()));
+
+        int coins = UserDataManager.GetCurrency(CurrencyType.gold);
+        Assert.True(Shoot(() => gold));
+        Assert.True(RunUntil(() => UserDataManager.User.page == 1 && PhysxRoleManager.Instance.GetRoleCount() > 0));
+        PlayerLoop.RunFrames(60);
+        Assert.Equal(coins + SingleBase<LevelDataManager>.Instance().GetOneGold(2), UserDataManager.GetCurrency(CurrencyType.gold));
+        Assert.Equal(1, achievements[(int)AchievementType.GoldenShot]);
         NoExceptions();
     }
 
