@@ -42,7 +42,7 @@ public class SignInTests
         try
         {
             GameSandbox.StartGame();
-            PlayerLoop.RunFrames(60);
+            Assert.True(RunUntil(() => TeldanexRedPacketManager.Instance.User != null));
             int gold = UserDataManager.GetCurrency(CurrencyType.gold);
 
             QianDao.UI_SignInCom sign = OpenSignIn();

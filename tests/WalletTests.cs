@@ -66,9 +66,10 @@ public class WalletTests
         Assert.Equal("今日剩余1次", ((HongBao.UI_Btn_mine_list)wallet.m_list.GetChildAt(1)).m_Text_qian.text);
 
         // Binding the account rebuilds the list.
+        GObject before = wallet.m_list.GetChildAt(0);
         wallet.m_btn_bindwechat.onClick.Call();
         Assert.True(RunUntil(() => Tip() == "绑定成功"));
-        PlayerLoop.RunFrames(30);
+        Assert.True(RunUntil(() => wallet.m_list.GetChildAt(0) != before));
         var small = (HongBao.UI_Btn_mine_list)wallet.m_list.GetChildAt(0);
         var active = (HongBao.UI_Btn_mine_list)wallet.m_list.GetChildAt(1);
 
