@@ -23,7 +23,8 @@ public class EditorDroneControl : MonoBehaviour
 
     /// <summary>
     /// This also runs in the editor, so the drone snaps to the start of the spline while it is
-    /// being placed. It needs a child Animator and a TerrainDrone on the same object.
+    /// being placed; Start runs it too, as a built player never calls it. It needs a child
+    /// Animator and a TerrainDrone on the same object.
     /// </summary>
     void OnValidate()
     {
@@ -50,6 +51,7 @@ public class EditorDroneControl : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        this.OnValidate();
         this.StartMove();
     }
 

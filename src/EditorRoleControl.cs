@@ -92,6 +92,8 @@ public class EditorRoleControl : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        // The editor calls OnValidate; a built player does not, so Start takes the data here too.
+        this.OnValidate();
         this.StartMove();
     }
 

@@ -40,7 +40,8 @@ public class LevelPreviewTests
     public static void DroneBackOnLongSpline()
     {
         // About 105 frames out: the way back slows to the start speed and keeps it until the start.
-        (Transform drone, Bezier3DSpline spline, Animator ani) = MakeDrone(20);
+        // As a built player runs it: the editor's OnValidate is not called.
+        (Transform drone, Bezier3DSpline spline, Animator ani) = MakeDrone(20, false);
         PlayerLoop.RunFrames(400);
         Assert.True(Vector3.Distance(spline.GetPoint(0), drone.position) < 1e-4f);
         Assert.Equal(new[] { "run", "idle" }, ani.played);
@@ -48,9 +49,10 @@ public class LevelPreviewTests
 
     /// <summary>
     /// A level's drone as the editor holds it: its path in the level, the drone with TerrainDrone,
-    /// EditorDroneControl and a model child with the Animator; then the editor's OnValidate.
+    /// EditorDroneControl and a model child with the Animator; then the editor's OnValidate, unless
+    /// <paramref name="editor"/> is false (a built player).
     /// </summary>
-    static (Transform, Bezier3DSpline, Animator) MakeDrone(float length)
+    static (Transform, Bezier3DSpline, Animator) MakeDrone(float length, bool editor = true)
     {
         GameObject level = new GameObject("Level");
         level.AddComponent<ExportLevelId>();
@@ -67,7 +69,8 @@ public class LevelPreviewTests
         Animator ani = model.AddComponent<Animator>();
         drone.AddComponent<TerrainDrone>().spline = spline;
         EditorDroneControl control = drone.AddComponent<EditorDroneControl>();
-        typeof(EditorDroneControl).GetMethod("OnValidate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, null);
+        if (editor)
+            typeof(EditorDroneControl).GetMethod("OnValidate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, null);
         return (drone.transform, spline, ani);
     }
 }
