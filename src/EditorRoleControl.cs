@@ -273,14 +273,14 @@ public class EditorRoleControl : MonoBehaviour
         bool flag = false;
         if (_roleData.pathType == RolePathType.loop)
         {
-            // The flag is checked before movePos is wrapped, so it fires once per full lap.
-            // Subtracting totalLength keeps movePos bounded and avoids losing float precision over
-            // long runs.
-            flag = Mathf.Abs(pos) >= _spline.totalLength;
+            // The flag is checked on the offset movePos before it is wrapped, so it fires once per
+            // full lap in either direction. Wrapping movePos keeps it bounded and avoids losing
+            // float precision over long runs.
+            flag = Mathf.Abs(movePos) >= _spline.totalLength;
             pos = Mathf.Repeat(pos, _spline.totalLength);
-            if (movePos >= _spline.totalLength)
+            if (flag)
             {
-                movePos -= _spline.totalLength;
+                movePos %= _spline.totalLength;
             }
         }
         else if (_roleData.pathType == RolePathType.hover)

@@ -3,8 +3,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The level editor's preview of a drone: EditorDroneControl takes it along the spline that its
-/// TerrainDrone holds and back, on the player loop.
+/// The level editor's preview of a drone and a soldier: EditorDroneControl takes the drone along the
+/// spline that its TerrainDrone holds and back, EditorRoleControl a soldier along its TerrainRole's
+/// path, on the player loop.
 /// </summary>
 public class LevelPreviewTests
 {
@@ -72,5 +73,33 @@ public class LevelPreviewTests
         if (editor)
             typeof(EditorDroneControl).GetMethod("OnValidate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, null);
         return (drone.transform, spline, ani);
+    }
+
+    [Fact]
+    public void SoldierOnALoopWaitsOnceALap() => GameSandbox.Run(typeof(LevelPreviewTests), nameof(SoldierWaitsOnceALap));
+
+    public static void SoldierWaitsOnceALap()
+    {
+        // A loop 2 long at one unit a second, a wait of 0.5 s a lap: in 9 s three laps end. One
+        // soldier starts half way along, one goes backward; as a built player runs them.
+        foreach ((float start, bool forward) in new[] { (1f, true), (0f, false) })
+        {
+            GameObject soldier = new GameObject("soldier");
+            Animator ani = new GameObject("model").AddComponent<Animator>();
+            ani.transform.SetParent(soldier.transform);
+            RoleData data = soldier.AddComponent<TerrainRole>().roleData;
+            soldier.GetComponent<TerrainRole>().spline = Line(Vector3.zero, new Vector3(2, 0, 0));
+            (data.pathType, data.moveSpeed, data.startPos, data.forward, data.waitTime) = (RolePathType.loop, 1.57f, start, forward, 0.5f);
+            soldier.AddComponent<EditorRoleControl>();
+            PlayerLoop.RunFrames(540);
+            Assert.Equal(new[] { "walk", "idle", "walk", "idle", "walk", "idle", "walk" }, ani.played);
+        }
+    }
+
+    static Bezier3DSpline Line(Vector3 from, Vector3 to)
+    {
+        Bezier3DSpline spline = new GameObject("pathLine").AddComponent<Bezier3DSpline>();
+        spline.SetCurve(0, new Bezier3DCurve(from, Vector3.Lerp(from, to, 1 / 3f), Vector3.Lerp(from, to, 2 / 3f), to, 1));
+        return spline;
     }
 }
