@@ -55,7 +55,7 @@ public class EditorFlyerControl : MonoBehaviour
 
     void InitPos()
     {
-        if (role != null && _enterSpline != null)
+        if (role != null && _enterSpline != null && _enterSpline._spline != null)
         {
             role.position = _enterSpline._spline.GetPoint(0);
             Quaternion orientation = _enterSpline._spline.GetOrientation(0);
@@ -101,7 +101,7 @@ public class EditorFlyerControl : MonoBehaviour
 
     private void UpdateMoveEnter()
     {
-        if (role != null && _flyerData != null && _enterSpline._spline != null)
+        if (role != null && _flyerData != null && _enterSpline != null && _enterSpline._spline != null)
         {
             _enterSpline._movePos += (_enterSpline._forward ? _enterSpline._speed : -_enterSpline._speed) * Time.deltaTime;
             if (SetPosByLine(_enterSpline._movePos, role, _enterSpline._spline))
@@ -109,6 +109,12 @@ public class EditorFlyerControl : MonoBehaviour
                 enter = false;
                 line = true;
             }
+        }
+        else
+        {
+            // With no enter spline the flyer starts on its stage splines.
+            enter = false;
+            line = true;
         }
     }
 
@@ -149,9 +155,9 @@ public class EditorFlyerControl : MonoBehaviour
         if (_exitSpline != null && role != null && _flyerData != null)
         {
             Vector3 point = _exitSpline._spline.GetPoint(0);
-            // Within 0.5 units of the start of the exit spline, it switches to the exit phase. A
-            // large _exitSpeed can step past this radius and overshoot back and forth.
-            if (Vector3.Distance(role.position, point) <= 0.5f)
+            // Within 0.5 units in the XZ plane of the start of the exit spline, it switches to the
+            // exit phase. A large _exitSpeed can step past this radius and overshoot back and forth.
+            if (Vector3.Distance(new Vector3(role.position.x, point.y, role.position.z), point) <= 0.5f)
             {
                 enter = false;
                 line = false;
@@ -173,7 +179,7 @@ public class EditorFlyerControl : MonoBehaviour
     int _curIndex;
     private void UpdateMoveStage()
     {
-        if (role != null && _flyerData != null && _splineDatas != null)
+        if (role != null && _flyerData != null && _splineDatas != null && _splineDatas.Count > 0)
         {
             BezierLineData curSpline = _splineDatas[_curIndex];
             if (_waitTime <= 0)
@@ -222,12 +228,14 @@ public class EditorFlyerControl : MonoBehaviour
         }
         bool flag = ResetOnewayPos(splineData._movePos, splineData._spline);
         splineData._movePos = Mathf.Min(splineData._movePos, splineData._spline.totalLength);
-        Vector3 position = splineData._spline.GetPoint(splineData._movePos);
+        // A backward spline's _movePos runs from 0 down to -totalLength: it goes from the end to the start.
+        float dist = splineData._movePos < 0 ? splineData._movePos + splineData._spline.totalLength : splineData._movePos;
+        Vector3 position = splineData._spline.GetPoint(dist);
 
         Vector3 pos = new Vector3(position.x, role.position.y, position.z);
 
         role.position = pos;
-        role.rotation = splineData._spline.GetOrientation(splineData._movePos);
+        role.rotation = splineData._spline.GetOrientation(dist);
 
         if (!splineData._forward)
         {

@@ -3,9 +3,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The level editor's preview of a drone and a soldier: EditorDroneControl takes the drone along the
-/// spline that its TerrainDrone holds and back, EditorRoleControl a soldier along its TerrainRole's
-/// path, on the player loop.
+/// The level editor's preview of a drone, a soldier and a flyer: EditorDroneControl takes the drone
+/// along the spline that its TerrainDrone holds and back, EditorRoleControl a soldier along its
+/// TerrainRole's path, EditorFlyerControl a flyer through its TerrainFlyer's paths, on the player loop.
 /// </summary>
 public class LevelPreviewTests
 {
@@ -94,6 +94,33 @@ public class LevelPreviewTests
             PlayerLoop.RunFrames(540);
             Assert.Equal(new[] { "walk", "idle", "walk", "idle", "walk", "idle", "walk" }, ani.played);
         }
+    }
+
+    [Fact]
+    public void FlyerFliesItsPathsAndLeaves() => GameSandbox.Run(typeof(LevelPreviewTests), nameof(FlyerPathsAndExit));
+
+    public static void FlyerPathsAndExit()
+    {
+        // No enter spline (unset, or as the editor's inspector leaves it): the flyer starts on its
+        // stage spline, which it goes backward from x 4 to 0 at 2 a second for 1.5 s; then it flies
+        // level to its exit spline, 3 higher than it, and along that to its end.
+        foreach (BezierLineData enter in new[] { null, new BezierLineData() })
+        {
+            GameObject flyer = new GameObject("flyer");
+            Animator ani = new GameObject("model").AddComponent<Animator>();
+            ani.transform.SetParent(flyer.transform);
+            TerrainFlyer data = flyer.AddComponent<TerrainFlyer>();
+            (data._flyerData._flyTime, data._flyerData._exitSpeed, data._enterSpline) = (1.5f, 5, enter);
+            data._splineDatas.Add(new BezierLineData { _spline = Line(Vector3.zero, new Vector3(4, 0, 0)), _forward = false, _speed = 2 * 1.57f });
+            data._exitSpline = new BezierLineData { _spline = Line(new Vector3(0, 3, -4), new Vector3(0, 3, -8)), _speed = 4 };
+            flyer.AddComponent<EditorFlyerControl>();
+            PlayerLoop.RunFrames(30);
+            Assert.InRange(flyer.transform.position.x, 2.5f, 3.5f);
+            PlayerLoop.RunFrames(270);
+            Assert.True(Vector3.Distance(new Vector3(0, 0, -8), flyer.transform.position) < 1e-4f, flyer.transform.position.ToString());
+            Assert.Equal(new[] { "walk", "idle" }, ani.played);
+        }
+        GameSandbox.NoExceptions();
     }
 
     static Bezier3DSpline Line(Vector3 from, Vector3 to)
