@@ -3,8 +3,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The level editor's preview of a drone: EditorDroneControl takes it along the spline that its
-/// TerrainDrone holds and back, on the player loop.
+/// The level editor's preview of a drone, a soldier and a flyer: EditorDroneControl takes the drone
+/// along the spline that its TerrainDrone holds and back, EditorRoleControl a soldier along its
+/// TerrainRole's path, EditorFlyerControl a flyer through its TerrainFlyer's paths, on the player loop.
 /// </summary>
 public class LevelPreviewTests
 {
@@ -40,7 +41,8 @@ public class LevelPreviewTests
     public static void DroneBackOnLongSpline()
     {
         // About 105 frames out: the way back slows to the start speed and keeps it until the start.
-        (Transform drone, Bezier3DSpline spline, Animator ani) = MakeDrone(20);
+        // As a built player runs it: the editor's OnValidate is not called.
+        (Transform drone, Bezier3DSpline spline, Animator ani) = MakeDrone(20, false);
         PlayerLoop.RunFrames(400);
         Assert.True(Vector3.Distance(spline.GetPoint(0), drone.position) < 1e-4f);
         Assert.Equal(new[] { "run", "idle" }, ani.played);
@@ -48,9 +50,10 @@ public class LevelPreviewTests
 
     /// <summary>
     /// A level's drone as the editor holds it: its path in the level, the drone with TerrainDrone,
-    /// EditorDroneControl and a model child with the Animator; then the editor's OnValidate.
+    /// EditorDroneControl and a model child with the Animator; then the editor's OnValidate, unless
+    /// <paramref name="editor"/> is false (a built player).
     /// </summary>
-    static (Transform, Bezier3DSpline, Animator) MakeDrone(float length)
+    static (Transform, Bezier3DSpline, Animator) MakeDrone(float length, bool editor = true)
     {
         GameObject level = new GameObject("Level");
         level.AddComponent<ExportLevelId>();
@@ -67,7 +70,63 @@ public class LevelPreviewTests
         Animator ani = model.AddComponent<Animator>();
         drone.AddComponent<TerrainDrone>().spline = spline;
         EditorDroneControl control = drone.AddComponent<EditorDroneControl>();
-        typeof(EditorDroneControl).GetMethod("OnValidate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, null);
+        if (editor)
+            typeof(EditorDroneControl).GetMethod("OnValidate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, null);
         return (drone.transform, spline, ani);
+    }
+
+    [Fact]
+    public void SoldierOnALoopWaitsOnceALap() => GameSandbox.Run(typeof(LevelPreviewTests), nameof(SoldierWaitsOnceALap));
+
+    public static void SoldierWaitsOnceALap()
+    {
+        // A loop 2 long at one unit a second, a wait of 0.5 s a lap: in 9 s three laps end. One
+        // soldier starts half way along, one goes backward; as a built player runs them.
+        foreach ((float start, bool forward) in new[] { (1f, true), (0f, false) })
+        {
+            GameObject soldier = new GameObject("soldier");
+            Animator ani = new GameObject("model").AddComponent<Animator>();
+            ani.transform.SetParent(soldier.transform);
+            RoleData data = soldier.AddComponent<TerrainRole>().roleData;
+            soldier.GetComponent<TerrainRole>().spline = Line(Vector3.zero, new Vector3(2, 0, 0));
+            (data.pathType, data.moveSpeed, data.startPos, data.forward, data.waitTime) = (RolePathType.loop, 1.57f, start, forward, 0.5f);
+            soldier.AddComponent<EditorRoleControl>();
+            PlayerLoop.RunFrames(540);
+            Assert.Equal(new[] { "walk", "idle", "walk", "idle", "walk", "idle", "walk" }, ani.played);
+        }
+    }
+
+    [Fact]
+    public void FlyerFliesItsPathsAndLeaves() => GameSandbox.Run(typeof(LevelPreviewTests), nameof(FlyerPathsAndExit));
+
+    public static void FlyerPathsAndExit()
+    {
+        // No enter spline (unset, or as the editor's inspector leaves it): the flyer starts on its
+        // stage spline, which it goes backward from x 4 to 0 at 2 a second for 1.5 s; then it flies
+        // level to its exit spline, 3 higher than it, and along that to its end.
+        foreach (BezierLineData enter in new[] { null, new BezierLineData() })
+        {
+            GameObject flyer = new GameObject("flyer");
+            Animator ani = new GameObject("model").AddComponent<Animator>();
+            ani.transform.SetParent(flyer.transform);
+            TerrainFlyer data = flyer.AddComponent<TerrainFlyer>();
+            (data._flyerData._flyTime, data._flyerData._exitSpeed, data._enterSpline) = (1.5f, 5, enter);
+            data._splineDatas.Add(new BezierLineData { _spline = Line(Vector3.zero, new Vector3(4, 0, 0)), _forward = false, _speed = 2 * 1.57f });
+            data._exitSpline = new BezierLineData { _spline = Line(new Vector3(0, 3, -4), new Vector3(0, 3, -8)), _speed = 4 };
+            flyer.AddComponent<EditorFlyerControl>();
+            PlayerLoop.RunFrames(30);
+            Assert.InRange(flyer.transform.position.x, 2.5f, 3.5f);
+            PlayerLoop.RunFrames(270);
+            Assert.True(Vector3.Distance(new Vector3(0, 0, -8), flyer.transform.position) < 1e-4f, flyer.transform.position.ToString());
+            Assert.Equal(new[] { "walk", "idle" }, ani.played);
+        }
+        GameSandbox.NoExceptions();
+    }
+
+    static Bezier3DSpline Line(Vector3 from, Vector3 to)
+    {
+        Bezier3DSpline spline = new GameObject("pathLine").AddComponent<Bezier3DSpline>();
+        spline.SetCurve(0, new Bezier3DCurve(from, Vector3.Lerp(from, to, 1 / 3f), Vector3.Lerp(from, to, 2 / 3f), to, 1));
+        return spline;
     }
 }
