@@ -313,6 +313,8 @@ public class TeldanexRedPacketManager : MonoBehaviour
         BindingWeChat(BXSDKUserManager.Instance.SdkUserInf.uid,
             (int type, string desc, TeldanexUserData user) =>
             {
+                // A reply that comes after the login ended (timed out) has no caller left to answer.
+                if (_state != BXSDKState.login) return;
                 if (type == 1)
                 {
                     // After a successful bind the SDK user id is replaced by the server's openid,
@@ -335,13 +337,14 @@ public class TeldanexRedPacketManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Fires the pending callback first and only then resets the state and drops the callback.
-    /// After this, WechatAuth will accept a new login.
+    /// Fires the pending callback first and only then resets the state, the wait for the chat app
+    /// and drops the callback. After this, WechatAuth will accept a new login.
     /// </summary>
     private void UserErrorCallBack(string desc)
     {
         _temp.callback(0, desc, null);
         _state = BXSDKState.normal;
+        _isStartWaitSdkReturn = false;
         _temp.callback = null;
     }
 
@@ -353,12 +356,12 @@ public class TeldanexRedPacketManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Code 66 means a login is already running. The state and the pending callback are left
-    /// untouched, so the first caller still gets the final result.
+    /// Code 66 means a login is already running: it answers the new caller. The state and the
+    /// pending callback are left untouched, so the first caller still gets the final result.
     /// </summary>
-    private void UserProcessedCallback(string desc)
+    private void UserProcessedCallback(OnBXSDKLoginDelegate callback, string desc)
     {
-        _temp.callback(66, desc, null);
+        callback(66, desc, null);
     }
 
     /// <summary>
@@ -399,7 +402,7 @@ public class TeldanexRedPacketManager : MonoBehaviour
 
     /// <summary>
     /// Only one login can be pending at a time. The caller's callback is stored and answered later
-    /// by NotifyResult, by the timeout in Update, or by the processed reply above.
+    /// by NotifyResult or by the timeout in Update; a caller meanwhile gets the processed reply above.
     /// </summary>
     public void WechatAuth(OnBXSDKLoginDelegate callback)
     {
@@ -407,7 +410,7 @@ public class TeldanexRedPacketManager : MonoBehaviour
         // queued.
         if (_state != BXSDKState.normal)
         {
-            UserProcessedCallback("登录中，请等待!");
+            UserProcessedCallback(callback, "登录中，请等待!");
             return;
         }
 
