@@ -9,6 +9,8 @@ using System;
 public class TeldanexServiceTime : MonoBehaviour
 {
     long time;
+    // The device clock at the sync, so the server time moves on from there.
+    DateTime syncAt;
     bool _IsSycnTime = false;
     void Awake()
     {
@@ -22,6 +24,7 @@ public class TeldanexServiceTime : MonoBehaviour
         TeldanexServiceTime.SyncTime(delegate (int type, long t)
         {
             time = t;
+            syncAt = DateTime.Now;
             _IsSycnTime = true;
         });
     }
@@ -39,9 +42,9 @@ public class TeldanexServiceTime : MonoBehaviour
     //当前服务器时间
     public DateTime GetServiceTime()
     {
-        // 0 means no reply yet or a failed sync.
+        // 0 means no reply yet or a failed sync; else the server time at the sync plus the time since.
         if (time != 0)
-            return GetTime(time);
+            return GetTime(time) + (DateTime.Now - syncAt);
         return System.DateTime.Now;
     }
 
@@ -67,7 +70,7 @@ public class TeldanexServiceTime : MonoBehaviour
     public DateTime GetYesterdayTime()
     {
         if (time != 0)
-            return GetTime(time).AddDays(-1);
+            return GetServiceTime().AddDays(-1);
         return System.DateTime.Now.AddDays(-1);
     }
 

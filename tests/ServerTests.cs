@@ -8,7 +8,7 @@ using static GameSandbox;
 public class ServerTests
 {
     [Fact]
-    public void ServerTimeComesFromTheServerOrFails() => GameSandbox.Run(typeof(ServerTests), nameof(ServerTime));
+    public void ServerTimeComesFromTheServerMovesOnOrFails() => GameSandbox.Run(typeof(ServerTests), nameof(ServerTime));
 
     public static void ServerTime()
     {
@@ -16,6 +16,13 @@ public class ServerTests
         StubNet.ServerUrl = server.Start();
         try
         {
+            // The game's server time, synced on the start, moves on with the time since.
+            GameSandbox.StartGame();
+            Assert.True(RunUntil(() => TeldanexManager.Instance.IsSycnServiceTime()));
+            DateTime synced = TeldanexManager.Instance.GetServiceTime();
+            System.Threading.Thread.Sleep(50);
+            Assert.True(TeldanexManager.Instance.GetServiceTime() > synced);
+
             int type = -1;
             long time = 0;
             TeldanexServiceTime.SyncTime((t, value) => { type = t; time = value; });
