@@ -124,9 +124,9 @@ public class TeldanexBoxList : MonoBehaviour
     }
 
     /// <summary>
-    /// Reports 0 when there is no request or response, an exception, or an empty body. Reports 1
-    /// only after the reply was decoded and stored. If decoding or parsing throws, the callback is
-    /// never reached.
+    /// Reports 0 when there is no request or response, an exception, an empty body, a body that
+    /// does not decode or parse, or a reply without adverts. Reports 1 only after the reply was
+    /// decoded and stored.
     /// </summary>
     public void OnRequestFinished(HTTPRequest request, HTTPResponse response)
     {
@@ -141,7 +141,22 @@ public class TeldanexBoxList : MonoBehaviour
         }
         else
         {
-            TeldanexBoxListResp mResp = LitJson.JsonMapper.ToObject<TeldanexBoxListResp>(BXBase64Util.Base64Decode(response.DataAsText));
+            TeldanexBoxListResp mResp;
+            try
+            {
+                mResp = LitJson.JsonMapper.ToObject<TeldanexBoxListResp>(BXBase64Util.Base64Decode(response.DataAsText));
+            }
+            catch (Exception)
+            {
+                callback(0);
+                return;
+            }
+            // A reply without adverts (a failure code) keeps the last successful one.
+            if (mResp.adverts == null)
+            {
+                callback(0);
+                return;
+            }
             // Fields are copied into the existing resp, so GetMoreGameListData always reads the
             // last successful reply.
             resp.code = mResp.code;
