@@ -147,11 +147,11 @@ public class FUIWindow_GetMoneyListUIVO : FUIWindowBase
 
 	void RefreshList()
 	{
-        // The selection is cleared but the tracked item list is not, so after each rebuild it also
-        // holds the previous items.
+        // The selection and the tracked item list are cleared with the items removed.
         _selectItem = null;
 		HongBao.UI_Com_Tixian_List list_tixian = _fui.m_com.m_list.GetChildAt(0) as HongBao.UI_Com_Tixian_List;
 		list_tixian.m_list.RemoveChildren();
+        list.Clear();
 		if (TeldanexRedPacketManager.Instance != null && TeldanexRedPacketManager.Instance.WithdrawListData != null)
 		{
 			for (int i = 0; i < TeldanexRedPacketManager.Instance.WithdrawListData.Length; i++)
@@ -184,9 +184,12 @@ public class FUIWindow_GetMoneyListUIVO : FUIWindowBase
     
     void ParseTixianCond(HongBao.UI_Com_Tixian_Cond com_cond)
     {
-        int totalHongbao = _selectItem.Po.days;
+        HongBao.UI_hongbaolist_item item = _selectItem;
+        int totalHongbao = item.Po.days;
 		TeldanexRedPacketManager.Instance.GetClockInData(totalHongbao, (TeldanexRedPacketManager.ClockInListRespose data) =>
 		{
+			// The answer may come after the selection changed; it is shown only for the item still selected.
+			if (_selectItem != item) return;
 			com_cond.visible = true;
 			com_cond.height = 200;
 			var dakacount = TeldanexRedPacketManager.Instance.User.clockin.dktodaynum;

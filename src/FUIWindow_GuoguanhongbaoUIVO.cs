@@ -158,10 +158,7 @@ public class FUIWindow_GuoguanhongbaoUIVO : FUIWindowBase
 		// HideWait is the first call in the response, on success and on failure alike.
 		UIUtils.ShowWait();
 		Statistics.ClickOpenRedPacket(_type);
-		if (_type == RedPackManager.GameRedPacket.newPeople)
-		{
-			sendtype = TeldanexRedPacketManager.RedPacketType.newPeople;
-		}
+		sendtype = _type == RedPackManager.GameRedPacket.newPeople ? TeldanexRedPacketManager.RedPacketType.newPeople : TeldanexRedPacketManager.RedPacketType.level;
 		TeldanexRedPacketManager.Instance.OpenRedPacket(sendtype, 1, stage, delegate(int type, string desc, TeldanexRedPacketManager.RedOpenRespose respose)
 		{
 			UIUtils.HideWait();

@@ -107,6 +107,7 @@ public class FUIWindow_MyWalletUIVO : FUIWindowBase
 	{
 		_selectItem = null;
 		_fui.m_com.m_list.RemoveChildren();
+		list.Clear();
 		if ((bool)TeldanexRedPacketManager.Instance && TeldanexRedPacketManager.Instance.WithdrawListData != null)
 		{
 			for (int i = 0; i < TeldanexRedPacketManager.Instance.WithdrawListData.Length; i++)

@@ -68,6 +68,7 @@ namespace HongBao
             else
             {
                 this.m_task.text = po.tagtitle;
+                this.m_bg_te.visible = true;
             }
             int num = int.Parse(po.money);
             // E.g. 150 gives "1.50" and 300 gives "3", so whole amounts drop the decimals.
@@ -98,14 +99,17 @@ namespace HongBao
                 // already had.
                 this.m_loader.visible = true;
             }
-            // Finished items are locked; otherwise only the selection is cleared, and isLock set
-            // by an earlier Lock is never reset.
+            // Finished items are locked; others are unlocked (a reused item may have been locked) and
+            // unselected.
             if (po.isFinish)
             {
                 this.Lock();
             }
             else
             {
+                this.isLock = false;
+                base.touchable = true;
+                base.grayed = false;
                 this.UnSelect();
             }
         }
