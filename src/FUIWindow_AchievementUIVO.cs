@@ -173,7 +173,8 @@ public class FUIWindow_AchievementUIVO : FUIWindowBase
     private void SignClick(LocalSignData data, SignInfoPO info, GObject _point)
     {
         UIUtils.Feedback_ButtonPressDown();
-        // OnClose runs whether or not the award succeeds.
+        // A granted award closes the window in SignAward (gold after the coin fly); a refused one
+        // closes it here.
         UserDataManager.GetAward((int)data.day, (type, desc, award) =>
         {
             if (award)
@@ -185,8 +186,8 @@ public class FUIWindow_AchievementUIVO : FUIWindowBase
             else
             {
                 UIUtils.ShowAutoTip("今天已经签到，请明天再来！");
+                OnClose();
             }
-            OnClose();
         });
     }
 

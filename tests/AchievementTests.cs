@@ -21,6 +21,27 @@ public class AchievementTests
         GameSandbox.Run(typeof(AchievementTests), nameof(MedalSpentSaved), dir);
     }
 
+    [Fact]
+    public void SignInRewardClosesAfterCoinFly() => GameSandbox.Run(typeof(AchievementTests), nameof(SignFlow));
+
+    /// <summary>Day 1's gold, taken on the sign-in page: the window waits for the coin fly (1.2 s), then closes.</summary>
+    public static void SignFlow()
+    {
+        GameSandbox.StartGame();
+        Shown<UI_MainUI>().m_btn_inAchievement.onClick.Call();
+        UI_AchievementUI ui = Shown<UI_AchievementUI>();
+        int gold = UserDataManager.GetCurrency(CurrencyType.gold);
+        UI_Com_list_2 day1 = (UI_Com_list_2)ui.m_list2.GetChildAt(0);
+        Assert.True(day1.m_btn_lq.visible);
+        day1.m_btn_lq.onClick.Call();
+        PlayerLoop.RunFrames(30);
+        Assert.NotNull(Shown<UI_AchievementUI>());
+        Assert.Equal(gold + 100, UserDataManager.GetCurrency(CurrencyType.gold));
+        PlayerLoop.RunFrames(60);
+        Assert.Null(Shown<UI_AchievementUI>());
+        Assert.Empty(PlayerLoop.Exceptions);
+    }
+
     public static void AchievementFlow()
     {
         GameSandbox.StartGame();
