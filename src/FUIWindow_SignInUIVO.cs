@@ -133,8 +133,8 @@ public class FUIWindow_SignInUIVO : FUIWindowBase
         // callback never fires nothing is claimed and the window stays open.
         SingleBase<RedPackManager>.Instance().ShowRedPacket(RedPackManager.GameRedPacket.sign, () =>
         {
-            // Both branches close the window, so a failed or repeated claim still dismisses it
-            // after the tip.
+            // Both branches close the window: a granted award in SignAward (gold after the coin
+            // fly), a failed or repeated claim here after the tip.
             UserDataManager.GetAward(_curSignData.day, (type, desc, award) =>
             {
                 if (award)
@@ -146,9 +146,8 @@ public class FUIWindow_SignInUIVO : FUIWindowBase
                 else
                 {
                     UIUtils.ShowAutoTip("今天已经签到，请明天再来！");
+                    OnClose();
                 }
-
-                OnClose();
             });
         });
     }

@@ -26,13 +26,18 @@ public class SignInTests
         return Shown<QianDao.UI_SignInUI>().m_com;
     }
 
-    /// <summary>Clicks sign, then opens the red-packet offer, and runs frames until it has answered.</summary>
-    static void Sign(QianDao.UI_SignInCom sign)
+    /// <summary>
+    /// Clicks sign, then opens the red-packet offer, and runs frames until it has answered; says
+    /// whether the sign-in window was still up as the offer closed.
+    /// </summary>
+    static bool Sign(QianDao.UI_SignInCom sign)
     {
         sign.m_btn_sign.onClick.Call();
         Shown<HongBao.UI_GuoguanhongbaoUI>().m_com.m_btn_open.onClick.Call();
         Assert.True(RunUntil(() => Shown<HongBao.UI_GuoguanhongbaoUI>() == null));
+        bool open = Shown<QianDao.UI_SignInUI>() != null;
         PlayerLoop.RunFrames(120);
+        return open;
     }
 
     public static void FirstDay()
@@ -52,7 +57,8 @@ public class SignInTests
             Assert.False(((QianDao.UI_Com_qiandao_item)sign.m_sign_list.GetChildAt(1)).m_img_cur_data.visible);
             Assert.True(sign.m_btn_sign.visible);
 
-            Sign(sign);
+            // Day 1's gold flies to the bar before the window closes.
+            Assert.True(Sign(sign));
             Assert.True(UserDataManager.GetSignData(1).isalreadyget);
             Assert.Equal(gold + 100, UserDataManager.GetCurrency(CurrencyType.gold));
             Assert.Null(Shown<QianDao.UI_SignInUI>());
@@ -62,7 +68,7 @@ public class SignInTests
             Assert.True(((QianDao.UI_Com_qiandao_item)sign.m_sign_list.GetChildAt(0)).m_img_get.visible);
             Assert.False(sign.m_btn_sign.visible);
             Assert.True(sign.m_btn_signed.visible);
-            Sign(sign);
+            Assert.False(Sign(sign));
             Assert.Equal(gold + 100, UserDataManager.GetCurrency(CurrencyType.gold));
             Assert.Empty(PlayerLoop.Exceptions);
         }
