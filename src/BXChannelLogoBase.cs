@@ -217,7 +217,6 @@ public class BXChannelLogoBase : MonoBehaviour
     /// </summary>
     private void NextLogoIndex()
     {
-        // If LoadConfig failed, _info is null and this throws.
         if (_info.data.Count == 0)
         {
             InGame();
@@ -226,6 +225,8 @@ public class BXChannelLogoBase : MonoBehaviour
 
         if (_index >= _info.data.Count)
         {
+            // The last logo takes no more key presses.
+            _curLogo = null;
             InGame();
             return;
         }
@@ -262,6 +263,12 @@ public class BXChannelLogoBase : MonoBehaviour
         }
 
         yield return StartCoroutine(LoadConfig());
+        // With no logo config to show, the game is entered at once.
+        if (_info == null)
+        {
+            InGame();
+            yield break;
+        }
         CreateRes();
         NextLogoIndex();
     }

@@ -17,6 +17,20 @@ public class StartGameTests
         GameSandbox.Run(typeof(StartGameTests), nameof(SecondStart), dir);
     }
 
+    [Fact]
+    public void StartWithoutLogoConfigEntersGame() => GameSandbox.Run(typeof(StartGameTests), nameof(NoLogoConfig));
+
+    /// <summary>A channel that shows the logos, with no logo config file beside the game: the start still reaches the main screen.</summary>
+    public static void NoLogoConfig()
+    {
+        BXSDKSettings.Load();
+        BXSDKSettings.Values["isSkipJKGZ"] = "false";
+        Program.Start();
+        // The file is read off the loop, so the frames give it time.
+        Assert.True(RunUntil(() => { System.Threading.Thread.Sleep(5); return FUIManager.Instance().GetCurInterface() == FUIInterfaceId.Main; }));
+        Assert.Empty(PlayerLoop.Exceptions);
+    }
+
     public static void FirstStart()
     {
         GameSandbox.StartGame();
