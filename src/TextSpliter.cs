@@ -40,8 +40,8 @@ public class TextSpliter
     /// </summary>
     public List<string> Split(string text, GTextField textField, bool raw = false)
     {
-        // Encoding happens before both measuring and parsing, so the line counts and the parsed
-        // character positions refer to the same string.
+        // The text is encoded for measuring only: the rendered line counts are of decoded
+        // characters, so the plain text is parsed.
         string encoded = XMLUtils.EncodeString(text);
 
         TextField measure = new TextField();
@@ -55,7 +55,7 @@ public class TextSpliter
         {
             lineLengths.Add((int)line.charCount);
         }
-        return Parse(encoded, lineLengths, raw);
+        return Parse(text, lineLengths, raw);
     }
 
     /// <summary>
@@ -79,9 +79,14 @@ public class TextSpliter
             if (buffer == null)
                 buffer = new StringBuilder();
 
-            // A backslash before '[' makes it a literal bracket and drops the backslash itself.
+            // A backslash before '[' makes it a literal bracket.
             if (found > 0 && _text[found - 1] == '\\')
             {
+                AddChars(chars, tags, values, _text.Substring(pos, found - pos - 1), tag, value);
+                // The bracket stays escaped in the lines, as one shown character.
+                chars.Add("\\[");
+                tags.Add(tag);
+                values.Add(value);
                 buffer.Append(_text, pos, found - pos - 1);
                 buffer.Append('[');
                 pos = found + 1;
@@ -99,9 +104,10 @@ public class TextSpliter
             if (found == -1)
                 break;
 
-            // "[]" is copied to the buffer as-is, but its two characters are never added to chars.
+            // "[]" is kept as literal text.
             if (found == pos + 1)
             {
+                AddChars(chars, tags, values, "[]", tag, value);
                 buffer.Append(_text, pos, 2);
                 pos = found + 1;
                 continue;
@@ -124,7 +130,10 @@ public class TextSpliter
             // Tag names are compared in lower case, so "[B]" counts as "b".
             tag = tag.ToLower();
             if (!handlers.Contains(tag))
+            {
+                AddChars(chars, tags, values, _text.Substring(pos, found - pos + 1), "", "");
                 buffer.Append(_text, pos, found - pos + 1);
+            }
             pos = _readPos;
         }
 

@@ -22,4 +22,14 @@ public class StringUtilTests
         StringUtil.AppendStr(ref all, "b");
         Assert.Equal("a#b", all);
     }
+
+    [Fact]
+    public void TextSpliterCutsLinesAsShown()
+    {
+        FairyGUI.GTextField field = new FairyGUI.GTextField();
+        field.maxWidth = 36;   // three characters of size 12 a line
+        Assert.Equal(new[] { "a&b", "<c" }, TextSpliter.inst.Split("a&b<c", field));
+        Assert.Equal(new[] { "x\\[y", "]z" }, TextSpliter.inst.Split("x\\[y]z", field));
+        Assert.Equal(new[] { "[fo", "o]a" }, TextSpliter.inst.Split("[foo]a", field));
+    }
 }
