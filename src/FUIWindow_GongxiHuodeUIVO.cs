@@ -38,6 +38,7 @@ public class FUIWindow_GongxiHuodeUIVO : FUIWindowBase
 		RefreshOLParam();
 		_fui.m_com.m_Btn_guanbi.visible = true;
 		UIUtils.SetButtonDelayTime(_fui.m_com.m_Btn_guanbi, SingleBase<OnlineParamManager>.Instance().Btn_RedCloseDelayTime());
+		closeCallBack = null;
 		if (arrayList.Count >= 5)
 		{
 			closeCallBack = arrayList[4] as System.Action;
