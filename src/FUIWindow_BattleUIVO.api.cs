@@ -509,12 +509,14 @@ public class FUIWindow_BattleUIVO : FUIWindowBase
         if (UserDataManager.CanTryRocket())
         {
             _fui.m_btn_try_gun.m_icon.m_videoIcon.visible = false;
+            _fui.m_btn_try_gun.m_icon.m_medalIcon.visible = false;
         }
         else
         {
             if (SingleBase<OnlineParamManager>.Instance().isOpenShieldAllAd())
             {
                 _fui.m_btn_try_gun.m_icon.m_videoIcon.visible = false;
+                _fui.m_btn_try_gun.m_icon.m_medalIcon.visible = false;
                 return;
             }
             else

@@ -255,11 +255,12 @@ public class FUIWindow_MainUIVO :FUIWindowBase
             {
                 Statistics.Click_RedAward();
                 // Sets lockResetMoney so ReSetAllUser stops overwriting the cash label while the
-                // flying packets animate; the label is refreshed by the UI_SET_RAD_ALLMONEY post
-                // when they land.
+                // flying packets animate; when they land the lock is cleared and the label is
+                // refreshed by the UI_SET_RAD_ALLMONEY post.
                 lockResetMoney = true;
                 SingleMonoBase<CoroutineManger>.GetInstance().StartCoroutine(SingleBase<CoinFlyManager>.Instance().SpawnHbao(_fui.m_Btn_GetHonbao.m_Btn_GetHonbao.m_icon, _fui.m_btn_tixian.m_bg, 2, delegate ()
                 {
+                    lockResetMoney = false;
                     NotificationCenter.DefaultCenter().PostNotification("UI_SET_RAD_ALLMONEY");
                 }));
             });
@@ -700,6 +701,7 @@ public class FUIWindow_MainUIVO :FUIWindowBase
         if (UserDataManager.CanTryRocket())
         {
             _fui.m_btn_try_gun.m_icon.m_videoIcon.visible = false;
+            _fui.m_btn_try_gun.m_icon.m_medalIcon.visible = false;
         }
         else
         {
@@ -708,6 +710,7 @@ public class FUIWindow_MainUIVO :FUIWindowBase
             if (SingleBase<OnlineParamManager>.Instance().isOpenShieldAllAd())
             {
                 _fui.m_btn_try_gun.m_icon.m_videoIcon.visible = false;
+                _fui.m_btn_try_gun.m_icon.m_medalIcon.visible = false;
                 return;
             }
             else
