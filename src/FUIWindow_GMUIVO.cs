@@ -13,6 +13,7 @@ public class FUIWindow_GMUIVO : FUIWindowBase
     private static int _index = 0;
 
     private bool _onUpdate = false;
+    private Coroutine _update;
     protected UI_GMUI _fui;
 
     public override void InitOnAwake()
@@ -33,7 +34,7 @@ public class FUIWindow_GMUIVO : FUIWindowBase
         }
         _fui.m_input.onFocusIn.Add(InPut);
         _fui.m_input.onChanged.Add(InPutChange);
-        CoroutineManger.GetInstance().StartCoroutine(Update());
+        _update = CoroutineManger.GetInstance().StartCoroutine(Update());
     }
     
     private IEnumerator Update()
@@ -80,7 +81,7 @@ public class FUIWindow_GMUIVO : FUIWindowBase
     void OnClose()
     {
         _onUpdate = false;
-        CoroutineManger.GetInstance().StopCoroutine(Update());
+        CoroutineManger.GetInstance().StopCoroutine(_update);
         FUIPopupManager.Close(this);
     }
 

@@ -38,6 +38,7 @@ public class FUIWindow_LackOfDamageUIVO : FUIWindowBase
         if (UserDataManager.TrySubCurrency(CurrencyType.gold, cost, false))
         {
             _fui.m_com.m_btn_video.visible = false;
+            _fui.m_com.m_btn_medal.visible = false;
             _fui.m_com.m_btn_gold.visible = true;
         }
         else

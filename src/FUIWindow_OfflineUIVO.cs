@@ -43,6 +43,8 @@ public class FUIWindow_OfflineUIVO : FUIWindowBase
         // Action to run after closing.
         ArrayList list = (ArrayList) param;
         this.awardGold = (int) list[0];
+        goldRatio = 2;
+        IsShowVideo = false;
         bool haveMedal = UserDataManager.GetCurrency(CurrencyType.medal) > 0;
         _fui.m_com.m_btn_double_medal.visible = haveMedal;
         _fui.m_com.m_btn_double.visible = !haveMedal;

@@ -26,6 +26,8 @@ public class FUIWindow_SignInUIVO : FUIWindowBase
     public override void ReStart()
     {
         _fui.m_com.m_sign_list.RemoveChildrenToPool();
+        _curSignData = null;
+        _curInfo = null;
         IDictionary dic = PropertyManager.GetDic<SignInfoPO>();
         // Table keys are assumed to run 1..Count with no gaps; a missing day yields no row because
         // GetSignData returns null for it.
