@@ -26,6 +26,8 @@ public class FUIWindow_SignInUIVO : FUIWindowBase
     public override void ReStart()
     {
         _fui.m_com.m_sign_list.RemoveChildrenToPool();
+        _curSignData = null;
+        _curInfo = null;
         IDictionary dic = PropertyManager.GetDic<SignInfoPO>();
         // Table keys are assumed to run 1..Count with no gaps; a missing day yields no row because
         // GetSignData returns null for it.
@@ -133,8 +135,8 @@ public class FUIWindow_SignInUIVO : FUIWindowBase
         // callback never fires nothing is claimed and the window stays open.
         SingleBase<RedPackManager>.Instance().ShowRedPacket(RedPackManager.GameRedPacket.sign, () =>
         {
-            // Both branches close the window, so a failed or repeated claim still dismisses it
-            // after the tip.
+            // Both branches close the window: a granted award in SignAward (gold after the coin
+            // fly), a failed or repeated claim here after the tip.
             UserDataManager.GetAward(_curSignData.day, (type, desc, award) =>
             {
                 if (award)
@@ -146,9 +148,8 @@ public class FUIWindow_SignInUIVO : FUIWindowBase
                 else
                 {
                     UIUtils.ShowAutoTip("今天已经签到，请明天再来！");
+                    OnClose();
                 }
-
-                OnClose();
             });
         });
     }
