@@ -153,9 +153,8 @@ public class PropertyData
     }
     public T GetPrototypeValue<T>(long id) where T : class
     {
-        // A long key on a table keyed by int is a different key, so the lookup throws even when
-        // the number is present.
-        return GetPrototypeDic<T>()[id] as T;
+        // The tables are keyed by int, and a boxed long never matches an int key.
+        return GetPrototypeDic<T>()[(int)id] as T;
     }
 }
 #endregion
@@ -245,7 +244,7 @@ public class BanHaoInfosPO
     }
     public T GetPrototypeValue<T>(long id) where T : class
     {
-        return GetPrototypeDic<T>()[id] as T;
+        return GetPrototypeDic<T>()[(int)id] as T;
     }
 }
 #endregion
@@ -466,7 +465,7 @@ public class GunInfosPO
     }
     public T GetPrototypeValue<T>(long id) where T : class
     {
-        return GetPrototypeDic<T>()[id] as T;
+        return GetPrototypeDic<T>()[(int)id] as T;
     }
 }
 #endregion
@@ -637,7 +636,7 @@ public class LevelInfosPO
     }
     public T GetPrototypeValue<T>(long id) where T : class
     {
-        return GetPrototypeDic<T>()[id] as T;
+        return GetPrototypeDic<T>()[(int)id] as T;
     }
 }
 #endregion

@@ -52,7 +52,7 @@ public class ResourceInfosPO
     public T GetPrototypeValue<T>(long id) where T : class
     {
         var dic = GetPrototypeDic<T>();
-        return dic[id] as T;
+        return dic[(int)id] as T;
     }
     /// <summary>
     /// Keys are the row ids. Tag 1 must stay fixed.

@@ -123,7 +123,7 @@ public class UIWindowInfoPO
     public T GetPrototypeValue<T>(long id) where T : class
     {
         var dic = GetPrototypeDic<T>();
-        return dic[id] as T;
+        return dic[(int)id] as T;
     }
     /// <summary>
     /// Tags 1 to 3 name the three tables on the wire and must stay fixed.
