@@ -62,7 +62,8 @@ public class LevelProgressMgr : SingleBase<LevelProgressMgr>
         {
             if (gunLevels[i] == level)
             {
-                return UIPackage.GetItemURL("枪械库", guns[i].icon_bar_bg);
+                // gunLevels[i] is the level written by the second gun of pair i.
+                return UIPackage.GetItemURL("枪械库", guns[i * 2 + 1].icon_bar_bg);
             }
         }
         return null;
@@ -104,10 +105,11 @@ public class LevelProgressMgr : SingleBase<LevelProgressMgr>
         }
         int maxIndex = levels.Count - 1;
         int maxLevel = levels[maxIndex].level;
-        // Levels past the top stage wrap around. With a top level of 50, level 57 becomes 7.
+        // Levels past the top stage wrap around. With a top level of 50, level 57 becomes 7 and
+        // level 100 becomes 50.
         if (currentLevel > maxLevel)
         {
-            currentLevel = currentLevel % maxLevel;
+            currentLevel = (currentLevel - 1) % maxLevel + 1;
         }
         else if (currentLevel == maxLevel)
         {

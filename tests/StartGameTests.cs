@@ -29,6 +29,9 @@ public class StartGameTests
         UserDataManager.SaveCurrency();
         PlayerLoop.RunFrames(60);
         Assert.Equal("173", main.m_goldbar.m_gold.text);
+        // Twice the top stage's level (10): the next start shows the strip of the top stage.
+        UserDataManager.User.level = 20;
+        UserDataManager.SaveUser();
         Assert.Empty(PlayerLoop.Exceptions);
     }
 
@@ -36,7 +39,9 @@ public class StartGameTests
     {
         GameSandbox.StartGame();
         PlayerLoop.RunFrames(60);
-        Assert.Equal("173", Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI).m_goldbar.m_gold.text);
+        ZhuJieMian.UI_MainUI main = Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI);
+        Assert.Equal("173", main.m_goldbar.m_gold.text);
+        Assert.Equal(9, main.m_com_level.m_List_guanka.numChildren);
         Assert.Empty(PlayerLoop.Exceptions);
     }
 }
