@@ -70,13 +70,14 @@ public class DownloaderManager : SingleMonoBase<DownloaderManager>
         succeCallBack = success;
         failCallBack = fail;
         ISNEW = newTxt;
+        IsDownFail = false;
 
         if (File.Exists(localTxtPath))
         {
             using (UnityWebRequest downloader = UnityWebRequest.Get(urlTxtPath))
             {
                 yield return downloader.SendWebRequest();
-                if (downloader.isNetworkError)
+                if (downloader.isNetworkError || downloader.isHttpError)
                 {
                     Debug.LogError(downloader.error);
                     if (failCallBack != null)
@@ -102,7 +103,10 @@ public class DownloaderManager : SingleMonoBase<DownloaderManager>
                         {
                             yield return SingleMonoBase<DownloaderManager>.GetInstance().StartCoroutine(UpdateAsset(newStrs));
                         }
-                        yield return SingleMonoBase<DownloaderManager>.GetInstance().StartCoroutine(UpdateAssetNew(newStrs));
+                        if (!IsDownFail)
+                        {
+                            yield return SingleMonoBase<DownloaderManager>.GetInstance().StartCoroutine(UpdateAssetNew(newStrs));
+                        }
                     }
                 }
                 if (!IsDownFail)
@@ -171,7 +175,8 @@ public class DownloaderManager : SingleMonoBase<DownloaderManager>
             }
            
 
-            if (!isSameNameAndSize && localBuffer[0] != "")
+            // A file that the server no longer lists is left as it is.
+            if (!isSameNameAndSize && localBuffer[0] != "" && writeLine[i] != localStrs[i])
             {
                 string saveFolder = ROOTPATH + (localBuffer[0].Contains("lua") ? hotFix : assetBundles);
                 if (!IsInsideFolder(saveFolder, saveFolder + '/' + localBuffer[0]))
@@ -188,6 +193,7 @@ public class DownloaderManager : SingleMonoBase<DownloaderManager>
                         if (failCallBack != null)
                         {
                             failCallBack();
+                            failCallBack = null;
                         }
                         yield break;
                     }
@@ -202,6 +208,7 @@ public class DownloaderManager : SingleMonoBase<DownloaderManager>
                         if (failCallBack != null)
                         {
                             failCallBack();
+                            failCallBack = null;
                         }
                         yield break;
                     }
@@ -257,6 +264,7 @@ public class DownloaderManager : SingleMonoBase<DownloaderManager>
                         if (failCallBack != null)
                         {
                             failCallBack();
+                            failCallBack = null;
                         }
                         yield break;
                     }
@@ -271,6 +279,7 @@ public class DownloaderManager : SingleMonoBase<DownloaderManager>
                         if (failCallBack != null)
                         {
                             failCallBack();
+                            failCallBack = null;
                         }
                         yield break;
                     }
