@@ -30,6 +30,11 @@ public class FishHotFix_Inlet :SingleMonoBase<FishHotFix_Inlet>
     private byte[] MyLoader(ref string filePath)
     {
         string absolutePath = PATH + "/fishhotfix/" + filePath + ".lua.txt";
+        if (!File.Exists(absolutePath))
+        {
+            // Null lets the other loaders look for the module.
+            return null;
+        }
         return System.Text.Encoding.UTF8.GetBytes(File.ReadAllText(absolutePath));
     }
 
@@ -46,8 +51,8 @@ public class FishHotFix_Inlet :SingleMonoBase<FishHotFix_Inlet>
         if (File.Exists(PATH + "/fishhotfix/HotFixDispose.lua.txt"))
         {
             luaenv.DoString("require 'HotFixDispose'");
-            luaenv.Dispose();
         }
+        luaenv.Dispose();
     }
 }
 public class AudioManager : SingleMonoBase<AudioManager>
