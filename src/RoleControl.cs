@@ -767,10 +767,10 @@ public class RoleControl : MonoBehaviour {
 
     public void Hurt(float hurt, bool isDrone = false, bool isCrit = false) {
         HurtShow(hurt, isDrone, isCrit);
-        // Damage that reaches the remaining life counts as a kill. For example, 100 damage against
-        // 100 life kills, and 99.5 does not.
-        if (attrLife > hurt) {
-            curHurt = hurt;
+        // Damage that, with any not yet taken, reaches the remaining life counts as a kill. For
+        // example, 100 damage against 100 life kills, and 99.5 does not.
+        if (attrLife > curHurt + hurt) {
+            curHurt += hurt;
             // 地面的受击优先，空中的暂时无动作
             if (!isDrone)
                 HandleKey(8);
@@ -802,8 +802,9 @@ public class RoleControl : MonoBehaviour {
     }
 
     public bool TryHurt(float hurt) {
-        // True when this much damage would kill the role. This only checks and changes nothing.
-        return attrLife <= hurt;
+        // True when this much damage, with any not yet taken, would kill the role. This only checks
+        // and changes nothing.
+        return attrLife <= curHurt + hurt;
     }
 
     #region 伤害UI

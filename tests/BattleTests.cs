@@ -209,8 +209,9 @@ public class BattleTests
     /// <summary>
     /// Level 4 with the rocket from the main screen's rocket-try button, each page's last soldier
     /// (the boss on page 1) shot until the page is clear: every rocket explodes where it reaches its
-    /// target, the blasts kill the soldier beside the boss, which is never aimed at, for
-    /// RocketKillRole; the level is won by rockets alone and the player's own gun is back after.
+    /// target, its hit and its blast landing together, so each of the three kills, the one of the
+    /// soldier beside the boss, which is never aimed at, too, comes at a blast, for RocketKillRole;
+    /// the level is won by rockets alone and the player's own gun is back after.
     /// </summary>
     public static void RocketLevel()
     {
@@ -227,7 +228,7 @@ public class BattleTests
                 Assert.Equal(Global.RES_ID_RECTOR, guns.GetCurrGun().data.gunId);
             Assert.Null(Target());
         });
-        Assert.Equal(1, UserDataManager.User.achievements[(int)AchievementType.RocketKillRole]);
+        Assert.Equal(3, UserDataManager.User.achievements[(int)AchievementType.RocketKillRole]);
         win.m_com.m_btn_next.onClick.Call();
         PlayerLoop.RunFrames(5);
         Assert.Equal(own, guns.GetCurrGun().data.gunId);

@@ -29,7 +29,11 @@ public class RoleStateTests
         for (int i = 0; i < 300 && !Global.IsGameState(GameState.Battle); i++) PlayerLoop.RunFrame();
         role.Hurt(1);
         Assert.IsType<RoleState_7_Hurt>(State(role));
-        role.Hurt(Global.MAX_DAMEGE);
+        // Hits that land before the hurt state's next update all count: these two kill together.
+        float life = LevelDataManager.Instance().GetEenemyALife();
+        role.Hurt(life * 0.6f);
+        Assert.IsType<RoleState_7_Hurt>(State(role));
+        role.Hurt(life * 0.6f);
         Assert.IsType<RoleState_4_Die>(State(role));
         Assert.Null(PhysxRoleManager.Instance.GetPhysxRole(role.transform));
         Assert.Empty(PlayerLoop.Exceptions);
