@@ -638,10 +638,11 @@ public class RoleControl : MonoBehaviour {
         var retBoundary = false;
         if (_roleData.pathType == RolePathType.loop) {
             // The boundary is reported before wrapping, so a loop role reports it each time it
-            // passes one full length. movePos is also reduced so it does not grow without bound.
+            // passes one full length. movePos is then wound back a length, so the next frame's
+            // pos is inside the path again and the boundary is reported once a lap.
             retBoundary = Mathf.Abs(pos) >= _spline.totalLength;
             pos = Mathf.Repeat(pos, _spline.totalLength);
-            if (movePos >= _spline.totalLength) movePos -= _spline.totalLength;
+            if (retBoundary) movePos += movePos < 0 ? _spline.totalLength : -_spline.totalLength;
         } else if (_roleData.pathType == RolePathType.hover) {
             // Hover paths turn around at either end. The facing flips only once per end because
             // forwardPos remembers the last end that was hit.
