@@ -135,11 +135,11 @@ public class PhysxConfiguration : MonoBehaviour
         }
         else
         {
+            // A duplicate leaves the live instance's managers as they are.
             Destroy(gameObject);
+            return;
         }
 
-        // Init still runs on a duplicate that is being destroyed, so it replaces all the manager
-        // singletons again.
         Init();
     }
 

@@ -204,6 +204,26 @@ public class BattleTests
     }
 
     [Fact]
+    public void LaterSceneCopyOfThePhysicsKeepsTheBattle() => GameSandbox.Run(typeof(BattleTests), nameof(PhysicsCopy));
+
+    /// <summary>
+    /// A copy of the scene's physics object (PhysxConfiguration), as a later scene brings one,
+    /// destroys itself mid-battle and leaves the live one's managers: the page's soldier is still
+    /// on the field, and its kill ends the page.
+    /// </summary>
+    public static void PhysicsCopy()
+    {
+        GameSandbox.StartGame();
+        Window<ZhuJieMian.UI_MainUI>(FUIWindowId.MainUI).m_btn_start.onClick.Call();
+        Assert.True(RunUntil(() => Global.IsGameState(GameState.Battle)));
+        new GameObject("Physx").AddComponent<PhysxConfiguration>();
+        PlayerLoop.RunFrame();
+        KillRoles();
+        Assert.True(RunUntil(() => UserDataManager.User.page == 1 && PhysxRoleManager.Instance.GetRoleCount() > 0));
+        NoExceptions();
+    }
+
+    [Fact]
     public void RocketLevelIsWonByShots() => GameSandbox.Run(typeof(BattleTests), nameof(RocketLevel));
 
     /// <summary>
