@@ -294,7 +294,7 @@ public class CameraDrag : MonoBehaviour, IPointerDownHandler, IDragHandler, IPoi
             fieldOfView = cameraInitFieldOfView;
         }
         shootCamera.fieldOfView = fieldOfView;
-        PhysxConfiguration.Instance.sightingTargetEffects.fieldOfView = shootCamera.fieldOfView;
+        if (PhysxConfiguration.Instance.sightingTargetEffects) PhysxConfiguration.Instance.sightingTargetEffects.fieldOfView = shootCamera.fieldOfView;
         bool cameraRot = info.cameraRot == 1;
         // Switching between panning and rotating resets the camera first, so an offset from one
         // mode is not carried into the other.

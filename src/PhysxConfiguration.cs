@@ -39,8 +39,8 @@ public class PhysxConfiguration : MonoBehaviour
     public float BulletTimeHitForce = 1000f;
 
     /// <summary>
-    /// Starts at float.MaxValue so that the first board registered always lowers it; with no board,
-    /// GetBoardWaterLevel stays huge.
+    /// Starts, and starts again on ClearLevel, at float.MaxValue so that the first board registered
+    /// always lowers it; with no board, GetBoardWaterLevel stays huge.
     /// </summary>
     private float BoardWaterLevel = float.MaxValue;
 
@@ -271,6 +271,7 @@ public class PhysxConfiguration : MonoBehaviour
     public void ClearLevel()
     {
         battle = false;
+        BoardWaterLevel = float.MaxValue;
 
         CollisionManager.Instance.ClearLevel();
         BulletManager.Instance.ClearLevel();
@@ -628,8 +629,7 @@ public class PhysxConfiguration : MonoBehaviour
         ShootCamera.transform.rotation = Quaternion.Euler(euler);
 
         ShootCamera.fieldOfView += ConstantsInfoStatic.BtCameraViewField;
-        // sightingTargetEffects is used here without a null check, unlike in _setCamera.
-        sightingTargetEffects.fieldOfView = ShootCamera.fieldOfView;
+        if (sightingTargetEffects) sightingTargetEffects.fieldOfView = ShootCamera.fieldOfView;
 
         _setCamera(true);
 
@@ -643,7 +643,7 @@ public class PhysxConfiguration : MonoBehaviour
         _setCamera(false);
         ShootCamera.transform.rotation = CameraRotBack;
         ShootCamera.fieldOfView -= ConstantsInfoStatic.BtCameraViewField;
-        sightingTargetEffects.fieldOfView = ShootCamera.fieldOfView;
+        if (sightingTargetEffects) sightingTargetEffects.fieldOfView = ShootCamera.fieldOfView;
 
         TerrainDataManager.Instance().TargetAnimatorEnabled(true);
 
