@@ -191,9 +191,13 @@ public class AirplaneManager
 
     public void AirHitSolid(GameObject hitObj)
     {
-        // Always forces the first falling wreck past the time limit so the next FixedUpdate
-        // explodes it; this throws if nothing is falling.
-        m_DropsTime[0] = ConstantsInfoStatic.FlyerLongestDropTime + 1f;
+        // Forces the wreck that hit past the time limit so the next FixedUpdate explodes it; an
+        // aircraft that is not falling is left alone.
+        int index = m_Drops.IndexOf(AirRoot(hitObj).gameObject);
+        if (index >= 0)
+        {
+            m_DropsTime[index] = ConstantsInfoStatic.FlyerLongestDropTime + 1f;
+        }
     }
 
     private Transform AirRoot(GameObject airSub)

@@ -85,13 +85,12 @@ public class BulletManager
                 // A solid or explosive stops the loop, so nothing behind it is hit.
                 if (layer == PhysxConfiguration.PhysxBoom || layer == PhysxConfiguration.PhysxSolid)
                 {
-                    // Every hit record is passed hits[0], the nearest hit, not the current one.
-                    ShootDataManager.Instance.AddHit(gameObject, hits[0], shootData);
+                    ShootDataManager.Instance.AddHit(gameObject, hits[i], shootData);
                     break;
                 }
                 else if (layer == PhysxConfiguration.PhysxBreak)
                 {
-                    ShootDataManager.Instance.AddHit(gameObject, hits[0], shootData);
+                    ShootDataManager.Instance.AddHit(gameObject, hits[i], shootData);
                 }
                 else if (layer == PhysxConfiguration.PhysxRole && bulletRoleData == null)
                 {
@@ -105,7 +104,7 @@ public class BulletManager
                 else if (!flag && layer == PhysxConfiguration.PhysxAirplane 
                     && gameObject.tag != PhysxConfiguration.PhysxTagAirplane)
                 {
-                    ShootDataManager.Instance.AddHit(gameObject, hits[0], shootData);
+                    ShootDataManager.Instance.AddHit(gameObject, hits[i], shootData);
                     flag = true;
                 }
             }

@@ -527,7 +527,13 @@ public class FlyerControl : MonoBehaviour
 
 	private void UpdateMoveEnter()
 	{
-		if (this._role != null && this._flyerData != null && this._enterSpline._spline != null)
+		// A flyer without an enter spline starts on its paths at once.
+		if (this._enterSpline == null)
+		{
+			this.enter = false;
+			this.line = true;
+		}
+		else if (this._role != null && this._flyerData != null && this._enterSpline._spline != null)
 		{
 			// A spline whose _forward is false moves with negative speed; ResetOnewayPos compares
 			// Abs(pos), so it still ends after the full length.
