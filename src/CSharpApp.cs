@@ -514,9 +514,7 @@ public class Gatling_Gun: MonoBehaviour
 
     public void Stop()
     {
-		if (AudioManager.IsSoundOn) {
-			isPreheat = false;
-		}
+		isPreheat = false;
     }
     void Awake()
     {
@@ -537,6 +535,10 @@ public class Gatling_Gun: MonoBehaviour
         switch (shootState)
         {
             case STATE_PREHEAT:
+                // A restart kills the last stop's fades, which would silence and stop the sources.
+                DOTween.Kill(preheatAudio);
+                DOTween.Kill(sustainedFireAudio);
+                DOTween.Kill(bulletshellAudio);
                 sustainedFireAudio.volume = 1;
                 preheatAudio.volume = 1;
                 bulletshellAudio.volume = 1;
