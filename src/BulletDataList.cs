@@ -115,11 +115,11 @@ public class BulletDataList
             if (Roles[i].Update(distance))
             {
                 // The impact effect and the hiding of the bullet mesh happen only for the first
-                // soldier reached.
+                // soldier reached: with none passed before, that is Roles[0], the nearest.
                 if (firstHit)
                 {
                     firstHit = false;
-                    PropEffectManager.Instance.PlayBullet(Roles[i].point);
+                    PropEffectManager.Instance.PlayBullet(Roles[0].point);
                     PhysxConfiguration.Instance.BulletHideMesh();
                 }
 

@@ -179,7 +179,7 @@ public class DroneControl : MonoBehaviour
 	private void UpdateBackMove()
 	{
 		// Speed only drops while it stays above 1, so the landing never stalls at zero speed.
-		if (_moveSpeed < _speed && _moveSpeed > 1f)
+		if (_moveSpeed > 1f)
 			_moveSpeed -= _speedAdd;
 
 		_movePos += (droneState == DroneState.Go ? _moveSpeed : -_moveSpeed) * Time.deltaTime;
@@ -409,14 +409,16 @@ public class DroneControl : MonoBehaviour
 		float moveTime = temp.magnitude / ConstantsInfoStatic.FlyerEffectSpeed;
 
 		Transform effect = EffectManager.GetInstance().GetEffect(Global.DRONW_EFFECT_BULLET, start);
+		Transform aimed = target;
 
 		effect.DOMove(end, moveTime).OnComplete(() =>
 		{
 			EffectManager.GetInstance().Despawn(effect);
 			PropEffectManager.Instance.PlayBullet(end);
-			// Damage is applied when the effect lands, not when the shot is fired. By then the
-			// target may have died or been replaced, and enemyType may have changed.
-			CalcHurt();
+			// Damage is applied when the effect lands, not when the shot is fired, and only to the
+			// target it was fired at, if that is still the drone's live target.
+			if (aimed != null && aimed == target)
+				CalcHurt();
 		});
 	}
 

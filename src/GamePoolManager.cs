@@ -78,7 +78,7 @@ public class GamePoolManager : SingleBase<GamePoolManager>
     public Transform Spawn(int resId, Transform parent)
     {
         Transform _transform = Spawn(resId);
-        _transform.SetParent(parent);
+        if (_transform != null) _transform.SetParent(parent);
 
         return _transform;
     }
@@ -88,7 +88,8 @@ public class GamePoolManager : SingleBase<GamePoolManager>
     /// </summary>
     public void SpawnAsync(int resId, System.Action<Transform> action)
     {
-        // An unknown id calls action with null, so callers must handle a null Transform.
+        // An unknown id, or a prefab that fails to load, calls action with null, so callers must
+        // handle a null Transform.
         ResPrefabInfoPO po = PropertyManager.GetValue<ResPrefabInfoPO>(resId);
         if (po == null)
         {
@@ -104,6 +105,11 @@ public class GamePoolManager : SingleBase<GamePoolManager>
         {
             SingleMonoBase<CoroutineManger>.GetInstance().StartCoroutine(SingleBase<ResPrefabManager>.Instance().GetAsyncToMemory(po.id, delegate (GameObject org)
               {
+                  if (org == null)
+                  {
+                      action(null);
+                      return;
+                  }
                   Transform instantiate = GameObject.Instantiate(org.transform);
                   ResPrefabId idInfo = BXMonoUtil.GetOrAddComponent<ResPrefabId>(instantiate);
                   idInfo.resId = resId;

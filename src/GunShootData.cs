@@ -145,9 +145,9 @@ public class GunShootData
 
     private void BulletTimeEndResumeSpeed()
     {
-        // Reverses the bullet-time slowdown, e.g. normal 300 and bullet-time 30 multiplies the
-        // velocity by 10.
-        float zoomValue = bulletSpeed / ConstantsInfoStatic.BtBulletSpeed;
+        // Reverses the bullet-time slowdown, or the catch-up speed after BulletTimeChangeVelocity,
+        // e.g. normal 300 and bullet-time 30 multiplies the velocity by 10.
+        float zoomValue = bulletSpeed / GetBulletSpeed();
 
         Vector3 velocity = bulletObj.GetComponent<Rigidbody>().velocity;
         velocity *= zoomValue;

@@ -59,8 +59,8 @@ public static class ResDataManager
     public static void Destory(Transform form)
     {
         
-        // Only objects tagged with ResPrefabId are returned to the pool; anything else is only
-        // logged and stays in the scene.
+        // Only objects tagged with ResPrefabId are returned to the pool; anything else is logged
+        // and destroyed.
         if (form.GetComponent<ResPrefabId>())
         {
             SingleBase<GamePoolManager>.Instance().UnSpawn(form);
@@ -68,6 +68,7 @@ public static class ResDataManager
         else
         {
             Debug.Log("清理非池内容:" + form.gameObject.name);
+            GameObject.Destroy(form.gameObject);
         }
     }
 }

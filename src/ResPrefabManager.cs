@@ -106,15 +106,15 @@ public class ResPrefabManager : SingleBase<ResPrefabManager>
     }
     public GameObject GetToMemory(int resId)
     {
-        // Any exception during lookup or loading is swallowed and turned into a null return after
-        // logging.
+        // Any exception during lookup or loading is logged with its cause and turned into a null
+        // return.
         try
         {
             return GetToMemory(resId, Vector3.zero, Quaternion.identity);
         }
-        catch (Exception)
+        catch (Exception e)
         {
-            Debug.LogError("GetToMeory:" + resId + "未找到!");
+            Debug.LogError("GetToMeory:" + resId + "未找到!\n" + e);
         }
         return null;
     }

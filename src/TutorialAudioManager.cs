@@ -17,6 +17,7 @@ public class TutorialAudioManager : SingleMonoBase<TutorialAudioManager>
 
 
     bool isInGame;
+    Coroutine levelHint;
     protected override void Awake()
     {
         base.Awake();
@@ -24,11 +25,12 @@ public class TutorialAudioManager : SingleMonoBase<TutorialAudioManager>
 
     public void StartLevel() {
         // Only level 1 gets the repeating start hint; isInGame is reset so a new loop keeps
-        // playing.
+        // playing, and the last start's loop is stopped so only one runs.
         if (UserDataManager.User.level == 1)
         {
             isInGame = false;
-            StartCoroutine(DelayStartLevel());
+            if (levelHint != null) StopCoroutine(levelHint);
+            levelHint = StartCoroutine(DelayStartLevel());
         }
     }
 
