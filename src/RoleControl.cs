@@ -638,10 +638,11 @@ public class RoleControl : MonoBehaviour {
         var retBoundary = false;
         if (_roleData.pathType == RolePathType.loop) {
             // The boundary is reported before wrapping, so a loop role reports it each time it
-            // passes one full length. movePos is also reduced so it does not grow without bound.
+            // passes one full length. movePos is then wound back a length, so the next frame's
+            // pos is inside the path again and the boundary is reported once a lap.
             retBoundary = Mathf.Abs(pos) >= _spline.totalLength;
             pos = Mathf.Repeat(pos, _spline.totalLength);
-            if (movePos >= _spline.totalLength) movePos -= _spline.totalLength;
+            if (retBoundary) movePos += movePos < 0 ? _spline.totalLength : -_spline.totalLength;
         } else if (_roleData.pathType == RolePathType.hover) {
             // Hover paths turn around at either end. The facing flips only once per end because
             // forwardPos remembers the last end that was hit.
@@ -767,10 +768,10 @@ public class RoleControl : MonoBehaviour {
 
     public void Hurt(float hurt, bool isDrone = false, bool isCrit = false) {
         HurtShow(hurt, isDrone, isCrit);
-        // Damage that reaches the remaining life counts as a kill. For example, 100 damage against
-        // 100 life kills, and 99.5 does not.
-        if (attrLife > hurt) {
-            curHurt = hurt;
+        // Damage that, with any not yet taken, reaches the remaining life counts as a kill. For
+        // example, 100 damage against 100 life kills, and 99.5 does not.
+        if (attrLife > curHurt + hurt) {
+            curHurt += hurt;
             // 地面的受击优先，空中的暂时无动作
             if (!isDrone)
                 HandleKey(8);
@@ -802,8 +803,9 @@ public class RoleControl : MonoBehaviour {
     }
 
     public bool TryHurt(float hurt) {
-        // True when this much damage would kill the role. This only checks and changes nothing.
-        return attrLife <= hurt;
+        // True when this much damage, with any not yet taken, would kill the role. This only checks
+        // and changes nothing.
+        return attrLife <= curHurt + hurt;
     }
 
     #region 伤害UI
