@@ -38,7 +38,6 @@ public class EditorDroneControl : MonoBehaviour
         }
         if (_role != null && _spline != null)
         {
-            float myPos = Mathf.Repeat(0, _spline.totalLength);
             var pos = _spline.GetPoint(0);
             _role.position = pos;
             Quaternion orientation = _spline.GetOrientation(0);
@@ -113,8 +112,7 @@ public class EditorDroneControl : MonoBehaviour
         // position is passed through as it is.
         pos = Mathf.Min(pos, _spline.totalLength);
         Vector3 position = _spline.GetPoint(pos);
-        Vector3 pos1 = new Vector3(position.x, position.y, position.z);
-        _role.position = pos1;
+        _role.position = position;
         Quaternion orientation = _spline.GetOrientation(pos);
         _role.rotation = new Quaternion(_role.rotation.x,orientation.y, _role.rotation.z, orientation.w);
 

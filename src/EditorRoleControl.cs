@@ -332,7 +332,7 @@ public class EditorRoleControl : MonoBehaviour
         }
         // forwardPos stores the last end the role turned at, so it flips direction only once per
         // end and does not toggle every frame while it sits clamped there.
-        if (pos >= _spline.totalLength - 0 || pos <= -0)
+        if (pos >= _spline.totalLength || pos <= 0)
         {
             if (forwardPos != pos)
             {
