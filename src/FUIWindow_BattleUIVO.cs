@@ -317,15 +317,15 @@ public class FUIWindow_BattleUIVO : FUIWindowBase
                 for (int i = 0; i < flyer.numLife; i ++)
                 {
                     UI_ProgressBar_flyer_life item = (_fui.m_flyer_life_bar.m_bar_list.AddItemFromPool()) as UI_ProgressBar_flyer_life;
-                    int ii = FlyerControl.Life_icons.Length;
+                    int iconCount = FlyerControl.Life_icons.Length;
                     // Picks which life-bar icon a bar uses. Bars below the icon count use the
                     // icons in order; after that the index jumps ahead so that two neighbouring
                     // bars never get the same icon after the modulo. With 3 icons: i=3 gives
                     // 3+0/2+1=4, i.e. icon 1; i=4 gives 4+1/2+1=5, i.e. icon 2; i=5 gives
                     // 5+2/2+1=7, i.e. icon 1. This needs at least two icons, or the division by
-                    // (ii - 1) fails.
-                    int index = i < ii ? i :i + (i - ii) / (ii - 1) + 1;
-                    item.m_bar.icon = UIPackage.GetItemURL("主界面", FlyerControl.Life_icons[index % ii]);
+                    // (iconCount - 1) fails.
+                    int index = i < iconCount ? i :i + (i - iconCount) / (iconCount - 1) + 1;
+                    item.m_bar.icon = UIPackage.GetItemURL("主界面", FlyerControl.Life_icons[index % iconCount]);
                     item.value = 100;
                 }
             }

@@ -152,9 +152,9 @@ public class FUIWindow_BattleWinUIVO : FUIWindowBase
                     }
                     else
                     {
-                        var isVisible1 = UserDataManager.GetCurrency(CurrencyType.medal) > 0;
-                        _fui.m_com.m_btn_double_medal.visible = isVisible1;
-                        _fui.m_com.m_btn_double_gold.visible = !isVisible1;
+                        var isVisible = UserDataManager.GetCurrency(CurrencyType.medal) > 0;
+                        _fui.m_com.m_btn_double_medal.visible = isVisible;
+                        _fui.m_com.m_btn_double_gold.visible = !isVisible;
                     }
                 }
 
@@ -176,9 +176,9 @@ public class FUIWindow_BattleWinUIVO : FUIWindowBase
                 }
                 else
                 {
-                    var isVisible1 = UserDataManager.GetCurrency(CurrencyType.medal) > 0;
-                    _fui.m_com.m_btn_double_medal.visible = isVisible1;
-                    _fui.m_com.m_btn_double_gold.visible = !isVisible1;
+                    var isVisible = UserDataManager.GetCurrency(CurrencyType.medal) > 0;
+                    _fui.m_com.m_btn_double_medal.visible = isVisible;
+                    _fui.m_com.m_btn_double_gold.visible = !isVisible;
                 }
 
                 _fui.m_com.m_btn_double_hb.visible = false;

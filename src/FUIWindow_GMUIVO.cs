@@ -124,12 +124,12 @@ public class FUIWindow_GMUIVO : FUIWindowBase
             {
                 // A part that holds a newline is replaced by its last non-empty line, which strips
                 // the trailing Enter from the command.
-                string[] array1 = (arr[i].Split('\n'));
-                for (int j = 0; j < array1.Length; j++)
+                string[] lines = (arr[i].Split('\n'));
+                for (int j = 0; j < lines.Length; j++)
                 {
-                    if (!array1[j].Contains("\n") && array1[j] != "")
+                    if (!lines[j].Contains("\n") && lines[j] != "")
                     {
-                        arr[i] = array1[j];
+                        arr[i] = lines[j];
                     }
                 }
             }
@@ -148,8 +148,8 @@ public class FUIWindow_GMUIVO : FUIWindowBase
                 }
                 else
                 {
-                    int l = intList[0];
-                    NotificationCenter.DefaultCenter().PostNotification("DEBUG_NEXT_BATTLE", l);
+                    int level = intList[0];
+                    NotificationCenter.DefaultCenter().PostNotification("DEBUG_NEXT_BATTLE", level);
                     NotificationCenter.DefaultCenter().PostNotification("level_over_gun");
                 }
             }

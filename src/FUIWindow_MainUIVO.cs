@@ -1236,12 +1236,12 @@ public class FUIWindow_MainUIVO :FUIWindowBase
         // without/with one.
         for (int i = 0; i < count; i++)
         {
-            int c = left + i;
+            int level = left + i;
             UI_Com_level_list item = list.AddItemFromPool() as UI_Com_level_list;
-            string url = SingleBase<LevelProgressMgr>.Instance().GetLevelURLGun(c);
+            string url = SingleBase<LevelProgressMgr>.Instance().GetLevelURLGun(level);
             if (url == null)
             {
-                if (currenLevel > c)
+                if (currenLevel > level)
                 {
                     item.c_type.SetSelectedIndex(0);
                 }
@@ -1252,7 +1252,7 @@ public class FUIWindow_MainUIVO :FUIWindowBase
             }
             else
             {
-                if (currenLevel > c)
+                if (currenLevel > level)
                 {
                     item.c_type.SetSelectedIndex(1);
                 }

@@ -39,7 +39,7 @@ public class FUIWindow_OnlineUIVO : FUIWindowBase
         _fui.m_com.m_btn_get.visible = false;
         _fui.m_com.m_list.RemoveChildrenToPool();
         int online = UserDataManager.OnlineRewardTime();
-        OnlineInfoPO curInfoId = OnlineRewardManager.Instance().GetCurRewardInfo();
+        OnlineInfoPO curInfo = OnlineRewardManager.Instance().GetCurRewardInfo();
         for (int i = 0; i < OnlineRewardManager.Instance().infos.Count; i++)
         {
             var info = OnlineRewardManager.Instance().infos[i];
@@ -55,7 +55,7 @@ public class FUIWindow_OnlineUIVO : FUIWindowBase
             item.m_titile.text = "x"+info.rewardValue;
             item.m_titile_back.visible = item.m_titile.visible;
             item.m_titile_back.text = item.m_titile.text;
-            if (curInfoId == info)
+            if (curInfo == info)
             {
                 _item = item;
                 _point = item.m_icon;
@@ -66,11 +66,11 @@ public class FUIWindow_OnlineUIVO : FUIWindowBase
             }
         }
 
-        _fui.m_com.m_desc.visible = curInfoId != null;
-        if (curInfoId != null)
+        _fui.m_com.m_desc.visible = curInfo != null;
+        if (curInfo != null)
         {
             // Remaining seconds until the current reward. Zero or less makes it claimable at once.
-            _nextTime = curInfoId.onlineTime - online;
+            _nextTime = curInfo.onlineTime - online;
             if (_nextTime <= 0)
             {
                 _fui.m_com.m_btn_get.visible = true;
@@ -177,10 +177,10 @@ public class FUIWindow_OnlineUIVO : FUIWindowBase
     private void UpdateUI()
     {
         int online = UserDataManager.OnlineRewardTime();
-        OnlineInfoPO curInfoId = OnlineRewardManager.Instance().GetCurRewardInfo();
-        if (curInfoId != null)
+        OnlineInfoPO curInfo = OnlineRewardManager.Instance().GetCurRewardInfo();
+        if (curInfo != null)
         {
-            _nextTime = curInfoId.onlineTime - online;
+            _nextTime = curInfo.onlineTime - online;
         }
         else
         {
@@ -199,7 +199,7 @@ public class FUIWindow_OnlineUIVO : FUIWindowBase
             {
                 UI_Com_icon_bz item = _fui.m_com.m_list.GetChildAt(i) as UI_Com_icon_bz;
                 OnlineInfoPO info = item.data as OnlineInfoPO;
-                if (curInfoId == info)
+                if (curInfo == info)
                 {
                     _item = item;
                     _point = item.m_icon;

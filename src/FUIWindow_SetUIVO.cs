@@ -114,8 +114,8 @@ public class FUIWindow_SetUIVO : FUIWindowBase
         // the text is exactly "GM" plus the current gold plus a newline.
         if (UserDataManager.GetCurrency(CurrencyType.gold)!=0 &&  str.Contains("\n"))
         {
-            string ss = "GM"+UserDataManager.GetCurrency(CurrencyType.gold)+"\n";
-            if (str == ss)
+            string gmCommand = "GM"+UserDataManager.GetCurrency(CurrencyType.gold)+"\n";
+            if (str == gmCommand)
             {
                 FUIPopupManager.Show(FUIWindowId.GMUI,null);
                 FUIPopupManager.Close(this);

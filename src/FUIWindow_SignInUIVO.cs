@@ -165,10 +165,10 @@ public class FUIWindow_SignInUIVO : FUIWindowBase
                 case 0:
                     var redType = TeldanexRedPacketManager.RedPacketType.noraml2;
                     UIUtils.ShowWait();
-                    TeldanexRedPacketManager.Instance.OpenRedPacket(redType, 1, 0, (type1, desc1, respose) =>
+                    TeldanexRedPacketManager.Instance.OpenRedPacket(redType, 1, 0, (type, desc, respose) =>
                     {
                         UIUtils.HideWait();
-                        if (type1 == 1)
+                        if (type == 1)
                         {
                             SingleBase<RedPackManager>.Instance().UpdateMoney();
                             // int.Parse throws if redamount is not an integer string, which would
@@ -178,7 +178,7 @@ public class FUIWindow_SignInUIVO : FUIWindowBase
                         }
                         else
                         {
-                            UIUtils.ShowAutoTip(desc1);
+                            UIUtils.ShowAutoTip(desc);
                         }
                     });
 
