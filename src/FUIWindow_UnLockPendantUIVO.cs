@@ -17,8 +17,8 @@ public class FUIWindow_UnLockPendantUIVO : FUIWindowBase
     public override void InitOnAwake()
     {
         _fui.m_com.m_btn_close.onClick.Add(OnClose);
-        _fui.m_com.m_btn_video.onClick.Add(VideoTryGun);
-        _fui.m_com.m_btn_medal.onClick.Add(VideoTryGun);
+        _fui.m_com.m_btn_video.onClick.Add(VideoGetPendant);
+        _fui.m_com.m_btn_medal.onClick.Add(VideoGetPendant);
         _fui.m_com.m_btn_get.onClick.Add(FreeGet);
     }
 
@@ -119,7 +119,7 @@ public class FUIWindow_UnLockPendantUIVO : FUIWindowBase
         OnClose();
     }
     
-    private void VideoTryGun()
+    private void VideoGetPendant()
     {
         if (unlockPendant == null)
         {
