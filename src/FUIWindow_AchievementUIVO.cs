@@ -175,7 +175,7 @@ public class FUIWindow_AchievementUIVO : FUIWindowBase
         UIUtils.Feedback_ButtonPressDown();
         // A granted award closes the window in SignAward (gold after the coin fly); a refused one
         // closes it here.
-        UserDataManager.GetAward((int)data.day, (type, desc, award) =>
+        UserDataManager.GetAward(data.day, (type, desc, award) =>
         {
             if (award)
             {

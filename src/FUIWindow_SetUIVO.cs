@@ -16,7 +16,7 @@ public class FUIWindow_SetUIVO : FUIWindowBase
     public override void InitOnAwake()
     {
         // Refreshes the shown account id when the red packet user data changes.
-        NotificationCenter.DefaultCenter().AddObserver(this, new NotificationCenter.NotificationHandler(ReSetAllUser), "redpack_NOTIF_REFRESH_USER");
+        NotificationCenter.DefaultCenter().AddObserver(this, ReSetAllUser, "redpack_NOTIF_REFRESH_USER");
         _fui.m_com.m_btn_close.onClick.Add(CloseThis);
         
         _fui.m_com.m_btn_private.onClick.Add(()=> { BXSDK.ShowPrivacy(); });

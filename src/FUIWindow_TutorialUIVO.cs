@@ -22,7 +22,7 @@ public class FUIWindow_TutorialUIVO : FUIWindowBase
         // A non-null param means the window opens as a test prompt: param[0] is the button action
         // and param[1] the prompt text. The TUTORIAL_OPEN observer is added before this check, so
         // it is registered in both modes.
-        if ((object) this.param == null)
+        if (this.param == null)
             return;
         ArrayList param = this.param as ArrayList;
         Action action = param[0] as Action;
@@ -31,12 +31,12 @@ public class FUIWindow_TutorialUIVO : FUIWindowBase
         this._fui.m_test_text.visible = true;
         this._fui.m_test_btn.visible = true;
         this._fui.m_test_text.text = text;
-        this._fui.m_test_btn.onClick.Set((EventCallback0)(() =>
+        this._fui.m_test_btn.onClick.Set(() =>
         {
             // Clicking runs the action but does not hide the prompt or close the window.
             if (action != null)
                 action();
-        }));
+        });
     }
 
     private void UpdateType(TutorialType type)
@@ -83,15 +83,15 @@ public class FUIWindow_TutorialUIVO : FUIWindowBase
         SingleBase<TutorialManager>.Instance().HongBaoStep1 = false;
         this._fui.m_mask.visible = true;
         this._fui.m_btn_hongbao.visible = true;
-        this._fui.m_btn_hongbao.onClick.Set((EventCallback0)(() =>
+        this._fui.m_btn_hongbao.onClick.Set(() =>
         {
             this._fui.m_btn_hongbao.visible = false;
             this._fui.m_mask.visible = false;
             // CleanType rather than SaveType: this first step is not persisted; only the withdraw
             // step saves the type.
             this.CleanType(type);
-            NotificationCenter.DefaultCenter().PostNotification("TUTORIAL_UI", (object) TutorialState.Hongbao);
-        }));
+            NotificationCenter.DefaultCenter().PostNotification("TUTORIAL_UI", TutorialState.Hongbao);
+        });
         TutorialUIData tutorialUiData = new TutorialUIData();
         tutorialUiData.CreateClick(this._fui, this._fui.m_btn_hongbao.position);
         this.tutorialDatas.Add(type, tutorialUiData);
@@ -103,13 +103,13 @@ public class FUIWindow_TutorialUIVO : FUIWindowBase
         SingleBase<TutorialManager>.Instance().HongBaoStep2 = false;
         this._fui.m_mask.visible = true;
         this._fui.m_btn_tixian.visible = true;
-        this._fui.m_btn_tixian.onClick.Set((EventCallback0)(() =>
+        this._fui.m_btn_tixian.onClick.Set(() =>
         {
             this._fui.m_btn_tixian.visible = false;
             this._fui.m_mask.visible = false;
             this.SaveType(type);
-            NotificationCenter.DefaultCenter().PostNotification("TUTORIAL_UI", (object) TutorialState.Hongbao);
-        }));
+            NotificationCenter.DefaultCenter().PostNotification("TUTORIAL_UI", TutorialState.Hongbao);
+        });
         TutorialUIData tutorialUiData = new TutorialUIData();
         tutorialUiData.CreateClick(this._fui, this._fui.m_btn_tixian.position);
         this.tutorialDatas.Add(type, tutorialUiData);
@@ -137,16 +137,16 @@ public class FUIWindow_TutorialUIVO : FUIWindowBase
         // The button shows the base damage gain and a price of "0" for this guided upgrade.
         this._fui.m_btn_update.m_icon.m_text_damage.text = "+" + UserDataManager.GetUIBaseDamage();
         this._fui.m_btn_update.m_icon.m_btn_buy.m_title.text = "0";
-        this._fui.m_btn_update.onClick.Set((EventCallback0)(() =>
+        this._fui.m_btn_update.onClick.Set(() =>
         {
             this._fui.m_mask.visible = false;
             this._fui.m_btn_update.visible = false;
-            NotificationCenter.DefaultCenter().PostNotification("TUTORIAL_UI", (object) TutorialState.Upgrade);
+            NotificationCenter.DefaultCenter().PostNotification("TUTORIAL_UI", TutorialState.Upgrade);
             // Saves before Finish_First_Win_Update, and SaveType may close the window when no
             // other guide remains.
             this.SaveType(type);
             SingleBase<TutorialManager>.Instance().Finish_First_Win_Update();
-        }));
+        });
         TutorialUIData tutorialUiData = new TutorialUIData();
         tutorialUiData.CreateClick(this._fui, this._fui.m_btn_update.position);
         tutorialUiData.CreatePopup(this._fui, this._fui.m_pos_first_win.position,
@@ -177,7 +177,7 @@ public class FUIWindow_TutorialUIVO : FUIWindowBase
 
     private void Close()
     {
-        FUIPopupManager.Close((FUIWindowBase) this, false);
+        FUIPopupManager.Close(this, false);
         // Clears Tutorial_On, set on awake, once the popup is closed.
         SingleBase<TutorialManager>.Instance().Tutorial_On = false;
     }
@@ -187,10 +187,10 @@ public class FUIWindow_TutorialUIVO : FUIWindowBase
         // Loads the package before the component is created.
         UIPackage.AddPackage("UI/JiaoXue");
         UI_TutorialUI ui = UI_TutorialUI.CreateInstance();
-        GRoot.inst.AddChild((GComponent) ui);
+        GRoot.inst.AddChild(ui);
         FUIWindow_TutorialUIVO window_TutorialUiVo = new FUIWindow_TutorialUIVO();
-        window_TutorialUiVo.SetWindow((GComponent) ui);
-        return (FUIWindowBase) window_TutorialUiVo;
+        window_TutorialUiVo.SetWindow(ui);
+        return window_TutorialUiVo;
     }
 
     public override void SetWindow(GComponent window)

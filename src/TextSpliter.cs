@@ -53,7 +53,7 @@ public class TextSpliter
         List<int> lineLengths = new List<int>();
         foreach (TextField.LineInfo line in measure.lines)
         {
-            lineLengths.Add((int)line.charCount);
+            lineLengths.Add(line.charCount);
         }
         return Parse(text, lineLengths, raw);
     }
