@@ -713,8 +713,7 @@ public class FUIWindow_BattleUIVO : FUIWindowBase
     // 挑战模式子弹切换
     private void ResetChallengeShoot(Notification notif)
     {
-        int num = (int)notif.Object;
-        _challengeBulletCount = num;
+        _challengeBulletCount = (int)notif.Object;
         _fui.m_canBulletCount.text = "子弹:" + _challengeBulletCount;
     }
 

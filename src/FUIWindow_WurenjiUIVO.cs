@@ -21,8 +21,7 @@ public class FUIWindow_WurenjiUIVO : FUIWindowBase
     public override void ReStart()
     {
         // Param must be the Action. A null or different type leaves nothing for TryUAV to call.
-        Action action = (Action) param;
-        callback = action;
+        callback = (Action) param;
     }
 
     private void TryUAV()
