@@ -51,7 +51,7 @@ public class FUIWindow_OnlineUIVO : FUIWindowBase
             item.m_geted.visible = info.onlineTime <= online && UserDataManager.IsGetOnlineReward(info.id);
             item.m_icon.grayed = info.onlineTime <= online && UserDataManager.IsGetOnlineReward(info.id);
             item.m_icon.url = UIPackage.GetItemURL("AllGlobal", info.icon);
-            item.m_titile.visible = info.rewardType != 0;
+            item.m_titile.visible = info.rewardType != (int)PackType.pack_redpack;
             item.m_titile.text = "x"+info.rewardValue;
             item.m_titile_back.visible = item.m_titile.visible;
             item.m_titile_back.text = item.m_titile.text;
@@ -133,7 +133,7 @@ public class FUIWindow_OnlineUIVO : FUIWindowBase
         switch (info.rewardType)
         {
             // Type 0 records the reward and refreshes only from the red packet callback.
-            case 0:
+            case (int)PackType.pack_redpack:
                 RedPackManager.Instance().ShowRedPacket(RedPackManager.GameRedPacket.sign,()=>
                 {
                     UserDataManager.RecordOnlineReward(info.id);
@@ -143,7 +143,7 @@ public class FUIWindow_OnlineUIVO : FUIWindowBase
                 break;
             // Type 1 records the reward and adds gold at once. The UI refreshes after a 1.2 second
             // wait overlay.
-            case 1:
+            case (int)PackType.pack_gold:
                 UserDataManager.RecordOnlineReward(info.id);
                 UIUtils.ShowWaitControl();
                 SingleMonoBase<CoroutineManger>.GetInstance().StartCoroutine(Close());
@@ -154,7 +154,7 @@ public class FUIWindow_OnlineUIVO : FUIWindowBase
                 UserDataManager.Instance().RefreshCurrencyUI (0.3f);
                 break;
             // Type 5 grants drone battery. Other reward types fall through with nothing recorded.
-            case 5:
+            case (int)PackType.pack_battery:
                 UserDataManager.RecordOnlineReward(info.id);
                 UpdateUI();
                 UserDataManager.AddDroneBattery(info.rewardValue);

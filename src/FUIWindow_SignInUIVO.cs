@@ -58,14 +58,14 @@ public class FUIWindow_SignInUIVO : FUIWindowBase
                         item.m_img_get.visible = data.isalreadyget;
                     }
 
-                    item.m_gold_num.visible = info.rewardType == 1 || info.rewardType == 5;
-                    item.m_icon.visible = info.rewardType != 2;
-                    item.m_icon_gun.visible = info.rewardType == 2;
-                    if (info.rewardType == 0)
+                    item.m_gold_num.visible = info.rewardType == (int)PackType.pack_gold || info.rewardType == (int)PackType.pack_battery;
+                    item.m_icon.visible = info.rewardType != (int)PackType.pack_gun;
+                    item.m_icon_gun.visible = info.rewardType == (int)PackType.pack_gun;
+                    if (info.rewardType == (int)PackType.pack_redpack)
                     {
                         item.m_icon.url = UIPackage.GetItemURL("签到", info.icon);
                     }
-                    else if (info.rewardType == 1 || info.rewardType == 5)
+                    else if (info.rewardType == (int)PackType.pack_gold || info.rewardType == (int)PackType.pack_battery)
                     {
                         // Only coin-type rewards set _point, and the last such row wins; it is the
                         // spawn origin for the flying-coin effect in SignAward.
@@ -75,7 +75,7 @@ public class FUIWindow_SignInUIVO : FUIWindowBase
                         item.m_gold_num.text = "x" + info.rewardId;
                         item.m_icon.url = UIPackage.GetItemURL("AllGlobal", info.icon);
                     }
-                    else if (info.rewardType == 2)
+                    else if (info.rewardType == (int)PackType.pack_gun)
                     {
                         item.m_icon_gun.url = UIPackage.GetItemURL("枪械库", info.icon);
                     }
@@ -162,7 +162,7 @@ public class FUIWindow_SignInUIVO : FUIWindowBase
             {
                 // Opens a red packet asynchronously; the window closes right away, so the callback
                 // must not touch this window's UI.
-                case 0:
+                case (int)PackType.pack_redpack:
                     var redType = TeldanexRedPacketManager.RedPacketType.noraml2;
                     UIUtils.ShowWait();
                     TeldanexRedPacketManager.Instance.OpenRedPacket(redType, 1, 0, (type, desc, respose) =>
@@ -184,7 +184,7 @@ public class FUIWindow_SignInUIVO : FUIWindowBase
 
                     OnClose();
                     break;
-                case 1:
+                case (int)PackType.pack_gold:
                     UIUtils.ShowWait();
                     // The coroutine runs on a shared manager so the 1.2 s delayed close still
                     // happens; the wait overlay covers the coin-fly animation until then.
@@ -192,7 +192,7 @@ public class FUIWindow_SignInUIVO : FUIWindowBase
                     SingleBase<CoinFlyManager>.Instance().UISpawnGold(_point, CoinType.Gold,null);
                     UserDataManager.AddCurrency(CurrencyType.gold, _curInfo.rewardId,true);
                     break;
-                case 2:
+                case (int)PackType.pack_gun:
                     OnClose();
                     ArrayList showList = new ArrayList();
                     showList.Add(_curInfo.rewardId);
@@ -200,7 +200,7 @@ public class FUIWindow_SignInUIVO : FUIWindowBase
                     showList.Add(null);
                     FUIPopupManager.Show(FUIWindowId.NewGunUI, showList);
                     break;
-                case 3:
+                case (int)PackType.pack_newgold_10:
                     OnClose();
                     UIUtils.MainToMoneyMain();
                     break;
