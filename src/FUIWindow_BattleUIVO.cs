@@ -15,7 +15,7 @@ public class FUIWindow_BattleUIVO : FUIWindowBase
     private int hitCount;
     private static int battleBackMainCount;
 
-    #region +init構および表示窗口ウィンドウフォーム
+    #region +创建并显示窗口
     // ウィンドウフォーム
     public static FUIWindowBase CreateWindow()
     {
@@ -202,7 +202,7 @@ public class FUIWindow_BattleUIVO : FUIWindowBase
     }
     #endregion
 
-    #region 网趴常规方法
+    #region 常规方法
     // 显示无人机按钮
     private void ShowDrone(Notification notif = null)
     {
@@ -1121,7 +1121,7 @@ public class FUIWindow_BattleUIVO : FUIWindowBase
     }
     #endregion
 
-    #region 战斗 和转比个视图疯狂
+    #region 返回主界面
     // 返回主界面
     private void NotifBackMain(Notification notif = null)
     {
