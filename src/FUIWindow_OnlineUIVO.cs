@@ -39,7 +39,7 @@ public class FUIWindow_OnlineUIVO : FUIWindowBase
         _fui.m_com.m_btn_get.visible = false;
         _fui.m_com.m_list.RemoveChildrenToPool();
         int online = UserDataManager.OnlineRewardTime();
-        OnlineInfoPO curInfoId = OnlineRewardManager.Instance().GetCurRewardInfo();
+        OnlineInfoPO curInfo = OnlineRewardManager.Instance().GetCurRewardInfo();
         for (int i = 0; i < OnlineRewardManager.Instance().infos.Count; i++)
         {
             var info = OnlineRewardManager.Instance().infos[i];
@@ -51,11 +51,11 @@ public class FUIWindow_OnlineUIVO : FUIWindowBase
             item.m_geted.visible = info.onlineTime <= online && UserDataManager.IsGetOnlineReward(info.id);
             item.m_icon.grayed = info.onlineTime <= online && UserDataManager.IsGetOnlineReward(info.id);
             item.m_icon.url = UIPackage.GetItemURL("AllGlobal", info.icon);
-            item.m_titile.visible = info.rewardType != 0;
+            item.m_titile.visible = info.rewardType != (int)PackType.pack_redpack;
             item.m_titile.text = "x"+info.rewardValue;
             item.m_titile_back.visible = item.m_titile.visible;
             item.m_titile_back.text = item.m_titile.text;
-            if (curInfoId == info)
+            if (curInfo == info)
             {
                 _item = item;
                 _point = item.m_icon;
@@ -66,11 +66,11 @@ public class FUIWindow_OnlineUIVO : FUIWindowBase
             }
         }
 
-        _fui.m_com.m_desc.visible = curInfoId != null;
-        if (curInfoId != null)
+        _fui.m_com.m_desc.visible = curInfo != null;
+        if (curInfo != null)
         {
             // Remaining seconds until the current reward. Zero or less makes it claimable at once.
-            _nextTime = curInfoId.onlineTime - online;
+            _nextTime = curInfo.onlineTime - online;
             if (_nextTime <= 0)
             {
                 _fui.m_com.m_btn_get.visible = true;
@@ -133,7 +133,7 @@ public class FUIWindow_OnlineUIVO : FUIWindowBase
         switch (info.rewardType)
         {
             // Type 0 records the reward and refreshes only from the red packet callback.
-            case 0:
+            case (int)PackType.pack_redpack:
                 RedPackManager.Instance().ShowRedPacket(RedPackManager.GameRedPacket.sign,()=>
                 {
                     UserDataManager.RecordOnlineReward(info.id);
@@ -143,7 +143,7 @@ public class FUIWindow_OnlineUIVO : FUIWindowBase
                 break;
             // Type 1 records the reward and adds gold at once. The UI refreshes after a 1.2 second
             // wait overlay.
-            case 1:
+            case (int)PackType.pack_gold:
                 UserDataManager.RecordOnlineReward(info.id);
                 UIUtils.ShowWaitControl();
                 SingleMonoBase<CoroutineManger>.GetInstance().StartCoroutine(Close());
@@ -154,7 +154,7 @@ public class FUIWindow_OnlineUIVO : FUIWindowBase
                 UserDataManager.Instance().RefreshCurrencyUI (0.3f);
                 break;
             // Type 5 grants drone battery. Other reward types fall through with nothing recorded.
-            case 5:
+            case (int)PackType.pack_battery:
                 UserDataManager.RecordOnlineReward(info.id);
                 UpdateUI();
                 UserDataManager.AddDroneBattery(info.rewardValue);
@@ -177,10 +177,10 @@ public class FUIWindow_OnlineUIVO : FUIWindowBase
     private void UpdateUI()
     {
         int online = UserDataManager.OnlineRewardTime();
-        OnlineInfoPO curInfoId = OnlineRewardManager.Instance().GetCurRewardInfo();
-        if (curInfoId != null)
+        OnlineInfoPO curInfo = OnlineRewardManager.Instance().GetCurRewardInfo();
+        if (curInfo != null)
         {
-            _nextTime = curInfoId.onlineTime - online;
+            _nextTime = curInfo.onlineTime - online;
         }
         else
         {
@@ -199,7 +199,7 @@ public class FUIWindow_OnlineUIVO : FUIWindowBase
             {
                 UI_Com_icon_bz item = _fui.m_com.m_list.GetChildAt(i) as UI_Com_icon_bz;
                 OnlineInfoPO info = item.data as OnlineInfoPO;
-                if (curInfoId == info)
+                if (curInfo == info)
                 {
                     _item = item;
                     _point = item.m_icon;
