@@ -10,10 +10,10 @@ namespace JiaoXue
 		/// </summary>
 		public static void BindAll()
 		{
-			UIObjectFactory.SetPackageItemExtension("ui://3msou9f0ns3d3", typeof(UI_Popup));
-			UIObjectFactory.SetPackageItemExtension("ui://3msou9f0ns3d2", typeof(UI_TutorialUI));
-			UIObjectFactory.SetPackageItemExtension("ui://3msou9f0gigv8", typeof(UI_Btn_tixian));
-			UIObjectFactory.SetPackageItemExtension("ui://3msou9f0x4ck6", typeof(UI_Btn_shouxia));
+			UIObjectFactory.SetPackageItemExtension(UI_Popup.URL, typeof(UI_Popup));
+			UIObjectFactory.SetPackageItemExtension(UI_TutorialUI.URL, typeof(UI_TutorialUI));
+			UIObjectFactory.SetPackageItemExtension(UI_Btn_tixian.URL, typeof(UI_Btn_tixian));
+			UIObjectFactory.SetPackageItemExtension(UI_Btn_shouxia.URL, typeof(UI_Btn_shouxia));
 		}
 	}
 }

@@ -10,10 +10,10 @@ namespace QianDao
 		/// </summary>
 		public static void BindAll()
 		{
-			UIObjectFactory.SetPackageItemExtension("ui://4cce81atjqzyj", typeof(UI_SignInCom));
-			UIObjectFactory.SetPackageItemExtension("ui://4cce81atjqzyi", typeof(UI_SignInUI));
-			UIObjectFactory.SetPackageItemExtension("ui://4cce81atwmrbw", typeof(UI_Com_qiandao_item));
-			UIObjectFactory.SetPackageItemExtension("ui://4cce81atwmrby", typeof(UI_Com_qiandao_seven));
+			UIObjectFactory.SetPackageItemExtension(UI_SignInCom.URL, typeof(UI_SignInCom));
+			UIObjectFactory.SetPackageItemExtension(UI_SignInUI.URL, typeof(UI_SignInUI));
+			UIObjectFactory.SetPackageItemExtension(UI_Com_qiandao_item.URL, typeof(UI_Com_qiandao_item));
+			UIObjectFactory.SetPackageItemExtension(UI_Com_qiandao_seven.URL, typeof(UI_Com_qiandao_seven));
 		}
 	}
 }
