@@ -10,9 +10,9 @@ public class FUIWindow_ClockInTaskUIVO : FUIWindowBase
 
 	public override void ReStart()
 	{
-       // The content stays hidden until clock-in data arrives and uh fills it in.
+       // The content stays hidden until clock-in data arrives and ShowClockInData fills it in.
        _fui.m_com.visible = false;
-       TeldanexRedPacketManager.Instance.GetCurClockInData(uh);
+       TeldanexRedPacketManager.Instance.GetCurClockInData(ShowClockInData);
 	}
 
 	public static FUIWindowBase CreateWindow()
@@ -33,7 +33,7 @@ public class FUIWindow_ClockInTaskUIVO : FUIWindowBase
 		_fui = (HongBao.UI_ClockInTaskUI)window;
 	}
 
-    private void uh(TeldanexRedPacketManager.ClockInListRespose data)
+    private void ShowClockInData(TeldanexRedPacketManager.ClockInListRespose data)
     {
         if (data == null)
             return;

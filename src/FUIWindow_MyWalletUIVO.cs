@@ -179,10 +179,10 @@ public class FUIWindow_MyWalletUIVO : FUIWindowBase
 			return;
 		}
 		this.url = TeldanexRedPacketManager.Instance.User.headimgurl;
-		SingleMonoBase<CoroutineManger>.GetInstance().StartCoroutine(GetText(this.url));
+		SingleMonoBase<CoroutineManger>.GetInstance().StartCoroutine(LoadHeadImage(this.url));
 	}
 
-	private System.Collections.IEnumerator GetText(string url)
+	private System.Collections.IEnumerator LoadHeadImage(string url)
 	{
 		using (UnityEngine.Networking.UnityWebRequest uwr = UnityEngine.Networking.UnityWebRequestTexture.GetTexture(url))
 		{
