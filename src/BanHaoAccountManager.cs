@@ -30,14 +30,14 @@ public class BanHaoAccountManager : SingleBase<BanHaoAccountManager>
         var awardInfoDic = PropertyManager.GetDic<BanHaoAwardInfoPO>();
         foreach (BanHaoAwardInfoPO item in awardInfoDic.Values)
         {
-            List<BanHaoAwardInfoPO> hasOwnedAuthIDList = null;
+            List<BanHaoAwardInfoPO> awardList = null;
             // Groups award rows by userType, keeping table order within each group.
-            if (!awardInfos.TryGetValue(item.userType, out hasOwnedAuthIDList))
+            if (!awardInfos.TryGetValue(item.userType, out awardList))
             {
-                hasOwnedAuthIDList = new List<BanHaoAwardInfoPO>();
-                awardInfos.Add(item.userType, hasOwnedAuthIDList);
+                awardList = new List<BanHaoAwardInfoPO>();
+                awardInfos.Add(item.userType, awardList);
             }
-            hasOwnedAuthIDList.Add(item);
+            awardList.Add(item);
         }
     }
     /// <summary>

@@ -625,7 +625,7 @@ public class TeldanexRedPacketManager : MonoBehaviour
         temp.Add("model", User.model);
         // The result is ignored, so this is only a notification to the server.
         MelbeTroService.GetBoolService(GetRedServiceUrl(), "rmbxxl/eventvideo",
-            TeldanexRedPacketManager.PF_KEY, temp, (int tt, string desc, bool rp) => { });
+            TeldanexRedPacketManager.PF_KEY, temp, (int result, string desc, bool rp) => { });
     }
 
     public class StageAddRespose : TeldanexMsgBeanRp<StageAddRespose>
