@@ -58,9 +58,9 @@ public class FUIWindow_MyWalletUIVO : FUIWindowBase
 		});
 		_fui.m_com.m_btn_bindwechat.onClick.Add(delegate
 		{
-			// The bool cast is Unity's object test, which is false when the manager is missing or
+			// The test on the manager itself is Unity's object test, which is false when it is missing or
 			// destroyed.
-			if ((bool)TeldanexRedPacketManager.Instance && TeldanexRedPacketManager.Instance.User != null)
+			if (TeldanexRedPacketManager.Instance && TeldanexRedPacketManager.Instance.User != null)
 			{
 				UIUtils.ShowWait();
 				Statistics.ClickBindingWechat();
@@ -108,14 +108,14 @@ public class FUIWindow_MyWalletUIVO : FUIWindowBase
 		_selectItem = null;
 		_fui.m_com.m_list.RemoveChildren();
 		list.Clear();
-		if ((bool)TeldanexRedPacketManager.Instance && TeldanexRedPacketManager.Instance.WithdrawListData != null)
+		if (TeldanexRedPacketManager.Instance && TeldanexRedPacketManager.Instance.WithdrawListData != null)
 		{
 			for (int i = 0; i < TeldanexRedPacketManager.Instance.WithdrawListData.Length; i++)
 			{
 				// In oppo channel test mode, options under 100 after dividing money by 10000 are
 				// hidden: "500000" gives 50 and is skipped, "1000000" gives 100 and stays. money
 				// must be an integer string.
-				if (BXSDKTools.GetDicString(BXGameConfigManager.Config.param, "TELDANEX_CHANNEL").Equals("oppo") && SingleBase<OnlineParamManager>.Instance().IsMelbeTroTestMode() && (double)((float)int.Parse(TeldanexRedPacketManager.Instance.WithdrawListData[i].money) / 10000f) < 100.0)
+				if (BXSDKTools.GetDicString(BXGameConfigManager.Config.param, "TELDANEX_CHANNEL").Equals("oppo") && SingleBase<OnlineParamManager>.Instance().IsMelbeTroTestMode() && int.Parse(TeldanexRedPacketManager.Instance.WithdrawListData[i].money) / 10000f < 100.0)
 				{
 					continue;
 				}
@@ -166,7 +166,7 @@ public class FUIWindow_MyWalletUIVO : FUIWindowBase
 
 	private void NotifRefreshUser(Notification notif = null)
 	{
-		if ((bool)TeldanexRedPacketManager.Instance && TeldanexRedPacketManager.Instance.User != null && TeldanexRedPacketManager.Instance.User.username != null && !TeldanexRedPacketManager.Instance.User.username.Equals(""))
+		if (TeldanexRedPacketManager.Instance && TeldanexRedPacketManager.Instance.User != null && TeldanexRedPacketManager.Instance.User.username != null && !TeldanexRedPacketManager.Instance.User.username.Equals(""))
 		{
 			_fui.m_com.m_btn_bindwechat.m_btn_bindwechat.text = TeldanexRedPacketManager.Instance.User.username;
 		}

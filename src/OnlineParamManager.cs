@@ -720,7 +720,7 @@ public class OnlineParamManager : SingleBase<OnlineParamManager>
 		catch (Exception)
 		{
 			// Logs the value that failed to parse, not the key.
-			Debug.Log((object)("ol param Error! print key:" + oLStrParameter));
+			Debug.Log("ol param Error! print key:" + oLStrParameter);
 		}
 		return def;
 	}
@@ -742,7 +742,7 @@ public class OnlineParamManager : SingleBase<OnlineParamManager>
 		}
 		catch (Exception)
 		{
-			Debug.Log((object)("ol param Error! print key:" + oLStrParameter));
+			Debug.Log("ol param Error! print key:" + oLStrParameter);
 		}
 		return 0f;
 	}

@@ -97,14 +97,14 @@ namespace HongBao
             int money = int.Parse(po.money);
             // E.g. 15000 gives 1.5 and shows "1.5元"; 20000 is an exact multiple of 10000 (0x2710)
             // and shows "2元".
-            double yuan = ((float) money) / 10000f;
+            double yuan = money / 10000f;
             if ((money % 0x2710) != 0)
             {
-                this.m_Text_1.text = Convert.ToDouble(yuan).ToString("0.0") + "元";
+                this.m_Text_1.text = yuan.ToString("0.0") + "元";
             }
             else
             {
-                this.m_Text_1.text = Convert.ToDouble(yuan).ToString("0") + "元";
+                this.m_Text_1.text = yuan.ToString("0") + "元";
             }
             this.m_Text_2.text = this.m_Text_1.text;
             // Resets selection before RefreshUI so a locked item ends deselected.

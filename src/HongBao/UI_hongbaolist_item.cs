@@ -72,14 +72,14 @@ namespace HongBao
             }
             int money = int.Parse(po.money);
             // E.g. 150 gives "1.50" and 300 gives "3", so whole amounts drop the decimals.
-            double yuan = ((float) money) / 100f;
+            double yuan = money / 100f;
             if ((money % 100) != 0)
             {
-                this.m_se.text = Convert.ToDouble(yuan).ToString("0.00");
+                this.m_se.text = yuan.ToString("0.00");
             }
             else
             {
-                this.m_se.text = Convert.ToDouble(yuan).ToString("0");
+                this.m_se.text = yuan.ToString("0");
             }
             // The loader starts hidden and is shown only for tag types 1, 4 and 3.
             this.m_loader.visible = false;
