@@ -95,10 +95,10 @@ namespace HongBao
             this.index = index;
             this._po = po;
             int money = int.Parse(po.money);
-            // E.g. 15000 gives 1.5 and shows "1.5元"; 20000 is an exact multiple of 10000 (0x2710)
+            // E.g. 15000 gives 1.5 and shows "1.5元"; 20000 is an exact multiple of 10000
             // and shows "2元".
             double yuan = money / 10000f;
-            if ((money % 0x2710) != 0)
+            if ((money % 10000) != 0)
             {
                 this.m_Text_1.text = yuan.ToString("0.0") + "元";
             }
