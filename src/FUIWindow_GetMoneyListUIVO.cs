@@ -86,7 +86,7 @@ public class FUIWindow_GetMoneyListUIVO : FUIWindowBase
                     UIUtils.ShowAutoTip(desc);
                     if (type == 1)
                     {
-                        NotificationCenter.DefaultCenter().PostNotification("redpack_NOTIF_REFRESH_USER");
+                        NotificationCenter.DefaultCenter().PostNotification(TeldanexRedPacketManager.NOTIF_REFRESH_USER);
                         // Rechecked because the list may have been rebuilt, clearing the
                         // selection, while the request was pending.
                         if (_selectItem != null)
@@ -138,7 +138,7 @@ public class FUIWindow_GetMoneyListUIVO : FUIWindowBase
             });
         });
 
-        NotificationCenter.DefaultCenter().AddObserver(this, NotifRefreshUser, "redpack_NOTIF_REFRESH_USER");
+        NotificationCenter.DefaultCenter().AddObserver(this, NotifRefreshUser, TeldanexRedPacketManager.NOTIF_REFRESH_USER);
         // Called once directly so the bound name and money show without waiting for a
         // notification.
         NotifRefreshUser(null);

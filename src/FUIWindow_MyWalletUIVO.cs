@@ -25,7 +25,7 @@ public class FUIWindow_MyWalletUIVO : FUIWindowBase
 
 	public override void InitOnAwake()
 	{
-		NotificationCenter.DefaultCenter().AddObserver(this, NotifRefreshUser, "redpack_NOTIF_REFRESH_USER");
+		NotificationCenter.DefaultCenter().AddObserver(this, NotifRefreshUser, TeldanexRedPacketManager.NOTIF_REFRESH_USER);
 		_fui.m_com.m_Btn_guanbi.onClick.Add(delegate
 		{
 			SingleBase<TutorialManager>.Instance().First_Hongbao_End();
@@ -223,7 +223,7 @@ public class FUIWindow_MyWalletUIVO : FUIWindowBase
 				if (type == 1)
 				{
 					// Posting this refreshes the balance texts through NotifRefreshUser.
-					NotificationCenter.DefaultCenter().PostNotification("redpack_NOTIF_REFRESH_USER");
+					NotificationCenter.DefaultCenter().PostNotification(TeldanexRedPacketManager.NOTIF_REFRESH_USER);
 					// Checked again because RefreshList can clear _selectItem while the request is
 					// pending.
 					if (_selectItem != null)

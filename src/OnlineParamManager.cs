@@ -111,37 +111,37 @@ public class OnlineParamManager : SingleBase<OnlineParamManager>
 
 	public string GetAutoConsumeList()
 	{
-		return BXSDK.GetOLStrParameter("AUTO_CONSUME_LIST");
+		return BXSDK.GetOLStrParameter(AUTO_CONSUME_LIST);
 	}
 
 	public int GetAutoPlayAwardADMax()
 	{
-		return GetIntParamDef("AUTO_AWARD_PLAY_MAX", 8);
+		return GetIntParamDef(AUTO_AWARD_PLAY_MAX, 8);
 	}
 
 	public bool IsMelbeTroTestMode()
 	{
-		return IsOpenDataDefOff("melbeTroTestMode");
+		return IsOpenDataDefOff(melbeTroTestMode);
 	}
 
 	public int ArmouryTryGunNum()
 	{
-		return GetIntParamDef("ARMOURY_TRY_GUN_NUM", 1);
+		return GetIntParamDef(ARMOURY_TRY_GUN_NUM, 1);
 	}
 
 	public bool IsOpenAutoInterstialVideo()
 	{
-		return IsOpenDataDefOn("OPEN_AUTO_INTERSTIAL_VIDEO");
+		return IsOpenDataDefOn(OPEN_AUTO_INTERSTIAL_VIDEO);
 	}
 
 	public string GetIosAdId()
 	{
-		return BXSDK.GetOLStrParameter("IOS_AD_ID");
+		return BXSDK.GetOLStrParameter(IOS_AD_ID);
 	}
 
 	public bool IsOpenCopterLevelType()
 	{
-		return IsOpenDataDefOff("OPEN_COPTER_LEVEL_TYPE");
+		return IsOpenDataDefOff(OPEN_COPTER_LEVEL_TYPE);
 	}
 
 	/// <summary>
@@ -153,7 +153,7 @@ public class OnlineParamManager : SingleBase<OnlineParamManager>
 		{
 			return false;
 		}
-		return IsOpenDataDefOff("OPEN_TELDANEX_CROSS");
+		return IsOpenDataDefOff(OPEN_TELDANEX_CROSS);
 	}
 
 	public bool IsOpenMedal()
@@ -163,18 +163,18 @@ public class OnlineParamManager : SingleBase<OnlineParamManager>
 		{
 			return false;
 		}
-		return IsOpenDataDefOn("OPEN_MEDAL");
+		return IsOpenDataDefOn(OPEN_MEDAL);
 	}
 
 	public int GetMedalVideoMax(int def)
 	{
-		return GetIntParamDef("MEDAL_VIDEO_MAX", def);
+		return GetIntParamDef(MEDAL_VIDEO_MAX, def);
 	}
 
 	public float GetRoleMoveSpeed()
 	{
 		// Remote value is a percentage: 150 gives 1.5, and the missing default of 100 gives 1.0.
-		return GetFloatParamDef("ROLE_MOVE_SPEED", 100f) / 100f;
+		return GetFloatParamDef(ROLE_MOVE_SPEED, 100f) / 100f;
 	}
 
 	public bool IsCopterLevelVideo()
@@ -183,7 +183,7 @@ public class OnlineParamManager : SingleBase<OnlineParamManager>
 		{
 			return false;
 		}
-		return IsOpenDataDefOff("OPEN_COPTER_LEVEL_VIDEO");
+		return IsOpenDataDefOff(OPEN_COPTER_LEVEL_VIDEO);
 	}
 
 	/// <summary>
@@ -192,11 +192,11 @@ public class OnlineParamManager : SingleBase<OnlineParamManager>
 	/// </summary>
 	public bool IsPlayVer24MoreSound(int id)
 	{
-		if (!IsOpenDataDefOn("OPEN_TUTORIAL_SOUND"))
+		if (!IsOpenDataDefOn(OPEN_TUTORIAL_SOUND))
 		{
 			return false;
 		}
-		if ((id == 8310 || id == 8311 || id == 8312 || id == 8313 || id == 8314 || id == 8316 || id == 8317 || id == 8319) && !IsOpenDataDefOn("OPEN_VER24_MORE_SOUND"))
+		if ((id == 8310 || id == 8311 || id == 8312 || id == 8313 || id == 8314 || id == 8316 || id == 8317 || id == 8319) && !IsOpenDataDefOn(OPEN_VER24_MORE_SOUND))
 		{
 			return false;
 		}
@@ -205,7 +205,7 @@ public class OnlineParamManager : SingleBase<OnlineParamManager>
 
 	public int GetUAVOpenLevel()
 	{
-		return GetIntParamDef("UAV_OPEN_LEVEL", ConstantsInfoStatic.Tutorial_drone_start);
+		return GetIntParamDef(UAV_OPEN_LEVEL, ConstantsInfoStatic.Tutorial_drone_start);
 	}
 
 	public bool IsOpenForceGetUAVVideo()
@@ -214,12 +214,12 @@ public class OnlineParamManager : SingleBase<OnlineParamManager>
 		{
 			return false;
 		}
-		return IsOpenDataDefOff("OPEN_FORCE_GET_UAV_VIDEO");
+		return IsOpenDataDefOff(OPEN_FORCE_GET_UAV_VIDEO);
 	}
 
 	public bool IsOpenLackOfDamage()
 	{
-		if (UserDataManager.User.level >= GetIntParamDef("LACK_OF_DAMAGE_LEVEL", 50))
+		if (UserDataManager.User.level >= GetIntParamDef(LACK_OF_DAMAGE_LEVEL, 50))
 		{
 			return true;
 		}
@@ -247,12 +247,12 @@ public class OnlineParamManager : SingleBase<OnlineParamManager>
 		{
 			return false;
 		}
-		return IsOpenDataDefOff("OPEN_AUTO_VIDEO_BATTLE_BACK_MAIN");
+		return IsOpenDataDefOff(OPEN_AUTO_VIDEO_BATTLE_BACK_MAIN);
 	}
 
 	public int GetAutoVideoBattleBackMainLoop()
 	{
-		return GetIntParamDef("AUTO_VIDEO_BATTLE_BACK_MAIN", 3);
+		return GetIntParamDef(AUTO_VIDEO_BATTLE_BACK_MAIN, 3);
 	}
 
 	/// <summary>
@@ -281,12 +281,12 @@ public class OnlineParamManager : SingleBase<OnlineParamManager>
 		{
 			return false;
 		}
-		int intParamDef = GetIntParamDef("TRY_GUN_POPUP_UI_LEVEL", 3);
+		int intParamDef = GetIntParamDef(TRY_GUN_POPUP_UI_LEVEL, 3);
 		if (UserDataManager.User.level >= intParamDef)
 		{
 			// Strictly greater: after a reset to 0 with loop 3, four AddPopupUICount calls are
 			// needed before the popup shows again.
-			if (tryGunPoupUICount > GetIntParamDef("TRY_GUN_POPUP_UI_LOOP", 3))
+			if (tryGunPoupUICount > GetIntParamDef(TRY_GUN_POPUP_UI_LOOP, 3))
 			{
 				return true;
 			}
@@ -305,7 +305,7 @@ public class OnlineParamManager : SingleBase<OnlineParamManager>
 		// it and allows the popup.
 		if (tryGunPoupUICount == -99)
 		{
-			tryGunPoupUICount = GetIntParamDef("TRY_GUN_POPUP_UI_LOOP", 3);
+			tryGunPoupUICount = GetIntParamDef(TRY_GUN_POPUP_UI_LOOP, 3);
 		}
 		tryGunPoupUICount++;
 		newGunChange--;
@@ -324,17 +324,17 @@ public class OnlineParamManager : SingleBase<OnlineParamManager>
 
 	public void TryGunFinish()
 	{
-		tryGunFinish = GetIntParamDef("TRY_GUN_POPUP_UI_FINISH_LOOP", 4);
+		tryGunFinish = GetIntParamDef(TRY_GUN_POPUP_UI_FINISH_LOOP, 4);
 	}
 
 	public void UnlockNewGun()
 	{
-		newGunChange = GetIntParamDef("TRY_GUN_POPUP_UI_NEW_GUN_LOOP", 3);
+		newGunChange = GetIntParamDef(TRY_GUN_POPUP_UI_NEW_GUN_LOOP, 3);
 	}
 
 	public int GetTryGunNum()
 	{
-		return GetIntParamDef("TRY_GUN_NUM", 3);
+		return GetIntParamDef(TRY_GUN_NUM, 3);
 	}
 
 	public bool IsOpenMethodOfTriads()
@@ -354,7 +354,7 @@ public class OnlineParamManager : SingleBase<OnlineParamManager>
 
 	public bool IsForceAutoPlayVideo()
 	{
-		return IsOpenDataDefOff("OPEN_FORCE_AUTO_VIDEO");
+		return IsOpenDataDefOff(OPEN_FORCE_AUTO_VIDEO);
 	}
 
 	/// <summary>
@@ -363,21 +363,21 @@ public class OnlineParamManager : SingleBase<OnlineParamManager>
 	/// </summary>
 	public int AutoPlayerVideoLevel(int level)
 	{
-		if (level >= GetIntParamDef("OPEN_AUTO_PLAY_VIDEO_LEVEL4", 40) || (SingleBase<EveryDayManager>.Instance().IsAfterDutiful() && level >= GetIntParamDef("OPEN_AUTO_PLAY_VIDEO_LEVEL3", 20)))
+		if (level >= GetIntParamDef(AUTO_PLAY_VIDEO_LEVEL4, 40) || (SingleBase<EveryDayManager>.Instance().IsAfterDutiful() && level >= GetIntParamDef(AUTO_PLAY_VIDEO_LEVEL3, 20)))
 		{
-			return GetIntParamDef("AUTO_PLAY_VIDOE_LOOP4", 3);
+			return GetIntParamDef(AUTO_PLAY_VIDEO_LOOP4, 3);
 		}
 		// Tiers are checked from highest to lowest, so thresholds must keep LEVEL2 < LEVEL3 <
 		// LEVEL4 for every tier to be reachable.
-		if (level >= GetIntParamDef("OPEN_AUTO_PLAY_VIDEO_LEVEL3", 20))
+		if (level >= GetIntParamDef(AUTO_PLAY_VIDEO_LEVEL3, 20))
 		{
-			return GetIntParamDef("AUTO_PLAY_VIDOE_LOOP3", 4);
+			return GetIntParamDef(AUTO_PLAY_VIDEO_LOOP3, 4);
 		}
-		if (level >= GetIntParamDef("OPEN_AUTO_PLAY_VIDEO_LEVEL2", 7))
+		if (level >= GetIntParamDef(AUTO_PLAY_VIDEO_LEVEL2, 7))
 		{
-			return GetIntParamDef("AUTO_PLAY_VIDOE_LOOP2", 3);
+			return GetIntParamDef(AUTO_PLAY_VIDEO_LOOP2, 3);
 		}
-		return GetIntParamDef("AUTO_PLAY_VIDOE_LOOP", 2);
+		return GetIntParamDef(AUTO_PLAY_VIDEO_LOOP, 2);
 	}
 
 	public int AutoPlayVideoLevel()
@@ -388,7 +388,7 @@ public class OnlineParamManager : SingleBase<OnlineParamManager>
 		{
 			return 10000;
 		}
-		return GetIntParamDef("OPEN_AUTO_PLAY_VIDEO_LEVEL", 10);
+		return GetIntParamDef(AUTO_PLAY_VIDEO_LEVEL, 10);
 	}
 
 	public int AutoPlayVideoLoop()
@@ -412,7 +412,7 @@ public class OnlineParamManager : SingleBase<OnlineParamManager>
 
 	public bool IsOpenBattleBannerAd()
 	{
-		return IsOpenDataDefOff("OPEN_BATTLE_BANNER_AD");
+		return IsOpenDataDefOff(OPEN_BATTLE_BANNER_AD);
 	}
 
 	/// <summary>
@@ -430,7 +430,7 @@ public class OnlineParamManager : SingleBase<OnlineParamManager>
 		{
 			return true;
 		}
-		return IsOpenDataDefOff("OPEN_SHIELD_ALLAD");
+		return IsOpenDataDefOff(OPEN_SHIELD_ALLAD);
 	}
 
 	public bool IsHuaweiTestMode()
@@ -457,7 +457,7 @@ public class OnlineParamManager : SingleBase<OnlineParamManager>
 		if (!IsHuaweiTestMode())
 		{
 			// -1 is the SDK's "not configured" value here, replaced by level 3.
-			int num = BXSDK.GetOLIntParameter("SET_SPLASH_ACTIVITY_ON_LEVEL");
+			int num = BXSDK.GetOLIntParameter(SET_SPLASH_ACTIVITY_ON_LEVEL);
 			if (num == -1)
 			{
 				num = 3;
@@ -513,7 +513,7 @@ public class OnlineParamManager : SingleBase<OnlineParamManager>
 	{
 		// GetOLFloatParameter gives -1 for an empty value but 0 for an unparsable one, so a bad
 		// value yields a zero delay, not the default.
-		float oLFloatParameter = GetOLFloatParameter("BTN_RED_CLOSE_DELAY_STIME");
+		float oLFloatParameter = GetOLFloatParameter(BTN_RED_CLOSE_DELAY_SHOWTIME);
 		if (oLFloatParameter == -1f)
 		{
 			return 1f;
@@ -523,7 +523,7 @@ public class OnlineParamManager : SingleBase<OnlineParamManager>
 
 	public float Btn_VideoCloseDelayTime()
 	{
-		float oLFloatParameter = GetOLFloatParameter("BTN_VIDEO_CLOSE_DELAY_SHOWTIME");
+		float oLFloatParameter = GetOLFloatParameter(BTN_VIDEO_CLOSE_DELAY_SHOWTIME);
 		if (oLFloatParameter == -1f)
 		{
 			return 2f;
@@ -544,7 +544,7 @@ public class OnlineParamManager : SingleBase<OnlineParamManager>
 
 	public int GetWindowShowInsertADCount()
 	{
-		int num = BXSDK.GetOLIntParameter("WINDOW_SHOW_INSTER_AD_COUNT");
+		int num = BXSDK.GetOLIntParameter(WINDOW_SHOW_INSTER_AD_COUNT);
 		if (num == -1)
 		{
 			return 5;
@@ -554,7 +554,7 @@ public class OnlineParamManager : SingleBase<OnlineParamManager>
 
 	public int GetShowNativeLoopCount()
 	{
-		int num = BXSDK.GetOLIntParameter("WINDOW_SHOW_NAVICE_AD_COUNT");
+		int num = BXSDK.GetOLIntParameter(WINDOW_SHOW_NAVICE_AD_COUNT);
 		if (num == -1)
 		{
 			return 3;
@@ -574,7 +574,7 @@ public class OnlineParamManager : SingleBase<OnlineParamManager>
 
 	public bool IsShowTryRocketLevel()
 	{
-		if (UserDataManager.User.level >= GetIntParamDef("TRY_ROCKET_LEVEL", 3))
+		if (UserDataManager.User.level >= GetIntParamDef(TRY_ROCKET_LEVEL, 3))
 		{
 			return true;
 		}
@@ -607,12 +607,12 @@ public class OnlineParamManager : SingleBase<OnlineParamManager>
 		{
 			return false;
 		}
-		return IsOpenDataDefOn("OPEN_GUIDE_SWITCH");
+		return IsOpenDataDefOn(OPEN_AD_GUIDE_SWITCH);
 	}
 
 	public int GetForceVideoLevel()
 	{
-		int num = BXSDK.GetOLIntParameter("forceVideoLevel");
+		int num = BXSDK.GetOLIntParameter(forceVideoLevel);
 		if (num == -1)
 		{
 			return 15;
@@ -622,7 +622,7 @@ public class OnlineParamManager : SingleBase<OnlineParamManager>
 
 	public int GetForceVideoLoopLevel()
 	{
-		int num = BXSDK.GetOLIntParameter("forceVideoLoopLevel");
+		int num = BXSDK.GetOLIntParameter(forceVideoLoopLevel);
 		if (num == -1)
 		{
 			return 3;

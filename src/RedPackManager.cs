@@ -57,7 +57,7 @@ public class RedPackManager : SingleBase<RedPackManager>
 		// The balance is filled in asynchronously once the server user exists; until then allMoney
 		// stays at its default.
 		SingleMonoBase<CoroutineManger>.GetInstance().StartCoroutine(CheckLoginRedService());
-		NotificationCenter.DefaultCenter().AddObserver(this, NotifRefreshUser, "redpack_NOTIF_REFRESH_USER");
+		NotificationCenter.DefaultCenter().AddObserver(this, NotifRefreshUser, TeldanexRedPacketManager.NOTIF_REFRESH_USER);
 		_containerData = DataRead<GameRedContainerData>();
 		_redContainerCount = _containerData.redContainerCount;
 		_redCompleteLevel = DataRead<RedCompleteLevel>();
@@ -407,7 +407,7 @@ public class RedPackManager : SingleBase<RedPackManager>
 		}
 		AddGameRed();
 		DataSave(_containerData);
-		NotificationCenter.DefaultCenter().PostNotification("NOTIF_REFRESH_CONTAINER");
+		NotificationCenter.DefaultCenter().PostNotification(NOTIF_REFRESH_CONTAINER);
 	}
 
 	private void AutoOpenKillRedPacket()
