@@ -166,8 +166,7 @@ public class FUIWindow_GuoguanhongbaoUIVO : FUIWindowBase
 			{
 				SingleBase<RedPackManager>.Instance().UpdateMoney();
 				// redamount must be an integer string; int.Parse throws otherwise.
-				int num = int.Parse(respose.redamount);
-				_money = num;
+				_money = int.Parse(respose.redamount);
 				_redPacketId = respose.redpacketid;
 				NotificationCenter.DefaultCenter().PostNotification("UI_SET_RAD_ALLMONEY");
 				// This popup closes before the result popup is shown; for level packets closing

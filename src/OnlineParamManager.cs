@@ -281,8 +281,7 @@ public class OnlineParamManager : SingleBase<OnlineParamManager>
 		{
 			return false;
 		}
-		int intParamDef = GetIntParamDef(TRY_GUN_POPUP_UI_LEVEL, 3);
-		if (UserDataManager.User.level >= intParamDef)
+		if (UserDataManager.User.level >= GetIntParamDef(TRY_GUN_POPUP_UI_LEVEL, 3))
 		{
 			// Strictly greater: after a reset to 0 with loop 3, four AddPopupUICount calls are
 			// needed before the popup shows again.
