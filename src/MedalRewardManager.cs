@@ -35,8 +35,8 @@ public class MedalRewardManager : SingleBase<MedalRewardManager> {
     {
         // The view cost is deducted before the popup opens; this method itself grants nothing.
         UserDataManager.SubCurrency(CurrencyType.videoTimes , MedalVideos);
-        ArrayList args1 = new ArrayList();
-        args1.Add("恭喜获得荣耀奖励");
+        ArrayList args = new ArrayList();
+        args.Add("恭喜获得荣耀奖励");
         List<PropData> props = new List<PropData>();
         for (int i = 0; i < infos.Count; i++)
         {
@@ -44,8 +44,8 @@ public class MedalRewardManager : SingleBase<MedalRewardManager> {
             props.Add(new PropData(jiangliData.rewardType, jiangliData.rewardValue));
         }
         // The popup takes the title first and the prop list second, in that order.
-        args1.Add(props);       
-        FUIPopupManager.Show(FUIWindowId.GetRewardUI, args1);
+        args.Add(props);       
+        FUIPopupManager.Show(FUIWindowId.GetRewardUI, args);
     }
 
 

@@ -26,11 +26,11 @@ public class PropertyManager : SingleBase<PropertyManager>
         propertyData = BXExcelUtil.DeserializeClass<PropertyData>(textAsset.bytes);
 
         path = "Data/Prototype/ConstantsInfoStatic";
-        var textAsset2 = ResourceManagerCenter.GetInstance().LoadAssetToMemory<TextAsset>(path, bundleName, ResourceScope.All);
+        var staticTextAsset = ResourceManagerCenter.GetInstance().LoadAssetToMemory<TextAsset>(path, bundleName, ResourceScope.All);
         // The static constants come from a second asset in the same bundle and live only through
         // Init; no reference is kept here.
-        var PropertyStaticData = BXExcelUtil.DeserializeClass<PropertyStaticData>(textAsset2.bytes);
-        PropertyStaticData.Init();
+        var propertyStaticData = BXExcelUtil.DeserializeClass<PropertyStaticData>(staticTextAsset.bytes);
+        propertyStaticData.Init();
     }
     /// <summary>
     /// <para> 获取对应数据库KEY数组 </para>
