@@ -1024,7 +1024,7 @@ public class UserDataManager : SingleBase<UserDataManager>
     }
 
     /// <summary>
-    /// A new save starts with 50 of currency slot 1 and 0 of every other slot.
+    /// A new save starts with 50 gold and 0 in every other currency slot.
     /// </summary>
     Currency DataReadCurrency()
     {
@@ -1036,7 +1036,7 @@ public class UserDataManager : SingleBase<UserDataManager>
         else
         {
             Currency currency = new Currency();
-            currency.value[1] = 50;
+            currency.value[(int)CurrencyType.gold] = 50;
             return currency;
         }
     }
