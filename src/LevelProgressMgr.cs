@@ -121,8 +121,7 @@ public class LevelProgressMgr : SingleBase<LevelProgressMgr>
         // 1. The backward scan assumes levels are in ascending order.
         for (int i = maxIndex - 1; i >= 0; i--)
         {
-            int record = levels[i].level;
-            if (currentLevel >= record)
+            if (currentLevel >= levels[i].level)
             {
                 return i;
             }

@@ -7,8 +7,7 @@ public class RewardManager : SingleBase<RewardManager>
     public static PropInfoPO GetPropInfoByRewardType(RewardType type)
     {
         // Prop info ids are the reward type offset by 100, e.g. Gold at 1 reads entry 101.
-        PropInfoPO info = PropertyManager.GetValue<PropInfoPO>((int)type + 100);
-        return info;
+        return PropertyManager.GetValue<PropInfoPO>((int)type + 100);
     }
     /// <summary>
     /// 发奖励

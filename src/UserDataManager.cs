@@ -640,8 +640,7 @@ public class UserDataManager : SingleBase<UserDataManager>
             //发送成就通知：金币获得
             AchievementUtils.UpdateTimes(AchievementType.GoldGain, value);
         }
-        int _type = (int)type;
-        SingleBase<UserDataManager>.Instance()._currency.value[_type] += value;
+        SingleBase<UserDataManager>.Instance()._currency.value[(int)type] += value;
 
         if (refreshUI)
         {
@@ -693,8 +692,7 @@ public class UserDataManager : SingleBase<UserDataManager>
     /// </summary>
     public static void SubCurrency(CurrencyType type, int value)
     {
-        int _type = (int)type;
-        SingleBase<UserDataManager>.Instance()._currency.value[_type] -= value;
+        SingleBase<UserDataManager>.Instance()._currency.value[(int)type] -= value;
         NotificationCenter.DefaultCenter().PostNotification("update_currency");
     }
 
@@ -727,8 +725,7 @@ public class UserDataManager : SingleBase<UserDataManager>
 
     public void ResetCurrency(CurrencyType type)
     {
-        int _type = (int)type;
-        _currency.value[_type] = 0;
+        _currency.value[(int)type] = 0;
     }
 
     public static void RecordOnlineReward(int id)
