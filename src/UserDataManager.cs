@@ -640,8 +640,7 @@ public class UserDataManager : SingleBase<UserDataManager>
             //发送成就通知：金币获得
             AchievementUtils.UpdateTimes(AchievementType.GoldGain, value);
         }
-        int _type = (int)type;
-        SingleBase<UserDataManager>.Instance()._currency.value[_type] += value;
+        SingleBase<UserDataManager>.Instance()._currency.value[(int)type] += value;
 
         if (refreshUI)
         {
@@ -693,8 +692,7 @@ public class UserDataManager : SingleBase<UserDataManager>
     /// </summary>
     public static void SubCurrency(CurrencyType type, int value)
     {
-        int _type = (int)type;
-        SingleBase<UserDataManager>.Instance()._currency.value[_type] -= value;
+        SingleBase<UserDataManager>.Instance()._currency.value[(int)type] -= value;
         NotificationCenter.DefaultCenter().PostNotification("update_currency");
     }
 
@@ -727,8 +725,7 @@ public class UserDataManager : SingleBase<UserDataManager>
 
     public void ResetCurrency(CurrencyType type)
     {
-        int _type = (int)type;
-        _currency.value[_type] = 0;
+        _currency.value[(int)type] = 0;
     }
 
     public static void RecordOnlineReward(int id)
@@ -1024,7 +1021,7 @@ public class UserDataManager : SingleBase<UserDataManager>
     }
 
     /// <summary>
-    /// A new save starts with 50 of currency slot 1 and 0 of every other slot.
+    /// A new save starts with 50 gold and 0 in every other currency slot.
     /// </summary>
     Currency DataReadCurrency()
     {
@@ -1036,7 +1033,7 @@ public class UserDataManager : SingleBase<UserDataManager>
         else
         {
             Currency currency = new Currency();
-            currency.value[1] = 50;
+            currency.value[(int)CurrencyType.gold] = 50;
             return currency;
         }
     }
