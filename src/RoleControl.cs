@@ -626,8 +626,8 @@ public class RoleControl : MonoBehaviour {
             if (_roleData.moveType == RoleMoveType.peekLeft || _roleData.moveType == RoleMoveType.peekRight || _roleData.moveType == RoleMoveType.scareDown) {
                 idleTime -= Time.deltaTime;
                 if (idleTime <= 0) {
-                    // Message 12 starts the shrink sequence, and only the idle state reacts to it.
-                    HandleKey(12);
+                    // Shrink starts the shrink sequence, and only the idle state reacts to it.
+                    HandleKey(KEY_ACTION.Shrink);
                 }
             }
         }
@@ -740,30 +740,30 @@ public class RoleControl : MonoBehaviour {
     }
 
     public void StopMove() {
-        // Message 4 is sent for crouching types and 1 for the rest. None of the shown states
-        // handle message 4.
+        // DownIdle is sent for crouching types and Idle for the rest. None of the shown states
+        // handle DownIdle.
         if (_roleData.moveType == RoleMoveType.downWalk || _roleData.moveType == RoleMoveType.down) {
-            HandleKey(4);
+            HandleKey(KEY_ACTION.DownIdle);
         } else {
-            HandleKey(1);
+            HandleKey(KEY_ACTION.Idle);
         }
     }
 
     //行走
     public void Walk() {
-        HandleKey(6);
+        HandleKey(KEY_ACTION.Walk);
     }
     //跑
     public void Run() {
-        HandleKey(9);
+        HandleKey(KEY_ACTION.Run);
     }
     //低下行走walk
     public void DownWalk() {
-        HandleKey(10);
+        HandleKey(KEY_ACTION.DownWalk);
     }
     //下落
     public void Fall() {
-        HandleKey(11);
+        HandleKey(KEY_ACTION.Fall);
     }
 
     public void Hurt(float hurt, bool isDrone = false, bool isCrit = false) {
@@ -774,7 +774,7 @@ public class RoleControl : MonoBehaviour {
             curHurt += hurt;
             // 地面的受击优先，空中的暂时无动作
             if (!isDrone)
-                HandleKey(8);
+                HandleKey(KEY_ACTION.Hurt);
             else {
                 // 空中的，直接减血
                 if (curHurt > 0) {
@@ -786,9 +786,9 @@ public class RoleControl : MonoBehaviour {
         } else {
             attrLife = 0;
             SetLife(attrLife, attrMaxLife);
-            // Message 5 sends the role into the die state. It is ignored outside of battle,
+            // Die sends the role into the die state. It is ignored outside of battle,
             // although the kill is still reported below.
-            HandleKey(5);
+            HandleKey(KEY_ACTION.Die);
 
             PhysxRoleManager.Instance.RoleDie(transform);
 

@@ -4,7 +4,7 @@ using DG.Tweening;
 //role state
 public class RoleState_1_Idel : State<RoleControl> {
     /// <summary>
-    /// Idle listens for message 12 to start shrinking, as well as for walk, run, hurt and death. It
+    /// Idle listens for Shrink to start shrinking, as well as for walk, run, hurt and death. It
     /// returns false in every case.
     /// </summary>
     public override void Enter(RoleControl entity) {
@@ -21,31 +21,31 @@ public class RoleState_1_Idel : State<RoleControl> {
 
     public override bool OnMessage(RoleControl entity, Telegram msg) {
         switch (msg.mMsg) {
-            case 3:
+            case KEY_ACTION.StandDown:
                 entity.ToRoleState_3_StandDown();
                 break;
-            case 5:
+            case KEY_ACTION.Die:
                 entity.ToRoleState_4_Die();
                 break;
-            case 6:
+            case KEY_ACTION.Walk:
                 entity.ToRoleState_5_Walk();
                 break;
-            case 7:
+            case KEY_ACTION.Scare:
                 entity.ToRoleState_6_Scare();
                 break;
-            case 8:
+            case KEY_ACTION.Hurt:
                 entity.ToRoleState_7_Hurt();
                 break;
-            case 9:
+            case KEY_ACTION.Run:
                 entity.ToRoleState_8_Run();
                 break;
-            case 10:
+            case KEY_ACTION.DownWalk:
                 entity.ToRoleState_9_Down_Walk();
                 break;
-            case 11:
+            case KEY_ACTION.Fall:
                 entity.ToRoleState_10_Fall();
                 break;
-            case 12:
+            case KEY_ACTION.Shrink:
                 entity.ToRoleState_11_ShrinkStart();
                 break;
         }
@@ -86,33 +86,33 @@ public class RoleState_10_Fall : State<RoleControl> {
     }
 
     /// <summary>
-    /// The fall state does not listen for message 12, so a falling role cannot start a peek or
+    /// The fall state does not listen for Shrink, so a falling role cannot start a peek or
     /// crouch until it returns to idle.
     /// </summary>
     public override bool OnMessage(RoleControl entity, Telegram msg) {
         switch (msg.mMsg) {
-            case 1:
+            case KEY_ACTION.Idle:
                 entity.ToRoleState_1_Idel();
                 break;
-            case 3:
+            case KEY_ACTION.StandDown:
                 entity.ToRoleState_3_StandDown();
                 break;
-            case 5:
+            case KEY_ACTION.Die:
                 entity.ToRoleState_4_Die();
                 break;
-            case 7:
+            case KEY_ACTION.Scare:
                 entity.ToRoleState_6_Scare();
                 break;
-            case 8:
+            case KEY_ACTION.Hurt:
                 entity.ToRoleState_7_Hurt();
                 break;
-            case 6:
+            case KEY_ACTION.Walk:
                 entity.ToRoleState_5_Walk();
                 break;
-            case 9:
+            case KEY_ACTION.Run:
                 entity.ToRoleState_8_Run();
                 break;
-            case 10:
+            case KEY_ACTION.DownWalk:
                 entity.ToRoleState_9_Down_Walk();
                 break;
         }
@@ -135,15 +135,15 @@ public class RoleState_11_ShrinkOver : State<RoleControl> {
     }
 
     /// <summary>
-    /// During the shrink states only death (5) and hurt (8) are accepted, so a move message cannot
+    /// During the shrink states only Die and Hurt are accepted, so a move message cannot
     /// cut a peek short.
     /// </summary>
     public override bool OnMessage(RoleControl entity, Telegram msg) {
         switch (msg.mMsg) {
-            case 5:
+            case KEY_ACTION.Die:
                 entity.ToRoleState_4_Die();
                 break;
-            case 8:
+            case KEY_ACTION.Hurt:
                 entity.ToRoleState_7_Hurt();
                 break;
         }
@@ -167,10 +167,10 @@ public class RoleState_11_ShrinkStart : State<RoleControl> {
 
     public override bool OnMessage(RoleControl entity, Telegram msg) {
         switch (msg.mMsg) {
-            case 5:
+            case KEY_ACTION.Die:
                 entity.ToRoleState_4_Die();
                 break;
-            case 8:
+            case KEY_ACTION.Hurt:
                 entity.ToRoleState_7_Hurt();
                 break;
         }
@@ -194,10 +194,10 @@ public class RoleState_11_Shrink : State<RoleControl> {
 
     public override bool OnMessage(RoleControl entity, Telegram msg) {
         switch (msg.mMsg) {
-            case 5:
+            case KEY_ACTION.Die:
                 entity.ToRoleState_4_Die();
                 break;
-            case 8:
+            case KEY_ACTION.Hurt:
                 entity.ToRoleState_7_Hurt();
                 break;
         }
