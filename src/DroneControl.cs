@@ -21,7 +21,7 @@ public class DroneControl : MonoBehaviour
 	private DroneState droneState;
 
 
-	private int configId = 101;
+	private int configId = DroneManager.DEF_DRONE;
 
 	private float _speed = 10f;
 	private float _hangSpeed = 5f;
