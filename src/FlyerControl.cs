@@ -328,17 +328,17 @@ public class FlyerControl : MonoBehaviour
 		}
 		// Total remaining health across all segments. For example, 6 segments of 100 with numLife
 		// 4 and attrLife 30 gives 330.
-		float num = (float)(this.numLife - 1) * this.attrMaxLife + this.attrLife;
+		float num = (this.numLife - 1) * this.attrMaxLife + this.attrLife;
 		// Coins drop each time remaining health falls below 80%, 60%, 40% and 20% of the full
 		// total; only one threshold is crossed per hit.
-		if (this.percentBlood < 5 && (float)this.numMaxLife * this.attrMaxLife * (1f - (float)this.percentBlood / 5f) > num)
+		if (this.percentBlood < 5 && this.numMaxLife * this.attrMaxLife * (1f - this.percentBlood / 5f) > num)
 		{
 			this.percentBlood++;
 			SingleBase<CoinFlyManager>.Instance().SpawnGoldAndDrop(base.transform.position, ConstantsInfoStatic.FlyerCoinsPercent, ConstantsInfoStatic.FlyerLifeGoldNum);
 		}
 		// Fires the half-health event once, the first time remaining health is under 50% of the
 		// full total.
-		if (!this.halfBlood && (float)this.numMaxLife * this.attrMaxLife * 0.5f > num)
+		if (!this.halfBlood && this.numMaxLife * this.attrMaxLife * 0.5f > num)
 		{
 			this.halfBlood = true;
 			if (this.enemyType == EnemyType.Airplane)

@@ -963,7 +963,7 @@ public class RoleControl : MonoBehaviour {
         }
         bLine.orientations.Clear();
         line.quaternions.ForEach(temp => {
-            bLine.orientations.Add((Bezier3DSpline.NullableQuaternion)new Quaternion?(temp.ToV3()));
+            bLine.orientations.Add(temp.ToV3());
         });
         bLine.AutoKnot.Clear();
         bLine.AutoKnot.AddRange(line.auto);

@@ -66,7 +66,7 @@ public class RoleManager : SingleBase<RoleManager>
 		// Every flyer gets FlyerLifeRatio segments of FlyerLifeOne each; TruckLifeRatio is used
 		// directly as truck health.
 		float flyerLife = ConstantsInfoStatic.FlyerLifeOne;
-		float num = (float)ConstantsInfoStatic.FlyerLifeRatio;
+		float num = ConstantsInfoStatic.FlyerLifeRatio;
 		this.Flyers.ForEach(delegate(FlyerControl temp)
 		{
 			temp.InitFlyerLife((int)num, flyerLife);
