@@ -131,8 +131,7 @@ public class PropManager{
             {
                 AchievementUtils.UpdateTimes(AchievementType.GoldenShot, 1);
 				NotificationCenter.DefaultCenter().PostNotification("kill_enemey");
-				int curr = UserDataManager.User.level;
-                int currNum = SingleBase<LevelDataManager>.Instance().GetOneGold(curr);
+                int currNum = SingleBase<LevelDataManager>.Instance().GetOneGold(UserDataManager.User.level);
                 // A level page that is already complete pays only 1 gold per target.
                 if (SingleBase<UserDataManager>.Instance().isCompleteLevelPage(UserDataManager.User.level, UserDataManager.User.page))
                 {

@@ -50,8 +50,7 @@ public class RoleManager : SingleBase<RoleManager>
 
 	public void ResetRoleLife()
 	{
-		float eenemyALife = SingleBase<LevelDataManager>.Instance().GetEenemyALife();
-		float life = eenemyALife;
+		float life = SingleBase<LevelDataManager>.Instance().GetEenemyALife();
 		if (Global.GameModel == GameModel.challenge)
 		{
 			// Challenge mode uses the enemy health from the challenge info instead of the level
