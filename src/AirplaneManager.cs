@@ -165,21 +165,21 @@ public class AirplaneManager
                 continue;
             }
 
-            var flag = false;
+            var explode = false;
 
             // A wreck explodes once it is within one unit of the board bottom or has fallen longer
             // than FlyerLongestDropTime, whichever comes first.
             if (drop.transform.position.y < (PhysxConfiguration.Instance.UnderBoardBottom + 1f))
             {
-                flag = true;
+                explode = true;
             }
 
             if (time > ConstantsInfoStatic.FlyerLongestDropTime)
             {
-                flag = true;
+                explode = true;
             }
 
-            if (flag)
+            if (explode)
             {
                 m_Drops.RemoveAt(i);
                 m_DropsTime.RemoveAt(i);

@@ -72,7 +72,7 @@ public class BulletManager
         var roleKills = 0;
 
         BulletDataList bulletRoleData = null;
-        var flag = false;
+        var airplaneHit = false;
 
         if (hits != null)
         {
@@ -101,11 +101,11 @@ public class BulletManager
                         bulletTrigger = new BulletTrigger(bulletRoleData, shootData);
                     }
                 }
-                else if (!flag && layer == PhysxConfiguration.PhysxAirplane 
+                else if (!airplaneHit && layer == PhysxConfiguration.PhysxAirplane 
                     && gameObject.tag != PhysxConfiguration.PhysxTagAirplane)
                 {
                     ShootDataManager.Instance.AddHit(gameObject, hits[i], shootData);
-                    flag = true;
+                    airplaneHit = true;
                 }
             }
         }

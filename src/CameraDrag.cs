@@ -63,28 +63,28 @@ public class CameraDrag : MonoBehaviour, IPointerDownHandler, IDragHandler, IPoi
         Image touch = GetComponent<Image>();
         // Every sibling aim image starts hidden; only the touch image stays enabled so Aims can
         // switch the scope parts on and off by name.
-        Image[] tmp = transform.parent.GetComponentsInChildren<Image>();
-        for (int i = 0; i < tmp.Length; i++)
+        Image[] images = transform.parent.GetComponentsInChildren<Image>();
+        for (int i = 0; i < images.Length; i++)
         {
-            Image tmpImage = tmp[i];
-            if (tmpImage != touch)
+            Image image = images[i];
+            if (image != touch)
             {
-                tmpImage.enabled = false;
-                if (tmpImage.name == "mask")
+                image.enabled = false;
+                if (image.name == "mask")
                 {
-                    aimMask = tmpImage;
+                    aimMask = image;
                 }
-                else if (tmpImage.name == "bg")
+                else if (image.name == "bg")
                 {
-                    aimBg = tmpImage;
+                    aimBg = image;
                 }
-                else if (tmpImage.name == "aim")
+                else if (image.name == "aim")
                 {
-                    aimAim = tmpImage;
+                    aimAim = image;
                 }
-                else if (tmpImage.name == "outer")
+                else if (image.name == "outer")
                 {
-                    aimOuter = tmpImage;
+                    aimOuter = image;
                 }
             }
         }

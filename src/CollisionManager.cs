@@ -55,8 +55,8 @@ public class CollisionManager
     /// <param name="gameObject">本身</param>
     private void SolidHit(Collision collision, GameObject gameObject)
     {
-        Rigidbody tmp = collision.rigidbody;
-        if (tmp == null)
+        Rigidbody body = collision.rigidbody;
+        if (body == null)
         {
             return;
         }
@@ -68,7 +68,7 @@ public class CollisionManager
         {
             if (sqr > PhysxConfiguration.Instance.RoleHeavyLimitForceSqr)
             {
-                PhysxRoleManager.Instance.HeavyHit(tmp);
+                PhysxRoleManager.Instance.HeavyHit(body);
             }
         }
         else if (hitObj.layer == PhysxConfiguration.PhysxBoard)
@@ -92,8 +92,8 @@ public class CollisionManager
     /// <param name="gameObject">本身</param>
     private void BreakableHit(Collision collision, GameObject gameObject)
     {
-        Rigidbody tmp = collision.rigidbody;
-        if (tmp == null)
+        Rigidbody body = collision.rigidbody;
+        if (body == null)
         {
             return;
         }
@@ -103,7 +103,7 @@ public class CollisionManager
         {
             if (sqr > PhysxConfiguration.Instance.RoleHeavyLimitForceSqr)
             {
-                PhysxRoleManager.Instance.HeavyHit(tmp);
+                PhysxRoleManager.Instance.HeavyHit(body);
             }
         }
         else if (hitObj.layer == PhysxConfiguration.PhysxBullet || hitObj.layer == PhysxConfiguration.PhysxPassBullet)

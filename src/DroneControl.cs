@@ -700,8 +700,8 @@ public class DroneControl : MonoBehaviour
 			if (leavePort)
 			{
 				leavePort = false;
-				Quaternion zz = Quaternion.LookRotation(fwd);
-				transform.DORotateQuaternion(zz, rotationTime).OnComplete(() =>
+				Quaternion lookRotation = Quaternion.LookRotation(fwd);
+				transform.DORotateQuaternion(lookRotation, rotationTime).OnComplete(() =>
 				{
 					backPort = true;
 					NotificationCenter.DefaultCenter().PostNotification("DRONE_CHANGE_STATE", DroneState.Battle);

@@ -143,11 +143,11 @@ public class FlyerControl : MonoBehaviour
 			{
 				HUIparent.localScale = Vector3.one * 4f;
 			}
-			Vector3 vector = new Vector3(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y + 1f, gameObject.transform.localPosition.z);
+			Vector3 toPos = new Vector3(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y + 1f, gameObject.transform.localPosition.z);
 			DOTween.To(() => gameObject.transform.localPosition, delegate(Vector3 p)
 			{
 				gameObject.transform.localPosition = p;
-			}, vector, 0.5f).OnUpdate(delegate
+			}, toPos, 0.5f).OnUpdate(delegate
 			{
 				if (PhysxConfiguration.Instance.ShootCamera.enabled)
 				{
@@ -247,17 +247,17 @@ public class FlyerControl : MonoBehaviour
 	/// Returns decimal digit number index, starting at 0 for the ones place, after capping at
 	/// 99999. For example, 4721 with index 2 gives "7".
 	/// </summary>
-	public string GetSprName(int sHort, int index)
+	public string GetSprName(int hurt, int index)
 	{
-		if (sHort > 99999)
+		if (hurt > 99999)
 		{
-			sHort = 99999;
+			hurt = 99999;
 		}
 		for (int i = 0; i < index; i++)
 		{
-			sHort /= 10;
+			hurt /= 10;
 		}
-		return (sHort % 10).ToString();
+		return (hurt % 10).ToString();
 	}
 
 	protected IEnumerator ResetHurtShow(GameObject obj)
@@ -328,17 +328,17 @@ public class FlyerControl : MonoBehaviour
 		}
 		// Total remaining health across all segments. For example, 6 segments of 100 with numLife
 		// 4 and attrLife 30 gives 330.
-		float num = (this.numLife - 1) * this.attrMaxLife + this.attrLife;
+		float totalLife = (this.numLife - 1) * this.attrMaxLife + this.attrLife;
 		// Coins drop each time remaining health falls below 80%, 60%, 40% and 20% of the full
 		// total; only one threshold is crossed per hit.
-		if (this.percentBlood < 5 && this.numMaxLife * this.attrMaxLife * (1f - this.percentBlood / 5f) > num)
+		if (this.percentBlood < 5 && this.numMaxLife * this.attrMaxLife * (1f - this.percentBlood / 5f) > totalLife)
 		{
 			this.percentBlood++;
 			SingleBase<CoinFlyManager>.Instance().SpawnGoldAndDrop(base.transform.position, ConstantsInfoStatic.FlyerCoinsPercent, ConstantsInfoStatic.FlyerLifeGoldNum);
 		}
 		// Fires the half-health event once, the first time remaining health is under 50% of the
 		// full total.
-		if (!this.halfBlood && this.numMaxLife * this.attrMaxLife * 0.5f > num)
+		if (!this.halfBlood && this.numMaxLife * this.attrMaxLife * 0.5f > totalLife)
 		{
 			this.halfBlood = true;
 			if (this.enemyType == EnemyType.Airplane)
@@ -397,16 +397,16 @@ public class FlyerControl : MonoBehaviour
 		// indices are added.
 		bezier3DSpline.SetClosed(curve.closed);
 		bezier3DSpline.SetCacheDensity(curve.cacheDensity);
-		int num = 0;
+		int recordCurveCount = 0;
 		if (curve.closed)
 		{
-			num++;
+			recordCurveCount++;
 		}
 		for (int i = 0; i < curve.curves.Count; i++)
 		{
 			BezierCurve bezierCurve = curve.curves[i];
 			Bezier3DCurve instance = new Bezier3DCurve(bezierCurve.a.ToV3(), bezierCurve.b.ToV3(), bezierCurve.c.ToV3(), bezierCurve.d.ToV3(), curve.curves.Count);
-			if (i > num)
+			if (i > recordCurveCount)
 			{
 				bezier3DSpline.AddCurve(instance);
 			}
@@ -592,11 +592,11 @@ public class FlyerControl : MonoBehaviour
 				this.exit = true;
 				return;
 			}
-			Vector3 a = Vector3.Normalize(point - this._role.position);
-			this._role.transform.forward = a;
-			float d = a.x * Time.deltaTime * this._flyerData._exitSpeed;
-			float d2 = a.z * Time.deltaTime * this._flyerData._exitSpeed;
-			this._role.position = new Vector3(this._role.position.x + d, this._role.position.y, this._role.position.z + d2);
+			Vector3 direction = Vector3.Normalize(point - this._role.position);
+			this._role.transform.forward = direction;
+			float dx = direction.x * Time.deltaTime * this._flyerData._exitSpeed;
+			float dz = direction.z * Time.deltaTime * this._flyerData._exitSpeed;
+			this._role.position = new Vector3(this._role.position.x + dx, this._role.position.y, this._role.position.z + dz);
 		}
 	}
 
@@ -609,8 +609,8 @@ public class FlyerControl : MonoBehaviour
 			{
 				// Stage segments move at speed divided by 1.57, which slows them compared with the
 				// enter and exit splines.
-				float d = Time.deltaTime / 1.57f;
-				bezierLineData._movePos += ((!bezierLineData._forward) ? (-bezierLineData._speed) : bezierLineData._speed) * d;
+				float step = Time.deltaTime / 1.57f;
+				bezierLineData._movePos += ((!bezierLineData._forward) ? (-bezierLineData._speed) : bezierLineData._speed) * step;
 				if (this.SetPos(this._role, bezierLineData))
 				{
 					bezierLineData._movePos = 0f;

@@ -901,14 +901,14 @@ public class RoleControl : MonoBehaviour {
         return root;
     }
 
-    public string GetSprName(int sHort, int index) {
+    public string GetSprName(int hurt, int index) {
         // Capped at 99999, so 5 digits at most. Child index 0 is the ones digit. For example, 1234
         // at index 2 gives "2".
-        if (sHort > 99999)
-            sHort = 99999;
+        if (hurt > 99999)
+            hurt = 99999;
         for (int i = 0; i < index; i++)
-            sHort /= 10;
-        return (sHort % 10).ToString();
+            hurt /= 10;
+        return (hurt % 10).ToString();
     }
 
     protected IEnumerator ResetHurtShow(GameObject obj) {

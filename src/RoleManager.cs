@@ -65,15 +65,15 @@ public class RoleManager : SingleBase<RoleManager>
 		// Every flyer gets FlyerLifeRatio segments of FlyerLifeOne each; TruckLifeRatio is used
 		// directly as truck health.
 		float flyerLife = ConstantsInfoStatic.FlyerLifeOne;
-		float num = ConstantsInfoStatic.FlyerLifeRatio;
+		float flyerLifeNum = ConstantsInfoStatic.FlyerLifeRatio;
 		this.Flyers.ForEach(delegate(FlyerControl temp)
 		{
-			temp.InitFlyerLife((int)num, flyerLife);
+			temp.InitFlyerLife((int)flyerLifeNum, flyerLife);
 		});
-		float life2 = ConstantsInfoStatic.TruckLifeRatio;
+		float truckLife = ConstantsInfoStatic.TruckLifeRatio;
 		this.Trucks.ForEach(delegate(FlyerControl temp)
 		{
-			temp.InitTruckLife(life2);
+			temp.InitTruckLife(truckLife);
 		});
 	}
 
