@@ -250,7 +250,7 @@ public class AirplaneManager
     {
         foreach (Transform airplane in m_Airs)
         {
-            airplane.GetComponent<FlyerControl>().Remove();
+            airplane.GetComponent<FlyerControl>().ResumeMove();
         }
     }
 }

@@ -103,14 +103,14 @@ public class DroneControl : MonoBehaviour
 		}
 
 		bLine.orientations.Clear();
-		line.quaternions.ForEach(temp => { bLine.orientations.Add(temp.ToV3()); });
+		line.quaternions.ForEach(temp => { bLine.orientations.Add(temp.ToQuaternion()); });
 
 		bLine.AutoKnot.Clear();
 		bLine.AutoKnot.AddRange(line.auto);
 		bLine.TotalLength = line.totalLength;
 		bLine.transform.localPosition = line.localPosition.ToV3();
 		bLine.transform.localScale = line.localScale.ToV3();
-		bLine.transform.rotation = line.localQuaternion.ToV3();
+		bLine.transform.rotation = line.localQuaternion.ToQuaternion();
 
 		// The path is flipped twice, so it ends up in its original direction.
 		bLine.Flip();

@@ -418,14 +418,14 @@ public class FlyerControl : MonoBehaviour
 		bezier3DSpline.orientations.Clear();
 		curve.quaternions.ForEach(delegate(ProptoVector4 temp)
 		{
-			bezier3DSpline.orientations.Add(temp.ToV3());
+			bezier3DSpline.orientations.Add(temp.ToQuaternion());
 		});
 		bezier3DSpline.AutoKnot.Clear();
 		bezier3DSpline.AutoKnot.AddRange(curve.auto);
 		bezier3DSpline.TotalLength = curve.totalLength;
 		bezier3DSpline.transform.localPosition = curve.localPosition.ToV3();
 		bezier3DSpline.transform.localScale = curve.localScale.ToV3();
-		bezier3DSpline.transform.rotation = curve.localQuaternion.ToV3();
+		bezier3DSpline.transform.rotation = curve.localQuaternion.ToQuaternion();
 		// Flipping twice leaves the direction unchanged.
 		bezier3DSpline.Flip();
 		bezier3DSpline.Flip();
@@ -478,7 +478,7 @@ public class FlyerControl : MonoBehaviour
 	/// Resumes movement without resetting enter, so paused flyers carry on in the phase they were
 	/// in.
 	/// </summary>
-	public void Remove()
+	public void ResumeMove()
 	{
 		this.Move = true;
 		this.PlayMoveAni();

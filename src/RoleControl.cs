@@ -963,7 +963,7 @@ public class RoleControl : MonoBehaviour {
         }
         bLine.orientations.Clear();
         line.quaternions.ForEach(temp => {
-            bLine.orientations.Add(temp.ToV3());
+            bLine.orientations.Add(temp.ToQuaternion());
         });
         bLine.AutoKnot.Clear();
         bLine.AutoKnot.AddRange(line.auto);
@@ -972,7 +972,7 @@ public class RoleControl : MonoBehaviour {
 
         bLine.transform.localPosition = line.localPosition.ToV3();
         bLine.transform.localScale = line.localScale.ToV3();
-        bLine.transform.rotation = line.localQuaternion.ToV3();
+        bLine.transform.rotation = line.localQuaternion.ToQuaternion();
         // Flipping twice leaves the direction unchanged.
         bLine.Flip();
         bLine.Flip();

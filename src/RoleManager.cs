@@ -88,7 +88,7 @@ public class RoleManager : SingleBase<RoleManager>
 			}
 			else
 			{
-				this.Flyers[0].Remove();
+				this.Flyers[0].ResumeMove();
 			}
 		}
 		this.Trucks.ForEach(delegate(FlyerControl temp)
@@ -99,7 +99,7 @@ public class RoleManager : SingleBase<RoleManager>
 			}
 			else
 			{
-				temp.Remove();
+				temp.ResumeMove();
 			}
 		});
 	}

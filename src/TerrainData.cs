@@ -25,7 +25,7 @@ public class ProptoVector4
     [ProtoMember(3)] public float z;
     [ProtoMember(4)] public float w;
 
-    public Quaternion ToV3()
+    public Quaternion ToQuaternion()
     {
         return new Quaternion(x, y, z, w);
     }

@@ -141,7 +141,7 @@ public class TerrainDataManager : SingleBase<TerrainDataManager>
         GameObject obj = SingleBase<ResPrefabManager>.Instance().GetPrefab(resId).gameObject;
         obj.transform.SetParent(parent, false);
         obj.transform.localPosition = tf.position.ToV3();
-        obj.transform.localRotation = tf.quaternion.ToV3();
+        obj.transform.localRotation = tf.quaternion.ToQuaternion();
         obj.transform.localScale = tf.scale.ToV3();
         return obj;
     }

@@ -73,7 +73,7 @@ public class TruckManager{
     {
         foreach (var body in m_Trucks)
         {
-            body.GetComponent<FlyerControl>().Remove();
+            body.GetComponent<FlyerControl>().ResumeMove();
         }
     }
 
