@@ -19,7 +19,7 @@ public class CameraDrag : MonoBehaviour, IPointerDownHandler, IDragHandler, IPoi
     /// the one stored on press.
     /// </summary>
     private int pointId = -22;
-    private Vector2 tmpAxis = Vector2.zero;
+    private Vector2 dragAxis = Vector2.zero;
     private Vector2 delayAxis = Vector2.zero;
     private float cameraFallowDelay = 0.05f;
     private float cameraStopDelay = 0.02f;
@@ -353,7 +353,7 @@ public class CameraDrag : MonoBehaviour, IPointerDownHandler, IDragHandler, IPoi
             isOnTouch = true;
             // Only the latest delta is kept; TranslateCamera consumes and zeroes it once per
             // frame.
-            tmpAxis = new Vector2(eventData.delta.x, eventData.delta.y);
+            dragAxis = new Vector2(eventData.delta.x, eventData.delta.y);
         }
     }
 
@@ -362,7 +362,7 @@ public class CameraDrag : MonoBehaviour, IPointerDownHandler, IDragHandler, IPoi
         if (pointId == eventData.pointerId)
         {
             isOnTouch = false;
-            tmpAxis = Vector2.zero;
+            dragAxis = Vector2.zero;
             pointId = -22;
             onReleaseAnim();
         }
@@ -398,10 +398,10 @@ public class CameraDrag : MonoBehaviour, IPointerDownHandler, IDragHandler, IPoi
 
     private void TranslateCamera()
     {
-        Vector2 delta = tmpAxis;
+        Vector2 delta = dragAxis;
         if (delta.sqrMagnitude > 0)
         {
-            tmpAxis = Vector2.zero;
+            dragAxis = Vector2.zero;
             //更新转换
             delta.x *= xRate * shootData.motility * cameraSpeedRate;
             delta.y *= yRate * shootData.motility * cameraSpeedRate;

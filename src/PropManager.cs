@@ -13,33 +13,33 @@ public class PropManager{
     #endregion
 
     /// <summary>
-    /// m_Golden holds the IDs that are still counted for clearing the level. m_Goldeness holds the
+    /// m_GoldIds holds the IDs that are still counted for clearing the level. m_Golds holds the
     /// live transforms watched for falling out of the world.
     /// </summary>
-    private List<int> m_Golden = new List<int>();
-    private List<Transform> m_Goldeness = new List<Transform>();
+    private List<int> m_GoldIds = new List<int>();
+    private List<Transform> m_Golds = new List<Transform>();
     private Dictionary<int, Rigidbody> m_Props = new Dictionary<int, Rigidbody>();
 
     public List<Transform> Golds
     {
         get {
-            return m_Goldeness;
+            return m_Golds;
         }
     }
 
     public bool GoldContains(Transform transform)
     {
-        return m_Golden.Contains(transform.GetInstanceID());
+        return m_GoldIds.Contains(transform.GetInstanceID());
     }
 
     public int GetGoldCount()
     {
-        return m_Golden.Count;
+        return m_GoldIds.Count;
     }
 
     public bool IsGoldClear()
     {
-        return m_Golden.Count == 0;
+        return m_GoldIds.Count == 0;
     }
 
     private void InsertProp(Transform transform, float mass)
@@ -77,17 +77,17 @@ public class PropManager{
     public void FixedUpdate()
     {
         float minY = PhysxConfiguration.Instance.UnderOutsideBottom - 10;
-        for (int i = m_Goldeness.Count - 1; i > -1; --i)
+        for (int i = m_Golds.Count - 1; i > -1; --i)
         {
-            Transform gold = m_Goldeness[i];
+            Transform gold = m_Golds[i];
             if (gold == null)
             {
-                m_Goldeness.RemoveAt(i);
+                m_Golds.RemoveAt(i);
                 continue;
             }
             if (gold.position.y < minY)
             {
-                m_Goldeness.RemoveAt(i);
+                m_Golds.RemoveAt(i);
                 RemoveBreakable(gold);
                 Rigidbody rigidbody = gold.GetComponent<Rigidbody>();
                 if (rigidbody != null)
@@ -100,16 +100,16 @@ public class PropManager{
 
     public void ClearLevel()
     {
-        // m_Goldeness is not cleared here; destroyed entries are dropped later in FixedUpdate when
+        // m_Golds is not cleared here; destroyed entries are dropped later in FixedUpdate when
         // they turn null.
-        m_Golden.Clear();
+        m_GoldIds.Clear();
         m_Props.Clear();
     }
 
     public void RegisterGold(Transform gold, float mass)
     {
-        m_Goldeness.Add(gold);
-        m_Golden.Add(gold.GetInstanceID());
+        m_Golds.Add(gold);
+        m_GoldIds.Add(gold.GetInstanceID());
         PropEffectManager.Instance.RegisterGlod(gold);
         InsertProp(gold, mass);
     }
@@ -126,7 +126,7 @@ public class PropManager{
         if (transform.tag == PhysxConfiguration.PhysxTagGold)
         {
             SingleBase<CoinFlyManager>.Instance().SpawnGold(transform.position, 10);
-            m_Golden.Remove(transform.GetInstanceID());
+            m_GoldIds.Remove(transform.GetInstanceID());
             if (!PhysxConfiguration.Instance.InMapEditor)
             {
                 AchievementUtils.UpdateTimes(AchievementType.GoldenShot, 1);
@@ -140,7 +140,7 @@ public class PropManager{
 
                 // The award is delayed 0.8 s, which the coroutine handles.
                 SingleMonoBase<CoroutineManger>.GetInstance().StartCoroutine(AddGold(currNum));
-				if (m_Golden.Count == 0)
+				if (m_GoldIds.Count == 0)
                 {
                     PhysxConfiguration.Instance.TryNextLevel();
                 }
