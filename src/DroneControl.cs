@@ -21,7 +21,7 @@ public class DroneControl : MonoBehaviour
 	private DroneState droneState;
 
 
-	private int configId = 101;
+	private int configId = DroneManager.DEF_DRONE;
 
 	private float _speed = 10f;
 	private float _hangSpeed = 5f;
@@ -103,14 +103,14 @@ public class DroneControl : MonoBehaviour
 		}
 
 		bLine.orientations.Clear();
-		line.quaternions.ForEach(temp => { bLine.orientations.Add(temp.ToV3()); });
+		line.quaternions.ForEach(temp => { bLine.orientations.Add(temp.ToQuaternion()); });
 
 		bLine.AutoKnot.Clear();
 		bLine.AutoKnot.AddRange(line.auto);
 		bLine.TotalLength = line.totalLength;
 		bLine.transform.localPosition = line.localPosition.ToV3();
 		bLine.transform.localScale = line.localScale.ToV3();
-		bLine.transform.rotation = line.localQuaternion.ToV3();
+		bLine.transform.rotation = line.localQuaternion.ToQuaternion();
 
 		// The path is flipped twice, so it ends up in its original direction.
 		bLine.Flip();
@@ -700,8 +700,8 @@ public class DroneControl : MonoBehaviour
 			if (leavePort)
 			{
 				leavePort = false;
-				Quaternion zz = Quaternion.LookRotation(fwd);
-				transform.DORotateQuaternion(zz, rotationTime).OnComplete(() =>
+				Quaternion lookRotation = Quaternion.LookRotation(fwd);
+				transform.DORotateQuaternion(lookRotation, rotationTime).OnComplete(() =>
 				{
 					backPort = true;
 					NotificationCenter.DefaultCenter().PostNotification("DRONE_CHANGE_STATE", DroneState.Battle);

@@ -626,8 +626,8 @@ public class RoleControl : MonoBehaviour {
             if (_roleData.moveType == RoleMoveType.peekLeft || _roleData.moveType == RoleMoveType.peekRight || _roleData.moveType == RoleMoveType.scareDown) {
                 idleTime -= Time.deltaTime;
                 if (idleTime <= 0) {
-                    // Message 12 starts the shrink sequence, and only the idle state reacts to it.
-                    HandleKey(12);
+                    // Shrink starts the shrink sequence, and only the idle state reacts to it.
+                    HandleKey(KEY_ACTION.Shrink);
                 }
             }
         }
@@ -740,30 +740,30 @@ public class RoleControl : MonoBehaviour {
     }
 
     public void StopMove() {
-        // Message 4 is sent for crouching types and 1 for the rest. None of the shown states
-        // handle message 4.
+        // DownIdle is sent for crouching types and Idle for the rest. None of the shown states
+        // handle DownIdle.
         if (_roleData.moveType == RoleMoveType.downWalk || _roleData.moveType == RoleMoveType.down) {
-            HandleKey(4);
+            HandleKey(KEY_ACTION.DownIdle);
         } else {
-            HandleKey(1);
+            HandleKey(KEY_ACTION.Idle);
         }
     }
 
     //行走
     public void Walk() {
-        HandleKey(6);
+        HandleKey(KEY_ACTION.Walk);
     }
     //跑
     public void Run() {
-        HandleKey(9);
+        HandleKey(KEY_ACTION.Run);
     }
     //低下行走walk
     public void DownWalk() {
-        HandleKey(10);
+        HandleKey(KEY_ACTION.DownWalk);
     }
     //下落
     public void Fall() {
-        HandleKey(11);
+        HandleKey(KEY_ACTION.Fall);
     }
 
     public void Hurt(float hurt, bool isDrone = false, bool isCrit = false) {
@@ -774,7 +774,7 @@ public class RoleControl : MonoBehaviour {
             curHurt += hurt;
             // 地面的受击优先，空中的暂时无动作
             if (!isDrone)
-                HandleKey(8);
+                HandleKey(KEY_ACTION.Hurt);
             else {
                 // 空中的，直接减血
                 if (curHurt > 0) {
@@ -786,9 +786,9 @@ public class RoleControl : MonoBehaviour {
         } else {
             attrLife = 0;
             SetLife(attrLife, attrMaxLife);
-            // Message 5 sends the role into the die state. It is ignored outside of battle,
+            // Die sends the role into the die state. It is ignored outside of battle,
             // although the kill is still reported below.
-            HandleKey(5);
+            HandleKey(KEY_ACTION.Die);
 
             PhysxRoleManager.Instance.RoleDie(transform);
 
@@ -901,14 +901,14 @@ public class RoleControl : MonoBehaviour {
         return root;
     }
 
-    public string GetSprName(int sHort, int index) {
+    public string GetSprName(int hurt, int index) {
         // Capped at 99999, so 5 digits at most. Child index 0 is the ones digit. For example, 1234
         // at index 2 gives "2".
-        if (sHort > 99999)
-            sHort = 99999;
+        if (hurt > 99999)
+            hurt = 99999;
         for (int i = 0; i < index; i++)
-            sHort /= 10;
-        return (sHort % 10).ToString();
+            hurt /= 10;
+        return (hurt % 10).ToString();
     }
 
     protected IEnumerator ResetHurtShow(GameObject obj) {
@@ -963,7 +963,7 @@ public class RoleControl : MonoBehaviour {
         }
         bLine.orientations.Clear();
         line.quaternions.ForEach(temp => {
-            bLine.orientations.Add((Bezier3DSpline.NullableQuaternion)new Quaternion?(temp.ToV3()));
+            bLine.orientations.Add(temp.ToQuaternion());
         });
         bLine.AutoKnot.Clear();
         bLine.AutoKnot.AddRange(line.auto);
@@ -972,7 +972,7 @@ public class RoleControl : MonoBehaviour {
 
         bLine.transform.localPosition = line.localPosition.ToV3();
         bLine.transform.localScale = line.localScale.ToV3();
-        bLine.transform.rotation = line.localQuaternion.ToV3();
+        bLine.transform.rotation = line.localQuaternion.ToQuaternion();
         // Flipping twice leaves the direction unchanged.
         bLine.Flip();
         bLine.Flip();

@@ -50,8 +50,7 @@ public class RoleManager : SingleBase<RoleManager>
 
 	public void ResetRoleLife()
 	{
-		float eenemyALife = SingleBase<LevelDataManager>.Instance().GetEenemyALife();
-		float life = eenemyALife;
+		float life = SingleBase<LevelDataManager>.Instance().GetEenemyALife();
 		if (Global.GameModel == GameModel.challenge)
 		{
 			// Challenge mode uses the enemy health from the challenge info instead of the level
@@ -66,15 +65,15 @@ public class RoleManager : SingleBase<RoleManager>
 		// Every flyer gets FlyerLifeRatio segments of FlyerLifeOne each; TruckLifeRatio is used
 		// directly as truck health.
 		float flyerLife = ConstantsInfoStatic.FlyerLifeOne;
-		float num = (float)ConstantsInfoStatic.FlyerLifeRatio;
+		float flyerLifeNum = ConstantsInfoStatic.FlyerLifeRatio;
 		this.Flyers.ForEach(delegate(FlyerControl temp)
 		{
-			temp.InitFlyerLife((int)num, flyerLife);
+			temp.InitFlyerLife((int)flyerLifeNum, flyerLife);
 		});
-		float life2 = ConstantsInfoStatic.TruckLifeRatio;
+		float truckLife = ConstantsInfoStatic.TruckLifeRatio;
 		this.Trucks.ForEach(delegate(FlyerControl temp)
 		{
-			temp.InitTruckLife(life2);
+			temp.InitTruckLife(truckLife);
 		});
 	}
 
@@ -89,7 +88,7 @@ public class RoleManager : SingleBase<RoleManager>
 			}
 			else
 			{
-				this.Flyers[0].Remove();
+				this.Flyers[0].ResumeMove();
 			}
 		}
 		this.Trucks.ForEach(delegate(FlyerControl temp)
@@ -100,7 +99,7 @@ public class RoleManager : SingleBase<RoleManager>
 			}
 			else
 			{
-				temp.Remove();
+				temp.ResumeMove();
 			}
 		});
 	}
