@@ -682,7 +682,7 @@ public class RoleControl : MonoBehaviour {
         if (pos < 0) pos = 0;
         if (pos > _spline.totalLength) pos = _spline.totalLength;
         // Both ends count because pos was already clamped into the range from 0 to totalLength.
-        if (pos >= _spline.totalLength - 0 || pos <= -0) {
+        if (pos >= _spline.totalLength || pos <= 0) {
             if (forwardPos != pos) {
                 forwardPos = pos;
                 _roleData.forward = !_roleData.forward;
